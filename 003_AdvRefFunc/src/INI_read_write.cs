@@ -1,0 +1,205 @@
+namespace AdvRefFunc
+{
+	using System;
+	using System.IO;
+	using System.Text;
+
+	/// <summary>
+	/// 用于读写INI文件的函数
+	/// </summary>
+	public class INI_read_write
+	{
+		/// <summary>
+		/// Reads the value of strEntry in section strSection from the file at strIniPath into
+		/// strEntryValue. Returns false when any argument is empty, the file is absent, the section
+		/// or entry is missing, or the entry has no trailing CRLF; strEntryValue is then left
+		/// unchanged.
+		/// </summary>
+		public static bool   GetProfileStringEx ( string   strSection,   
+			string   strEntry,   ref   string   strEntryValue,   string   strIniPath)   
+		{   
+			string   strIni   =   "";   
+			Stream   FS   =   null;   
+			StreamReader   SR   =   null;   
+
+			if(		(strIniPath==   ""   )		|| (strSection       ==   ""   )		|| (strEntry         ==   ""	 ))   
+				return   false;   
+
+			try   
+			{   
+				if   (File.Exists(strIniPath)   ==   false)   
+					return   false;   
+
+				FS   =   File.Open(strIniPath,   FileMode.Open,   FileAccess.ReadWrite,   FileShare.ReadWrite);   
+			}   
+			catch(FileNotFoundException   e)   
+			{   
+				string   res   =   e.Message;   
+			}   
+
+			SR   =   new   StreamReader(FS);   
+			try   
+			{   
+				strIni                =   SR.ReadToEnd()   ;   
+			}   
+			catch(IOException   e)   
+			{   
+				string   res   =   e.Message;   
+			}   
+
+			if   (strIni.Length   ==   0)   
+			{   
+				SR.Close();   
+				return   false;   
+			}   
+
+			int   K   =   strIni.IndexOf("["   +   strSection   +   "]");   
+			if(K   ==   -1   )   
+			{   
+				SR.Close();   
+				return   false;   
+			}   
+
+			int   M,   Z,   T;   
+			// Skips the header and its line break. For section "AB" found at K=0, "[AB]\r\n" is 6
+			// chars, so pos = 0+4+2 = 6.
+			int   pos=K+   4   +   strSection.Length;   
+			M   =   strIni.IndexOf(strEntry   +   "=",   pos);   
+			Z   =   strIni.IndexOf("[",   pos);   
+			// A match beyond the next '[' belongs to a later section, so the entry counts as
+			// absent here.
+			if(Z   !=   -1   &&   M   >   Z   )   
+			{   
+				SR.Close();   
+				return   false;   
+			}   
+			if   (M   ==   -1   )   
+			{   
+				SR.Close();   
+				return   false;   
+			}   
+			T   =   strIni.IndexOf("\r\n",   M   +   1);   
+			if   (T   ==   -1   )   
+			{   
+				SR.Close();   
+				return   false;   
+			}   
+			// The value starts just past '=' and runs up to the CRLF at T. For entry "Speed" at
+			// M=10, pos = 10+1+5 = 16.
+			pos=M+   1   +   strEntry.Length;   
+			SR.Close();   
+			strEntryValue   =   strIni.Substring(pos,   T   -   pos);   
+			return   true;   
+
+		}   
+
+
+
+		/// <summary>
+		/// Sets strEntry in strSection to strValue. The file must already exist, because the first
+		/// open uses FileMode.Open. It is read whole, then rewritten as UTF-16.
+		/// </summary>
+		public   static   bool   WriteProfileStringEx(   string   strSection,   
+			string   strEntry,   string   strValue,   string   strIniPath)   
+		{   
+			string   strIni   =   "";   
+			Stream   FS   =   null;   
+			StreamWriter   SW   =   null;   
+			StreamReader   SR   =   null;   
+
+			if(		(strIniPath==   ""   )		|| (strSection       ==   ""   )		|| (strEntry         ==   ""	 ))   
+				return   false;   
+
+			int   K   ,M,   Z,   T;   
+
+			try     
+			{   
+				FS   =   File.Open(strIniPath,   FileMode.Open,   FileAccess.ReadWrite,   FileShare.ReadWrite);   
+			}   
+			catch(   System.Exception   )     
+			{   
+				return   false;   
+			}   
+
+			SR   =   new   StreamReader(FS);   
+			try     
+			{   
+				strIni=   SR.ReadToEnd()   ;   
+				// The reader is closed before the file is reopened with FileMode.Create, which
+				// truncates it.
+				SR.Close();   
+			}   
+			catch(   System.Exception   )     
+			{   
+				return   false;   
+			}   
+
+			try     
+			{   
+				if   (File.Exists(strIniPath)   ==   false)   
+					return   false;   
+
+				FS   =   File.Open(strIniPath,   FileMode.Create,   FileAccess.Write,   FileShare.Write);   
+			}   
+			catch(   System.Exception   )     
+			{   
+				return   false;   
+			}   
+
+			SW   =   new   StreamWriter(FS,   System.Text.Encoding.Unicode);   
+
+			try     
+			{   
+				// An empty file receives just the new section and entry.
+				if   (strIni.Length   ==   0)   
+				{   
+					SW.Write("["   +   strSection   +   "]\r\n"   +   strEntry   +   "="   +   strValue   +   "\r\n");   
+					SW.Close();   
+					return   true;   
+				}   
+			}   
+			catch(   System.Exception   )     
+			{   
+				return   false;   
+			}   
+
+			K   =   strIni.IndexOf("["   +   strSection   +   "]");   
+			if(K   ==   -1   )   
+			{   
+				// A missing section is added at the very start of the file.
+				strIni   =   strIni.Insert(0,   "["   +   strSection   +   "]\r\n"+strEntry+"="+strValue+"\r\n");   
+				SW.Write(strIni);   
+				SW.Close();   
+				return   true;;   
+			}   
+
+			int   pos=K+   4   +   strSection.Length;   
+			M   =   strIni.IndexOf   (strEntry   +   "=",   pos);   
+			Z   =   strIni.IndexOf("[",   pos);   
+			if   (   (   M   ==   -1   )   ||( (Z   !=   -1   )&&(M   >   Z)))   
+			{   
+				// An entry absent from the section is inserted directly after the header line,
+				// using the same header length the reader assumes.
+				strIni   =   strIni.Insert(pos,   strEntry   +   "="   +   strValue   +   "\r\n");   
+				SW.Write(strIni);   
+				SW.Close();   
+				return   true;   
+			}   
+			T           =   strIni.IndexOf("\r\n",   M   +   1)   ;   
+			if(T   ==   -1   )   
+			{   
+				SW.Close();   
+				return   false;   
+			}   
+
+			// Only the old text between '=' and the CRLF is replaced; the rest of the file keeps
+			// its content.
+			pos=M+   1   +   strEntry.Length;   
+			strIni   =   strIni.Remove(   pos,   (T   -   pos));   
+			strIni   =   strIni.Insert   (   pos,   strValue);   
+			SW.Write(strIni);   
+			SW.Close();   
+			return   true;   
+		}   
+	}
+}
