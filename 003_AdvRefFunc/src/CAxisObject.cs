@@ -107,6 +107,19 @@ namespace AdvRefFunc
         uint m_AxPulseInLogic;
         //轴脉冲输入来源
         uint m_AxPulseInSource;   
+        /// <summary>
+        /// The states GetAxisState returns, in the card's order: HOMING to STA_AX_CONTI_V are the
+        /// moving states.
+        /// </summary>
+        public enum AxisState { DISABLE, STA_AX_READY, STOPPING, ERROR_STOP, HOMING, STA_AX_PTP, STA_AX_CONTI_V, SYNC_MOVING }
+        /// <summary>
+        /// The values of m_moveMode; the default 1 is CONTINUE.
+        /// </summary>
+        public enum MovingMode { PTP, CONTINUE, HOMING }
+        /// <summary>
+        /// The direction ContinueMove and HomeStart pass to the card.
+        /// </summary>
+        public enum MovingDirection { POS, NEG }
 
          /// <summary>
         /// Axis initial function

@@ -25,6 +25,10 @@ namespace AdvRefFunc
         private const uint PROP_DEV_DO_MAX_CHAN = 51;
         private const uint PROP_RING1_BAUD_RATE = 232;
         private const uint ERROR_SUCCESS = 0;
+        /// <summary>
+        /// MasOpera_GetComStatus reads SYNC_STA while the ring is running.
+        /// </summary>
+        public enum ComStatus { SYNC_STA = 1 }
         #endregion 
 
         #region Constructor

@@ -65,6 +65,8 @@ namespace AdvRefFunc
 			// chars, so pos = 0+4+2 = 6.
 			int   pos=K+   4   +   strSection.Length;   
 			M   =   strIni.IndexOf(strEntry   +   "=",   pos);   
+			// Only a match at the start of a line is the entry; "DllName=" is no match for "Name".
+			while   (M   >   0   &&   strIni[M   -   1]   !=   '\n')   M   =   strIni.IndexOf(strEntry   +   "=",   M   +   1);   
 			Z   =   strIni.IndexOf("[",   pos);   
 			// A match beyond the next '[' belongs to a later section, so the entry counts as
 			// absent here.
@@ -175,6 +177,7 @@ namespace AdvRefFunc
 
 			int   pos=K+   4   +   strSection.Length;   
 			M   =   strIni.IndexOf   (strEntry   +   "=",   pos);   
+			while   (M   >   0   &&   strIni[M   -   1]   !=   '\n')   M   =   strIni.IndexOf(strEntry   +   "=",   M   +   1);   
 			Z   =   strIni.IndexOf("[",   pos);   
 			if   (   (   M   ==   -1   )   ||( (Z   !=   -1   )&&(M   >   Z)))   
 			{   

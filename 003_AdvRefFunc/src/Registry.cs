@@ -25,9 +25,9 @@ namespace AdvRefFunc
         /// </summary>
         public static string GetString(uint rootKey, string keyName, string valueName)
         {
-            // Stays empty when the key or value is missing or reading fails, so a missing value
-            // and an empty one look alike.
-            string valueData = "";
+            // Stays null when the key or value is missing or reading fails, which is how callers
+            // tell "no value" apart.
+            string valueData = null;
         
             try
             {
@@ -172,8 +172,7 @@ namespace AdvRefFunc
             uint hKey = 0;
             int retVal = 0;
             int iNameSize = 100;
-            string szName = "";
-            szName = szName.PadLeft(iNameSize);
+            System.Text.StringBuilder szName = new System.Text.StringBuilder(iNameSize);
             int iClassNameSize = 100;
             string szClassName = "";
             szClassName = szClassName.PadLeft(iClassNameSize);
@@ -200,8 +199,7 @@ namespace AdvRefFunc
                         if( (retValue == CoreDll.ERROR_SUCCESS || retValue == CoreDll.ERROR_MORE_DATA) == false)
                             break;
                         // read in next name
-                        szName = szName.PadLeft(iNameSize+1);
-                        vals[i] = szName;
+                        vals[i] = szName.ToString(0, iNameSize);
                         retVal = retVal + 1;
                     }
                 }
