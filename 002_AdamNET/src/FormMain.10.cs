@@ -1,4 +1,5 @@
 using System;
+using AdvRefFunc;
 using Advantech.AdamForm;
 using Advantech.Common;
 using Advantech.Adam;

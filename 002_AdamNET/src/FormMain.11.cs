@@ -1,4 +1,5 @@
 using System;
+using AdvRefFunc;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Threading;

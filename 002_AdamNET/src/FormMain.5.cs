@@ -1,4 +1,5 @@
 using System;
+using AdvRefFunc;
 using System.Threading;
 using System.Windows.Forms;
 using System.Text;

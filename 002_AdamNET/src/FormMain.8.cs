@@ -1,4 +1,5 @@
 using System;
+using AdvRefFunc;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
@@ -23,17 +24,17 @@ namespace AdamNET
             int i = 0;
             if (e.ImageIndex == 42)
             {
-                FormMain.adamCtl = new AdamControl(AdamType.Apax);
-                if (FormMain.adamCtl.OpenDevice())
+                adamCtl = new AdamControl(AdamType.Apax);
+                if (adamCtl.OpenDevice())
                 {
                     // set dsp ch view
-                    if (!FormMain.adamCtl.Configuration().SYS_SetDspChannelFlag(false))
+                    if (!adamCtl.Configuration().SYS_SetDspChannelFlag(false))
                     {
                         statusBarMain.Text += "SYS_SetDspChannelFlag(fasle) Failed! ";
                     }
                     // get all modules in the slots
                     string[] sModuleInfo;
-                    if (FormMain.adamCtl.Configuration().GetSlotInfo(out sModuleInfo))
+                    if (adamCtl.Configuration().GetSlotInfo(out sModuleInfo))
                     {
                         treeView1.BeginUpdate();
                         // Slot nodes are rebuilt on each selection, so any earlier children are
@@ -56,7 +57,7 @@ namespace AdamNET
                         }
                         e.ExpandAll();
                         treeView1.EndUpdate();
-                        frmApax5000 = new FormApax5000(ref statusBarMain, ref m_ScanTime_LocalSys, ref FormMain.adamCtl, ref m_dsInfoLocalSys, this.Width, this.Height);
+                        frmApax5000 = new FormApax5000(ref statusBarMain, ref m_ScanTime_LocalSys, ref adamCtl, ref m_dsInfoLocalSys, this.Width, this.Height);
                         Form f = (Form)frmApax5000;
                         panelMain.ScrollBarEnable(ref f);
                         frmApax5000.Show();
@@ -71,13 +72,13 @@ namespace AdamNET
             }
             else if (e.ImageIndex == 44)
             {
-                FormMain.adamCtl = new AdamControl(AdamType.Apax);
-                if (FormMain.adamCtl.OpenDevice())
+                adamCtl = new AdamControl(AdamType.Apax);
+                if (adamCtl.OpenDevice())
                 {
                     // The slot index is unboxed directly from Tag. Module nodes must therefore
                     // carry a boxed byte, as set when the slots are listed; any other boxed type
                     // throws InvalidCastException.
-                    frmApaxIOModule = new FormApaxIOModule(ref statusBarMain, m_ScanTime_LocalSys[0], ref FormMain.adamCtl, (byte)e.Tag, ref m_dsInfoLocalSys, this.Width, this.Height);
+                    frmApaxIOModule = new FormApaxIOModule(ref statusBarMain, m_ScanTime_LocalSys[0], ref adamCtl, (byte)e.Tag, ref m_dsInfoLocalSys, this.Width, this.Height);
                     Form f = (Form)frmApaxIOModule;
                     panelMain.ScrollBarEnable(ref f);
                     frmApaxIOModule.Show();
@@ -578,7 +579,7 @@ namespace AdamNET
         private void deleteTheGroup()
         {
             // Selection moves to the parent before the prompt, whatever the answer.
-            treeView1.SelectedNode = FormMain.m_SelectNode_RMouse.Parent;
+            treeView1.SelectedNode = m_SelectNode_RMouse.Parent;
 
             String msg = "Delete the group?";
             String caption = "Delete message";
