@@ -47,16 +47,6 @@ namespace Advantech.Adam
         Adam26050 = Adam6050W, Adam26051 = Adam6051W, Adam26060 = Adam6060W,
     }
 
-    public class Configuration
-    {
-        public bool GetModuleName(out string name) { name = null; return false; }
-        public bool GetSlotInfo(out string[] slotNames) { slotNames = null; return false; }
-        public bool IsValidPassword(string password) { return false; }
-        public bool VerifyAccessControl(out bool accessEnabled) { accessEnabled = false; return false; }
-        public bool GetModbusAddressMode(out bool startsAtOne) { startsAtOne = false; return false; }
-        public bool SYS_SetDspChannelFlag(bool flag) { return false; }
-    }
-
     public class Modbus
     {
         public bool ReadInputRegs(int start, int count, out byte[] data) { data = null; return false; }
@@ -100,18 +90,9 @@ namespace Advantech.Adam
         public int GetPortNum() { return port; }
         public bool SetComPortState(Baudrate baudrate, Databits databits, Parity parity, Stopbits stopbits) { return false; }
         public bool SetComPortTimeout(int t1, int t2, int t3, int t4, int t5) { return false; }
-        public Configuration Configuration(int address) { return new Configuration(); }
+        public Configuration Configuration(int address) { return new Configuration(null); }
         public AnalogInput AnalogInput(int address) { return new AnalogInput(); }
         public Modbus Modbus(int address) { return new Modbus(); }
-    }
-
-    public class AdamControl
-    {
-        public AdamControl() { }
-        public AdamControl(AdamType type) { }
-        public bool OpenDevice() { return false; }
-        public void CloseDevice() { }
-        public Configuration Configuration() { return new Configuration(); }
     }
 
     public class AdamInformation
@@ -151,7 +132,7 @@ namespace Advantech.Adam
         public bool Connect(AdamType type, string ip, ProtocolType protocol) { return false; }
         public void Disconnect() { }
         public bool AdamTransaction(string command, out string reply) { reply = null; return false; }
-        public Configuration Configuration() { return new Configuration(); }
+        public Configuration Configuration() { return new Configuration(null); }
         public AnalogInput AnalogInput() { return new AnalogInput(); }
     }
 }
