@@ -8,16 +8,18 @@ using Advantech.Common;
 
 namespace Advantech.Adam
 {
-    // ToString() of these names is stored and compared with "Adam4000", "Adam5000Tcp" and so on;
-    // Adam5000TCP is declared first so that the shared value prints as "Adam5000Tcp".
+    // ToString() of these names is stored and compared with "Adam4000", "Adam5000Tcp" and so on.
+    // A 5000/TCP device is written Adam5000TCP, Adam5000Tcp and Adam6KWin (the name a group's
+    // device dialog, newAdamDevice and Diagnose give it); in this order the shared value prints as
+    // "Adam5000Tcp", the name the selection handlers look up.
     public enum AdamType
     {
         Adam4000,
         Adam5000,
         Adam5000TCP,
         Adam5000Tcp = Adam5000TCP,
+        Adam6KWin = Adam5000TCP,
         Adam6000,
-        Adam6KWin,
         Apax,
         PackageDIO,
     }

@@ -241,13 +241,6 @@ namespace Advantech.AdamForm
         public FormDOSetting(ref StatusBar statusBar, ref AdamSocket adamUDP, ref AdamSocket adamModbus, int channelTag, Adam6000Type type, int[] timeout, int width, int height) { }
     }
 
-    public class FormGroupInformation : Form
-    {
-        public FormGroupInformation(ref DataTable table, ref TreeView treeView) { }
-        public void InitialViewList() { }
-        public void DiagnoseConnection() { }
-    }
-
     public class FormHelpAdvantech : Form
     {
         public FormHelpAdvantech(string utilityName) { }
@@ -256,38 +249,6 @@ namespace Advantech.AdamForm
     public class FormNewComNode : Form
     {
         public FormNewComNode(ref TreeView treeView, int index) { }
-    }
-
-    public class FormNewDeviceAdam : Form
-    {
-        public FormNewDeviceAdam() { }
-        public FormNewDeviceAdam(ref DataRow row) { }
-        public bool bAddDevice;
-        public AdamType m_AdamType;
-        public string m_Title;
-        public string m_ModuleType;
-        public string m_IP;
-        public int m_Timeout0;
-        public int m_Timeout1;
-        public int m_Timeout2;
-        public int m_Timeout3;
-        public string m_Password;
-        public int m_ComPort;
-        public int m_Address;
-        public Baudrate m_Baudrate;
-        public Parity m_Parity;
-        public Databits m_Databits;
-        public Stopbits m_Stopbits;
-        public string m_Protocol;
-    }
-
-    public class FormNewGroup : Form
-    {
-        public FormNewGroup(string title) { }
-        public FormNewGroup(string title, bool isModify) { }
-        public bool bDialogResult;
-        public bool bAddGroup;
-        public string szTitle;
     }
 
     public class FormPassword : Form

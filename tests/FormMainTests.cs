@@ -12,17 +12,12 @@ namespace Tests
 {
     public class FormMainTests
     {
-        internal static T Field<T>(FormMain form, string name)
-        {
-            return (T)typeof(FormMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
         [Fact]
         public void StartsWithTheTreeOfThisMachine()
         {
             using (FormMain form = new FormMain())
             {
-                TreeView tree = Field<TreeView>(form, "treeView1");
+                TreeView tree = Ui.Tree(form);
                 Assert.Equal("Adam.NET Utility V1.00", form.Text);
                 Assert.Equal(new[] { "COM1", "COM2" }, new[] { tree.Nodes[0].Nodes[0].Text, tree.Nodes[0].Nodes[1].Text });
                 Assert.Equal(2, tree.Nodes[0].Nodes.Count);

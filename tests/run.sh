@@ -4,7 +4,7 @@ cd "$(dirname "$0")/.." || exit 1
 dotnet build AdamNET.sln -nologo -v q -clp:ErrorsOnly || exit 1
 packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: *//')
 out=$(mktemp)
-xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/net48/Tests.dll -noshadow -noappdomain 2>&1 | tee "$out"
+timeout 1800 xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/net48/Tests.dll -noshadow -noappdomain 2>&1 | tee "$out"
 status=${PIPESTATUS[0]}
 summary=$(grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*, Skipped: [0-9]*' "$out" | tail -1 | tr -dc '0-9,' )
 IFS=, read -r total errors failed skipped <<< "$summary"

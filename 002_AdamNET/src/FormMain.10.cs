@@ -39,7 +39,7 @@ namespace AdamNET {
             if (!this.GetAdamNETAppDir(out szNetFilePath))
                 return;
 
-            szNetFilePath = szNetFilePath + "\\program" + "\\" + m_IniFilePath;
+            szNetFilePath = (szNetFilePath + "\\program" + "\\" + m_IniFilePath).Replace('\\', Path.DirectorySeparatorChar);
             FileInfo fi = new FileInfo(szNetFilePath);
             if (!fi.Exists)
                return;
@@ -212,7 +212,7 @@ namespace AdamNET {
         string szNetFilePath;
         this.GetAdamNETAppDir(out szNetFilePath);
 
-        szNetFilePath = szNetFilePath + "\\program" + "\\" + m_IniFilePath;
+        szNetFilePath = (szNetFilePath + "\\program" + "\\" + m_IniFilePath).Replace('\\', Path.DirectorySeparatorChar);
         FileInfo fi = new FileInfo(szNetFilePath);
         if (!fi.Exists)
             return;
@@ -322,7 +322,7 @@ namespace AdamNET {
         if (!this.GetAdamNETAppDir(out szNetFilePath))
             return;
 
-        szNetFilePath = szNetFilePath + "\\program" + "\\" + m_IniFilePath;
+        szNetFilePath = (szNetFilePath + "\\program" + "\\" + m_IniFilePath).Replace('\\', Path.DirectorySeparatorChar);
 
 
         //開くファイル
@@ -356,7 +356,7 @@ namespace AdamNET {
 
         System.Data.DataSet ds = new DataSet("AdvInitialCOM");
 
-        szNetFilePath = szNetFilePath + "\\program" + "\\" + m_IniFilePath;
+        szNetFilePath = (szNetFilePath + "\\program" + "\\" + m_IniFilePath).Replace('\\', Path.DirectorySeparatorChar);
 
 
         DataTable dt = new DataTable(m_strTableName);
@@ -429,7 +429,10 @@ namespace AdamNET {
                     // The startup group file is written before the unsaved-changes question, so in
                     // AUTO mode it holds the current groups whatever the answer.
                     if (bAuto)
+                    {
                         this.SaveFileInitial();
+                        this.SaveFileInitial_COM();
+                    }
                 }
 
                 if (m_bDataSetChanged) {

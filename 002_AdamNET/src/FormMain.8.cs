@@ -379,12 +379,11 @@ namespace AdamNET
                 string strPrgTitle = "";
 
                 string strSysID = m_LocalSystemID;
-                // Only the first dash is removed, and the result is then cut at NUL. For example,
-                // "ADAM-5550\0" becomes "ADAM" + "5550\0", then "ADAM5550". That loads
-                // plug\ADAM5550.dll and creates type ADAM5550.FormADAM5550.
+                // Only the first dash is removed (GetLocalSystemID already cut the ID at its NUL).
+                // For example, "ADAM-5550" becomes "ADAM5550". That loads plug\ADAM5550.dll and
+                // creates type ADAM5550.FormADAM5550.
                 string strID = strSysID.Substring(0, strSysID.IndexOf("-"));
                 strID += strSysID.Substring(strSysID.IndexOf("-") + 1, strSysID.Length - strSysID.IndexOf("-") - 1);
-                strID = strID.Substring(0, strID.IndexOf("\0"));
 
                 strModuleTitle = "\\HardDisk\\Adam.NET Utility\\program\\plug\\" + strID + ".dll";
                 strModuleName = strID;
@@ -572,8 +571,8 @@ namespace AdamNET
                     }
                     treeView1.Nodes[3].Nodes[i_index].Nodes.Clear();
                 }
-                // After a confirmed delete, the set is marked unchanged.
-                m_bDataSetChanged = false;
+                // After a confirmed delete, the set is marked changed, as every other edit marks it.
+                m_bDataSetChanged = true;
             }
         }
         private void deleteTheGroup()
