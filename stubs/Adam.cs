@@ -1,10 +1,13 @@
 // Stand-in for the device library's communication classes and type enums (namespace
-// Advantech.Adam), which can't be had here. GetLocalNetwork lists this machine's real network
-// adapters.
+// Advantech.Adam), which can't be had here. The modules answer from SimHardware.xml; the network
+// classes are in Network.cs.
+using System;
 using System.Collections.Generic;
-using System.Net.NetworkInformation;
-using System.Net.Sockets;
+using System.Globalization;
+using System.Text;
+using System.Xml;
 using Advantech.Common;
+using Stubs;
 
 namespace Advantech.Adam
 {
@@ -49,93 +52,197 @@ namespace Advantech.Adam
         Adam26050 = Adam6050W, Adam26051 = Adam6051W, Adam26060 = Adam6060W,
     }
 
+    /// <summary>
+    /// Modbus reads of the module a link reached (null: none answers): input registers 211-212
+    /// hold the model, e.g. 0x40 0x17 'P' 0 for "4017P"; holding registers 0x2711-0x2712 the
+    /// controller id (ControllerId="5485"), 0x2715 on one slot code a byte (Code="04" of each
+    /// Slot); the Advantech registers 0x2711 + 4 x slot the slot's own name, ended by "\r".
+    /// </summary>
     public class Modbus
     {
-        public bool ReadInputRegs(int start, int count, out byte[] data) { data = null; return false; }
-        public bool ReadHoldingRegs(int start, int count, out byte[] data) { data = null; return false; }
-        public bool ReadAdvantechRegs(int start, int count, out byte[] data) { data = null; return false; }
+        private readonly XmlNode module;
+
+        public Modbus(XmlNode module)
+        {
+            this.module = module;
+        }
+
+        public bool ReadInputRegs(int start, int count, out byte[] data)
+        {
+            data = null;
+            if (module == null || start != 211)
+                return false;
+            string model = SimHardware.Attr(module, "Model", "");
+            data = new byte[count * 2];
+            data[0] = byte.Parse(model.Substring(0, 2), NumberStyles.HexNumber);
+            data[1] = byte.Parse(model.Substring(2, 2), NumberStyles.HexNumber);
+            Encoding.ASCII.GetBytes(model, 4, Math.Min(model.Length - 4, data.Length - 2), data, 2);
+            return true;
+        }
+
+        public bool ReadHoldingRegs(int start, int count, out byte[] data)
+        {
+            data = null;
+            if (module == null || (start != 0x2711 && start != 0x2715))
+                return false;
+            data = new byte[count * 2];
+            if (start == 0x2711)
+            {
+                string id = SimHardware.Attr(module, "ControllerId", "0000");
+                data[0] = byte.Parse(id.Substring(0, 2), NumberStyles.HexNumber);
+                data[1] = byte.Parse(id.Substring(2, 2), NumberStyles.HexNumber);
+            }
+            else
+                foreach (XmlNode slot in module.SelectNodes("Slot"))
+                    data[int.Parse(SimHardware.Attr(slot, "Index", "0"))] = byte.Parse(SimHardware.Attr(slot, "Code", "0"), NumberStyles.HexNumber);
+            return true;
+        }
+
+        public bool ReadAdvantechRegs(int start, int count, out byte[] data)
+        {
+            data = null;
+            XmlNode slot = module == null ? null : module.SelectSingleNode("Slot[@Index='" + (start - 0x2711) / 4 + "']");
+            if (slot == null)
+                return false;
+            data = new byte[count * 2];
+            Encoding.ASCII.GetBytes((SimHardware.Attr(slot, "Name", "") + "\r").PadRight(data.Length, '\0'), 0, data.Length, data, 0);
+            return true;
+        }
     }
 
+    /// <summary>
+    /// Channel counts come from the model's entry in SimHardware.xml (Models/Model, AI, DI, DO,
+    /// Counter); a module reached over a link names the module in a generic slot.
+    /// </summary>
     public class AnalogInput
     {
-        public static int GetChannelTotal(Adam5000Type type) { return 0; }
-        public static int GetChannelTotal(Adam6000Type type) { return 0; }
-        public bool GetUnknownModuleName(int slot, out string name) { name = null; return false; }
+        private readonly XmlNode module;
+
+        public AnalogInput(XmlNode module)
+        {
+            this.module = module;
+        }
+
+        public static int GetChannelTotal(Adam5000Type type) { return Channels(type, "AI"); }
+        public static int GetChannelTotal(Adam6000Type type) { return Channels(type, "AI"); }
+
+        /// <summary>
+        /// The Name of the module in a slot that reports only its kind, e.g. "5000AI".
+        /// </summary>
+        public bool GetUnknownModuleName(int slot, out string name)
+        {
+            XmlNode node = module == null ? null : module.SelectSingleNode("Slot[@Index='" + slot + "']");
+            name = node == null ? null : SimHardware.Attr(node, "Name", "");
+            return node != null;
+        }
+
+        internal static int Channels(object type, string kind)
+        {
+            XmlNodeList model = SimHardware.Select("Models/Model[@Name='" + type.ToString().Substring(4) + "']");
+            return model.Count == 0 ? 0 : int.Parse(SimHardware.Attr(model[0], kind, "0"));
+        }
     }
 
     public class Counter
     {
-        public static int GetChannelTotal(Adam4000Type type) { return 0; }
-        public static int GetChannelTotal(Adam6000Type type) { return 0; }
+        public static int GetChannelTotal(Adam4000Type type) { return AnalogInput.Channels(type, "Counter"); }
+        public static int GetChannelTotal(Adam6000Type type) { return AnalogInput.Channels(type, "Counter"); }
     }
 
     public class DigitalInput
     {
-        public static int GetChannelTotal(Adam4000Type type) { return 0; }
-        public static int GetChannelTotal(Adam6000Type type) { return 0; }
+        public static int GetChannelTotal(Adam4000Type type) { return AnalogInput.Channels(type, "DI"); }
+        public static int GetChannelTotal(Adam6000Type type) { return AnalogInput.Channels(type, "DI"); }
     }
 
     public class DigitalOutput
     {
-        public static int GetChannelTotal(Adam4000Type type) { return 0; }
-        public static int GetChannelTotal(Adam6000Type type) { return 0; }
+        public static int GetChannelTotal(Adam4000Type type) { return AnalogInput.Channels(type, "DO"); }
+        public static int GetChannelTotal(Adam6000Type type) { return AnalogInput.Channels(type, "DO"); }
     }
 
+    /// <summary>
+    /// The serial line to the modules on one COM port. A module answers only when it sits at the
+    /// address asked, speaks the protocol asked (for ASCII, with the same checksum setting) and
+    /// the line runs at its Baudrate, Databits, Parity and Stopbits.
+    /// </summary>
     public class AdamCom
     {
         private int port;
+        private bool open;
+        private Baudrate baudrate = Baudrate.Baud9600;
+        private Databits databits = Databits.Eight;
+        private Parity parity = Parity.None;
+        private Stopbits stopbits = Stopbits.One;
 
         public AdamCom(int port) { this.port = port; }
         public bool Checksum { get; set; }
-        public bool OpenComPort() { return false; }
-        public void CloseComPort() { }
         public int GetPortNum() { return port; }
-        public bool SetComPortState(Baudrate baudrate, Databits databits, Parity parity, Stopbits stopbits) { return false; }
-        public bool SetComPortTimeout(int t1, int t2, int t3, int t4, int t5) { return false; }
-        public Configuration Configuration(int address) { return new Configuration(null); }
-        public AnalogInput AnalogInput(int address) { return new AnalogInput(); }
-        public Modbus Modbus(int address) { return new Modbus(); }
-    }
 
-    public class AdamInformation
-    {
-        public byte[] IP = new byte[4];
-        public byte[] DeviceID = new byte[2];
-        public void SetIP(byte[] data, int offset) { }
-        public void SetDeviceID(byte[] data, int offset) { }
-        public void SetMac(byte[] data, int offset) { }
-        public void SetSubnet(byte[] data, int offset) { }
-        public void SetGateway(byte[] data, int offset) { }
-        public void SetDeviceName(byte[] data, int offset, int count) { }
-        public void SetDescription(byte[] data, int offset, int count) { }
-    }
-
-    public class AdamSocket
-    {
-        /// <summary>
-        /// The IPv4 addresses of this machine's network adapters that are up, loopback left out.
-        /// </summary>
-        public static bool GetLocalNetwork(out string[] hosts)
+        public bool OpenComPort()
         {
-            List<string> found = new List<string>();
-            foreach (NetworkInterface adapter in NetworkInterface.GetAllNetworkInterfaces())
-            {
-                if (adapter.OperationalStatus != OperationalStatus.Up || adapter.NetworkInterfaceType == NetworkInterfaceType.Loopback)
-                    continue;
-                foreach (UnicastIPAddressInformation address in adapter.GetIPProperties().UnicastAddresses)
-                    if (address.Address.AddressFamily == AddressFamily.InterNetwork)
-                        found.Add(address.Address.ToString());
-            }
-            hosts = found.ToArray();
-            return hosts.Length > 0;
+            open = SimHardware.Select("Com[@Port='" + port + "']").Count > 0;
+            return open;
         }
 
-        public void SetTimeout(int timeout0, int timeout1, int timeout2) { }
-        public bool Connect(AdamType type, string ip, ProtocolType protocol) { return false; }
-        public void Disconnect() { }
-        public bool AdamTransaction(string command, out string reply) { reply = null; return false; }
-        public Configuration Configuration() { return new Configuration(null); }
-        public AnalogInput AnalogInput() { return new AnalogInput(); }
+        public void CloseComPort() { open = false; }
+
+        public bool SetComPortState(Baudrate baudrate, Databits databits, Parity parity, Stopbits stopbits)
+        {
+            this.baudrate = baudrate;
+            this.databits = databits;
+            this.parity = parity;
+            this.stopbits = stopbits;
+            return open;
+        }
+
+        public bool SetComPortTimeout(int t1, int t2, int t3, int t4, int t5) { return open; }
+        public Configuration Configuration(int address) { return new Configuration(Reach(address, "ASCII")); }
+        public AnalogInput AnalogInput(int address) { return new AnalogInput(Reach(address, "ASCII")); }
+        public Modbus Modbus(int address) { return new Modbus(Reach(address, "Modbus")); }
+
+        /// <summary>
+        /// One ASCII command and its reply: $AAM the model, $AAF the firmware, #AA the input
+        /// values (Values="+01.250,+02.500"); anything else "?AA". No reply from no module.
+        /// </summary>
+        public bool AdamTransaction(string command, out string reply)
+        {
+            reply = null;
+            command = command.TrimEnd('\r');
+            int address;
+            if (command.Length < 3 || !int.TryParse(command.Substring(1, 2), NumberStyles.HexNumber, null, out address))
+                return false;
+            XmlNode module = Reach(address, "ASCII");
+            if (module == null)
+                return false;
+            string aa = command.Substring(1, 2);
+            string rest = command.Substring(3);
+            if (command[0] == '$' && rest == "M")
+                reply = "!" + aa + SimHardware.Attr(module, "Model", "");
+            else if (command[0] == '$' && rest == "F")
+                reply = "!" + aa + SimHardware.Attr(module, "Firmware", "");
+            else if (command[0] == '#' && rest == "")
+                reply = ">" + SimHardware.Attr(module, "Values", "").Replace(",", "");
+            else
+                reply = "?" + aa;
+            return true;
+        }
+
+        private XmlNode Reach(int address, string protocol)
+        {
+            XmlNodeList found = SimHardware.Select("Com[@Port='" + port + "']/Module[@Address='" + address + "']");
+            if (!open || found.Count == 0)
+                return null;
+            XmlNode module = found[0];
+            if (SimHardware.Attr(module, "Protocol", "ASCII") != protocol
+                || (protocol == "ASCII" && bool.Parse(SimHardware.Attr(module, "Checksum", "false")) != Checksum)
+                || int.Parse(SimHardware.Attr(module, "Baudrate", "9600")) != (int)baudrate
+                || int.Parse(SimHardware.Attr(module, "Databits", "8")) != (int)databits
+                || (Parity)Enum.Parse(typeof(Parity), SimHardware.Attr(module, "Parity", "None")) != parity
+                || (Stopbits)Enum.Parse(typeof(Stopbits), SimHardware.Attr(module, "Stopbits", "One")) != stopbits)
+                return null;
+            return module;
+        }
     }
 }
 

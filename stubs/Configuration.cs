@@ -1,6 +1,7 @@
 // Stand-in for the device library's module configuration calls (Advantech.Adam.Configuration),
 // which can't be had here. It answers from the simulated module's element in SimHardware.xml that
 // the link (AdamCom, AdamSocket or AdamControl) reached; with none, nothing answers.
+using System;
 using System.Xml;
 using Stubs;
 
@@ -44,9 +45,35 @@ namespace Advantech.Adam
             return true;
         }
 
-        public bool IsValidPassword(string password) { return false; }
-        public bool VerifyAccessControl(out bool accessEnabled) { accessEnabled = false; return false; }
-        public bool GetModbusAddressMode(out bool startsAtOne) { startsAtOne = false; return false; }
+        /// <summary>
+        /// True when the password is the module's Password.
+        /// </summary>
+        public bool IsValidPassword(string password)
+        {
+            return module != null && password == SimHardware.Attr(module, "Password", "");
+        }
+
+        /// <summary>
+        /// accessEnabled: the module's access control lets this computer in: its Access list
+        /// (comma-separated hosts) is empty or names 127.0.0.1, the address a module on the
+        /// loopback network sees this computer at.
+        /// </summary>
+        public bool VerifyAccessControl(out bool accessEnabled)
+        {
+            string access = module == null ? "" : SimHardware.Attr(module, "Access", "");
+            accessEnabled = access == "" || Array.IndexOf(access.Split(','), "127.0.0.1") >= 0;
+            return module != null;
+        }
+
+        /// <summary>
+        /// startsAtOne: the module numbers its Modbus addresses from 1 (AddressFromOne="true").
+        /// </summary>
+        public bool GetModbusAddressMode(out bool startsAtOne)
+        {
+            startsAtOne = module != null && bool.Parse(SimHardware.Attr(module, "AddressFromOne", "false"));
+            return module != null;
+        }
+
         public bool SYS_SetDspChannelFlag(bool flag) { return false; }
     }
 }

@@ -4,6 +4,8 @@
 using System;
 using System.Data;
 using System.Drawing;
+using System.Net.Sockets;
+using System.Text;
 using System.Windows.Forms;
 using Advantech.Adam;
 using Advantech.Common;
@@ -212,6 +214,126 @@ namespace Advantech.AdamForm
             }
         }
 
-        public void DiagnoseConnection() { }
+        /// <summary>
+        /// Checks each device of the group as the main window's Diagnose checks one: a COM device
+        /// by the module name over its port (checksum first as its icon says, then the other), a
+        /// network one over TCP. The result goes in the device's line; a device that does not
+        /// answer as its row says gets icon 30/31 and loses its child nodes.
+        /// </summary>
+        public void DiagnoseConnection()
+        {
+            if (list.Columns.Count < 7)
+                list.Columns.Add("Diagnose", 200);
+            TreeNode group = null;
+            foreach (TreeNode node in treeView.Nodes[3].Nodes[0].Nodes)
+                if (node.Text == table.TableName)
+                    group = node;
+            InitialViewList();
+            for (int i = 0; i < table.Rows.Count; i++)
+            {
+                TreeNode device = group != null && i < group.Nodes.Count ? group.Nodes[i] : null;
+                int icon = device == null ? 8 : device.ImageIndex;
+                list.Items[i].SubItems.Add(Diagnose(table.Rows[i], ref icon));
+                list.Update();
+                if (device == null)
+                    continue;
+                device.ImageIndex = icon;
+                device.SelectedImageIndex = icon + 1;
+                if (icon == 30)
+                    device.Nodes.Clear();
+            }
+        }
+
+        /// <summary>
+        /// One device's result; icon comes in as the node's and goes out as the one it earns.
+        /// </summary>
+        private static string Diagnose(DataRow row, ref int icon)
+        {
+            string type = row["AdamType"].ToString();
+            string name;
+            int good = icon;
+            icon = 30;
+            if (type != "Adam4000" && type != "Adam5000")
+            {
+                AdamSocket socket = new AdamSocket();
+                socket.SetTimeout(Convert.ToInt32(row["Timeout0"].ToString()), Convert.ToInt32(row["Timeout1"].ToString()), Convert.ToInt32(row["Timeout2"].ToString()));
+                if (!socket.Connect(type == "Adam6000" ? AdamType.Adam6000 : AdamType.Adam6KWin, row["IP"].ToString(), ProtocolType.Tcp))
+                    return "Fail to connect the module.";
+                bool named = socket.Configuration().GetModuleName(out name);
+                socket.Disconnect();
+                if (!named)
+                    return "Fail to get module name.";
+                if (row["ModuleType"].ToString() != "ADAM-" + name)
+                    return "Fail to get correct module.";
+                icon = type == "Adam6000" ? 8 : 20;
+                return "The connection of " + name + " is GOOD!";
+            }
+
+            int address = Convert.ToInt32(row["Address"].ToString());
+            AdamCom com = new AdamCom(Convert.ToInt32(row["ComPort"].ToString()));
+            if (!com.OpenComPort())
+                return "Fail to open COM port.";
+            int timeout = row["Timeout0"].ToString() != "" ? Convert.ToInt32(row["Timeout0"].ToString()) : 500;
+            com.SetComPortState(Setting(row, "Baudrate", Baudrate.bps9600), Setting(row, "Databits", Databits.eight),
+                Setting(row, "Parity", Parity.none), Setting(row, "Stopbits", Stopbits.one));
+            com.SetComPortTimeout(timeout, timeout, 0, timeout, 0);
+            try
+            {
+                if (row["Protocol"].ToString() == "MODBUS")
+                {
+                    byte[] data;
+                    com.Checksum = true;
+                    if (!(type == "Adam5000" ? com.Modbus(address).ReadHoldingRegs(10001, 2, out data) : com.Modbus(address).ReadInputRegs(211, 2, out data)))
+                        return "Fail to connect " + type + " according to the address.";
+                    name = data[0].ToString("X02") + data[1].ToString("X02");
+                    if (type == "Adam5000")
+                    {
+                        if (name != "5485" && name != "500E")
+                            return "Fail to connect correct module.";
+                        icon = 36;
+                        return "The connection of " + (name == "5485" ? "ADAM-5000/485" : "ADAM-5000E") + " is GOOD!";
+                    }
+                    if (data[2] != 0)
+                        name += Encoding.ASCII.GetString(data, 2, data[3] == 0 ? 1 : 2);
+                    if (!SameModule(name, row["ModuleType"].ToString()))
+                        return "Fail to connect correct module.";
+                    icon = 16;
+                    return "The connection of Adam" + name + " is GOOD!";
+                }
+
+                com.Checksum = good == 18 || good == 20;
+                if (!com.Configuration(address).GetModuleName(out name))
+                {
+                    com.Checksum = !com.Checksum;
+                    if (!com.Configuration(address).GetModuleName(out name))
+                        return "Fail to connect " + type + " according to the address.";
+                }
+                if (type == "Adam4000" ? !SameModule(name, row["ModuleType"].ToString()) : name != "5000" && name != "5000E")
+                    return "Fail to connect correct module.";
+                icon = (type == "Adam4000" ? 8 : 10) + (com.Checksum ? 10 : 0);
+                return "The connection of " + (type == "Adam4000" ? "Adam" : "") + name + " is GOOD!";
+            }
+            finally
+            {
+                com.CloseComPort();
+            }
+        }
+
+        /// <summary>
+        /// A 4000 module's reported model against the row's "ADAM-" type, "+" standing for "P", as
+        /// the main window compares them through Adam4000Type.
+        /// </summary>
+        private static bool SameModule(string model, string moduleType)
+        {
+            if (moduleType.EndsWith("+"))
+                moduleType = moduleType.Substring(0, moduleType.Length - 1) + "P";
+            return moduleType == "ADAM-" + model && Enum.IsDefined(typeof(Adam4000Type), "Adam" + model);
+        }
+
+        private static T Setting<T>(DataRow row, string column, T value)
+        {
+            string text = row[column].ToString();
+            return text == "" ? value : (T)Enum.Parse(typeof(T), text);
+        }
     }
 }

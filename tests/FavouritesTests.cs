@@ -9,7 +9,7 @@ namespace Tests
 {
     public class FavouritesTests
     {
-        private static FormMain Start()
+        internal static FormMain Start()
         {
             FormMain form = new FormMain();
             form.Show();
@@ -26,7 +26,7 @@ namespace Tests
             return Ui.Field<DataSet>(form, "dsUserDfd");
         }
 
-        private static TreeNode NewGroup(FormMain form, string name)
+        internal static TreeNode NewGroup(FormMain form, string name)
         {
             Ui.Tree(form).SelectedNode = AdamDevice(form);
             Ui.Answer(Ui.Fill("Group name", name));
@@ -34,7 +34,7 @@ namespace Tests
             return AdamDevice(form).Nodes.Cast<TreeNode>().Last();
         }
 
-        private static TreeNode NewDevice(FormMain form, TreeNode group, params string[] fields)
+        internal static TreeNode NewDevice(FormMain form, TreeNode group, params string[] fields)
         {
             Ui.Tree(form).SelectedNode = group;
             Ui.Answer(Ui.Fill(fields));

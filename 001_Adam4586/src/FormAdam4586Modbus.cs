@@ -943,9 +943,8 @@ namespace Adam4586
     if(adam4586.AnalyseModbus(recvLength,recvbuffer))
     {
      // Bytes 3 and 4 are the two data bytes of the register reply, and each prints as two hex
-     // digits. For example, 0x1A and 0x2B give "1A.2b", because only the first part is
-     // upper-cased.
-     txt_ver.Text = string.Format("{0:x2}",recvbuffer[3]).ToUpper() + "." +string.Format("{0:x2}",recvbuffer[4]);
+     // digits. For example, 0x1A and 0x2B give "1A.2B".
+     txt_ver.Text = string.Format("{0:x2}",recvbuffer[3]).ToUpper() + "." +string.Format("{0:x2}",recvbuffer[4]).ToUpper();
     }
    }
 

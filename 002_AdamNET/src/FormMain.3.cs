@@ -30,7 +30,7 @@ namespace AdamNET
                 sTempDir = @"\HardDisk\Adam.NET Utility";
 
             sAssemblyName = "Adam" + sModuleName;
-            sAssemblyPath = sTempDir + @"\Program\Plug\" + sAssemblyName + ".dll";
+            sAssemblyPath = (sTempDir + @"\program\plug\" + sAssemblyName + ".dll").Replace('\\', Path.DirectorySeparatorChar);
 
             // For "ABC" this builds type "AdamABC.FormAdamABC", or "AdamABC.FormAdamABCModbus" for
             // Modbus.

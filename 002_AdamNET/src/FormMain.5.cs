@@ -729,7 +729,7 @@ namespace AdamNET
 						MessageBoxButtons.OK, MessageBoxIcon.Information);
 					return;
 				}
-				strDllDir += @"\program\plug\";
+				strDllDir += @"\program\plug\".Replace('\\', System.IO.Path.DirectorySeparatorChar);
                 
 				string strFileName = strDllDir + @"AdvLibDef.ini";
 				// A module type with no DllName entry in the INI file is reported as unsupported.
@@ -739,7 +739,7 @@ namespace AdamNET
 					MessageBox.Show("Device is not supported");
 					return;
 				}
-				strDLLPath = strDllDir + strDLLName + ".DLL";
+				strDLLPath = strDllDir + strDLLName + ".dll";
 				strClassName = "BaseClass";
 				string sName = strDLLName + "." + strClassName;
 
@@ -763,7 +763,7 @@ namespace AdamNET
 				// both come from the chosen driver.
 				if(strChoiceDriver != strDLLName)
 				{
-					strDLLPath = strDllDir + strChoiceDriver + ".DLL";
+					strDLLPath = strDllDir + strChoiceDriver + ".dll";
 					strClassName = "BaseClass";
 					sName = strChoiceDriver + "." + strClassName;
 

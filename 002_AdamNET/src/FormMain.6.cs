@@ -539,14 +539,14 @@ namespace AdamNET
 						iSlot = Convert.ToInt32( e.Tag ) ;		
 						
 						// The port is opened with the grandparent tag, not with iPortNum. Checksum
-						// is never set in this branch, so the module keeps whatever AdamCom starts
-						// with.
+						// is always on for this device kind, as in the other 36 paths.
 						adamCom = new AdamCom( iBoard ) ; 	
 
 						// In the 36 branch only the panel opens; no channel nodes are added under
 						// the module.
 						if( adamCom.OpenComPort() ) //Open Com port.
 						{	
+							adamCom.Checksum = true ;
 							adamCom.SetComPortState( comSet[ adamCom.GetPortNum() ].Baudrate,  comSet[ adamCom.GetPortNum() ].Databits, 
 								comSet[ adamCom.GetPortNum() ].Parity, comSet[ adamCom.GetPortNum() ].Stopbits ) ;
 			

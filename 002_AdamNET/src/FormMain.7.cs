@@ -593,9 +593,9 @@ namespace AdamNET
                 {
                     if (e.Parent.ImageIndex == 12)          // new search ip module 
                     {
-                        // Only a grandparent with image 10 is reached over a COM port. Any other
-                        // grandparent type is reached over the network using the row's IP column.
-                        if (e.Parent.Parent.ImageIndex == 10)
+                        // The row's AdamType tells a COM device (Adam5000, with or without
+                        // checksum) from one reached over the network using the row's IP column.
+                        if (dsUserDfd.Tables[e.Parent.Parent.Parent.Text].Rows[e.Parent.Parent.Index]["AdamType"].ToString() == "Adam5000")
                         {
                             // Under a new-search group the table is named by the
                             // great-grandparent's text and the row is picked by the grandparent's
@@ -900,16 +900,14 @@ namespace AdamNET
                         string LocalDllShortName = "";
                         string LocalDllName = "";
                         string LocalFormName = "";
-                        // The ID is turned into the plug-in name by dropping the first hyphen and
-                        // cutting at the first NUL. For example, "APAX-5520\0" becomes "APAX" +
-                        // "5520\0", then "APAX5520". This code sits outside the try below, so an
-                        // ID with no hyphen or no NUL makes Substring throw an
-                        // ArgumentOutOfRangeException here.
+                        // The ID (already cut at its NUL by GetLocalSystemID) is turned into the
+                        // plug-in name by dropping the first hyphen: "APAX-5520" becomes
+                        // "APAX5520". This code sits outside the try below, so an ID with no
+                        // hyphen makes Substring throw an ArgumentOutOfRangeException here.
                         string GetPath_folder = m_LocalSystemID;
                         //remove the - from the system ID, e.g. APAX-5520 to APAX5520
                         string temp = GetPath_folder.Substring(0, GetPath_folder.IndexOf("-"));
                         temp += GetPath_folder.Substring(GetPath_folder.IndexOf("-") + 1, GetPath_folder.Length - GetPath_folder.IndexOf("-") - 1);
-                        temp = temp.Substring(0, temp.IndexOf("\0"));
                         // If the application directory cannot be found, nothing is loaded and no
                         // message is shown.
                         if (GetAdamNETAppDir(out GetPath_folder))

@@ -621,8 +621,8 @@ namespace AdamNET
 			// Get Mask address
 			if(i_adamUDP.AdamTransaction("@01MASK\r",out strReceive))
 			{
-                // Hex pairs at indices 3, 5 and 7 of the reply fill the first three bytes. The
-                // reply must hold at least 11 characters because the pair at index 9 is also read.
+                // Hex pairs at indices 3, 5, 7 and 9 of the reply fill the four bytes, so the
+                // reply must hold at least 11 characters.
                 bIP = new byte[4];
 				bReceive=System.Text.Encoding.ASCII.GetBytes(strReceive);
 
@@ -633,7 +633,7 @@ namespace AdamNET
 				szTxt =strReceive.Substring(7,2);
                 bIP[2] = byte.Parse(szTxt, NumberStyles.HexNumber);
 				szTxt =strReceive.Substring(9,2);
-                bIP[3] = 0;
+                bIP[3] = byte.Parse(szTxt, NumberStyles.HexNumber);
                 i_Object.SetSubnet(bIP, 0);
                 bIP = null;
 			}
@@ -656,7 +656,7 @@ namespace AdamNET
 				szTxt =strReceive.Substring(7,2);
 				bIP[2] = byte.Parse(szTxt, NumberStyles.HexNumber);
 				szTxt =strReceive.Substring(9,2);
-				bIP[3] = 0;
+				bIP[3] = byte.Parse(szTxt, NumberStyles.HexNumber);
 				i_Object.SetGateway(bIP, 0);
 				bIP = null;
 			}

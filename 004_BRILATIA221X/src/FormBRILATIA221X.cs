@@ -4,7 +4,8 @@ using Advantech.Motion;
 using System.IO;
 using System.Reflection;
 using AdvRefFunc;
-
+using EVBENIX;
+using static EVBENIX.FormEVBENIX;
 
 
 namespace BRILATIA221X
@@ -870,6 +871,7 @@ namespace BRILATIA221X
 			if(!CMasDeviceObject.DeviceOpen())
 			{
 				Close();
+				return;
 			}
 			// The ring is stopped before it is started so that a ring left running by an earlier
 			// session is restarted from a known state.
@@ -877,6 +879,7 @@ namespace BRILATIA221X
 			if(!CMasDeviceObject.MasOpera_StartRing(RingNumber))
 			{							 
 				Close();
+				return;
 			}
 	
 			DeviceNumber = BaseClass.m_DeviceNumber;
@@ -1239,9 +1242,16 @@ namespace BRILATIA221X
 		private void FormBRILATIA2210_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{	
 			// CmyAxis[0] is null when Load closed the form before the axis object was created. In
-			// that case nothing was opened, so nothing is stopped, saved or closed.
+			// that case only the master and its ring can be open, and nothing is saved.
 			if(CmyAxis[0] == null)
+			{
+				if(CMasDeviceObject.m_bDeviceInit)
+				{
+					CMasDeviceObject.MasOpera_StopRing(RingNumber);
+					CMasDeviceObject.DeviceClose();
+				}
 				return;
+			}
 			foreach(CAxisObject TempAxis in CmyAxis)
 			{
 				// An axis in ERROR_STOP is reset first so that its state can be read and handled
@@ -1259,7 +1269,9 @@ namespace BRILATIA221X
 				}
             }
             PositionTimer.Enabled = false;
-            SaveConfigFile();
+            // An axis that failed to open reads all zeros, so it is not saved over the files.
+            if (CmyAxis[0].m_bAxisInit)
+                SaveConfigFile();
             foreach (CAxisObject TempAxis in CmyAxis)
             {
                 TempAxis.AxisClose();
@@ -1280,8 +1292,8 @@ namespace BRILATIA221X
 				SaveFromInfo(FormConfig);
 				SaveDevInfo(MotDevConfig);
 				
-				string str = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName) + @"\";
-				// Both files sit next to the executable and are named after the device number in
+				string str = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName) + Path.DirectorySeparatorChar;
+				// Both files sit next to this plug-in DLL and are named after the device number in
 				// hex. For device 0x12 they are "F12.dat" for the form values and "12.dat" for the
 				// device configuration. GetConfigFile builds the same names, so the two methods
 				// must change together.
@@ -1301,7 +1313,7 @@ namespace BRILATIA221X
 		{
 			try
 			{
-				string str = Path.GetDirectoryName( Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName) + @"\";
+				string str = Path.GetDirectoryName( Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName) + Path.DirectorySeparatorChar;
 				string strFormConfig = str + "F" + String.Format("{0:X}", CmyDeviceObject.m_DeviceNumber) + ".dat";
 				string strXmpConfig = str + String.Format("{0:X}", CmyDeviceObject.m_DeviceNumber) + ".dat";
 																

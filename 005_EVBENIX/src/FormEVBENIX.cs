@@ -2057,6 +2057,7 @@ namespace EVBENIX
 			if (CMasDeviceObject.DeviceOpen() != true)
 			{
 				this.Close();
+				return;
 			}
 			// The ring is stopped before it is started, so a ring left running by an earlier
 			// session is restarted from a stopped state.
@@ -2064,6 +2065,7 @@ namespace EVBENIX
 			if (CMasDeviceObject.MasOpera_StartRing(RingNumber) != true)
 			{
 				this.Close();
+				return;
 			}
 			DeviceNumber = BaseClass.m_SlvDeviceNumber; 
 			// The device number is shown in hex; device number 16 reads "Device Number: 0X10".
@@ -2585,13 +2587,13 @@ namespace EVBENIX
 				Form_Dev_Info FormConfig = new Form_Dev_Info();
 				SaveFromInfo(FormConfig);
 				SaveDevInfo(MotDevConfig);
-				//Get the directory of this executable
+				//Get the directory of this plug-in DLL
 				//Configuration files is put in this directory
 				string strDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName) ;
-				strDir = strDir + @"\";
+				strDir = strDir + Path.DirectorySeparatorChar;
 				// Names are built from the device number in upper-case hex without a prefix.
 				// Device number 0x10 gives "F10.dat" for the form record and "10.dat" for the
-				// device record, both beside the executable.
+				// device record, both beside the plug-in DLL.
 				string FormConfigFile = strDir + "F" + string.Format("{0:X}",CmyDeviceObject.m_DeviceNumber) + ".dat";
 				string MotDevConfigFile = strDir + string.Format("{0:X}",CmyDeviceObject.m_DeviceNumber) + ".dat";
 				MotDevConfig.WriteToBinaryFile(MotDevConfigFile);
@@ -2608,9 +2610,9 @@ namespace EVBENIX
 		{
 			try
 			{
-				//Get the directory of this executable
+				//Get the directory of this plug-in DLL
 				string strDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName) ;
-				strDir = strDir + @"\";
+				strDir = strDir + Path.DirectorySeparatorChar;
 				string FormConfigFile = strDir + "F" + string.Format("{0:X}",CmyDeviceObject.m_DeviceNumber) + ".dat";
 				string MotDevConfigFile = strDir + string.Format("{0:X}",CmyDeviceObject.m_DeviceNumber) + ".dat";
 

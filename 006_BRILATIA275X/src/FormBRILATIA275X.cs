@@ -599,7 +599,10 @@ namespace BRILATIA275X
 			CMasDeviceObject = new AdvRefFunc.CDeviceObject(MasDeviceNumber);
 			if (CMasDeviceObject.DeviceOpen() == false)
 			{
-				this.Close();
+				// Closed once Show has returned: a maximized form disposed inside its own Show
+				// makes Show throw.
+				this.BeginInvoke(new MethodInvoker(this.Close));
+				return;
 			}
 			// The ring is stopped first so that a ring left running is restarted cleanly.
 			CMasDeviceObject.MasOpera_StopRing(RingNumber);
@@ -730,6 +733,9 @@ namespace BRILATIA275X
 			// The timer is stopped first so that no tick uses a device that is being closed. The
 			// slave is closed before its ring is stopped and the master closed.
 			DiTimer.Enabled = false;
+			// Load made no slave when the master failed to open: nothing was opened to close.
+			if (CmyDeviceObject == null)
+				return;
 			CmyDeviceObject.DeviceClose();
 			CMasDeviceObject.MasOpera_StopRing(RingNumber);
 			CMasDeviceObject.DeviceClose();

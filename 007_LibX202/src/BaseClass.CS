@@ -34,6 +34,7 @@ namespace LibX202
 					string SlaveTypeName=DevicePath[3].Substring(0,SlavePosition);
 					if(SlaveTypeName=="BRILATIA2752" || SlaveTypeName=="BRILATIA2754" || SlaveTypeName=="BRILATIA2756" || SlaveTypeName=="BRILATIA2730")
 						SlaveTypeName="BRILATIA275X";//BRILATIA27 club
+					if(SlaveTypeName.StartsWith("BRILATIA221"))	SlaveTypeName="BRILATIA221X";//BRILATIA221 club
 					return(SlaveTypeName);
 				default:
 					return("");

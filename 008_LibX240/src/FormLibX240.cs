@@ -8,6 +8,8 @@ using System.IO;
 using System.Reflection;
 
 using Advantech.Motion;
+using EVBENIX;
+using static EVBENIX.FormEVBENIX;
 
 namespace LibX240
 {
@@ -2342,9 +2344,9 @@ namespace LibX240
 
                 SaveFromInfo(FormConf);
                 SaveDevInfo(MotConf);
-                // Settings files live in the folder of the running executable, not in the current
+                // Settings files live in the folder of this plug-in DLL, not in the current
                 // directory.
-                FilePath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName) + "\\";
+                FilePath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName) + System.IO.Path.DirectorySeparatorChar;
                 // The device number is formatted in uppercase hex. Device 26 gives "F1A.dat" for
                 // form data and "1A.dat" for device data, so each device number has its own pair
                 // of files.
@@ -2371,7 +2373,7 @@ namespace LibX240
 
                 // Must build the same paths as SaveConfigFile, or saved settings will not be found
                 // at the next start.
-                FilePath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName) + "\\";
+                FilePath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName) + System.IO.Path.DirectorySeparatorChar;
                 FormFileName = FilePath + "F" + String.Format("{0:X}", CmyDeviceObject.m_DeviceNumber) + ".dat";
                 FileName = FilePath + String.Format("{0:X}", CmyDeviceObject.m_DeviceNumber) + ".dat";
                 // Both files must exist, or nothing is loaded. This avoids applying device limits

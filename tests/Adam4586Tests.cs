@@ -1,0 +1,169 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Tests
+{
+    // The ADAM-4586 plug-in page as the program loads it (FormMain.LoadFormDll4k), on the simulated
+    // module of SimHardware.xml: COM2, address 26, 9600 bit/s, firmware A1.05, DI "1,0", errors
+    // "0,0,1,0,0,0". Its coils stay as the tests leave them, so the tests read them first.
+    public class Adam4586Tests : IDisposable
+    {
+        private readonly Form host = new Form { Size = new Size(700, 420) };
+        private Form page;
+
+        public Adam4586Tests()
+        {
+            host.Show();
+        }
+
+        public void Dispose()
+        {
+            if (page != null && !page.IsDisposed)
+                page.Close();
+            host.Dispose();
+        }
+
+        // Loaded from the install folder's plug-in folder, the properties set as LoadFormDll4k sets
+        // them for COM2 at 9600, no parity, 1 stop bit, then shown borderless in the host's panel.
+        private Form Open(int baudrate)
+        {
+            string path = Path.Combine(Path.GetDirectoryName(GetType().Assembly.Location), "program", "plug", "Adam4586.dll");
+            Type type = Assembly.LoadFrom(path).GetType("Adam4586.FormAdam4586Modbus");
+            page = (Form)Activator.CreateInstance(type);
+            object[] values = { 2, 26, baudrate, 0, 8, 1, 500, 50, new TreeNode("4586(26)") };
+            string[] names = { "PORT", "ADDRESS", "BAUDRATE", "PARITY", "DATABITS", "STOPBITS", "TIMEOUT", "SCANINTERVAL", "SELTREENODE" };
+            for (int i = 0; i < names.Length; i++)
+                type.GetProperty(names[i]).SetValue(page, values[i], null);
+            page.FormBorderStyle = FormBorderStyle.None;
+            page.TopLevel = false;
+            page.Parent = host;
+            page.Show();
+            return page;
+        }
+
+        private T Get<T>(string name)
+        {
+            return (T)page.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
+        }
+
+        private string Value(int row)
+        {
+            return Get<ListView>("listView1").Items[row].SubItems[2].Text;
+        }
+
+        private bool On(string lamp)
+        {
+            return Get<PictureBox>(lamp).BackColor == Color.LightGreen;
+        }
+
+        // Lets the page's polling thread run until the condition holds (at most 3 s).
+        private static bool Until(Func<bool> condition)
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(3); !condition() && DateTime.Now < end; Thread.Sleep(10))
+                Application.DoEvents();
+            return condition();
+        }
+
+        [Fact]
+        public void OpensWithAddressBaudRateAndFirmware()
+        {
+            Open(9600);
+            Assert.Equal(new[] { "26", "1a", "9600", "A1.05" },
+                new[] { Get<TextBox>("txt_addr_dec").Text, Get<TextBox>("txt_addr_hex").Text, Get<TextBox>("txt_baudrate").Text, Get<TextBox>("txt_ver").Text });
+        }
+
+        [Fact]
+        public void ValuesAndChartShowTheModulesDiDo()
+        {
+            Open(9600);
+            Assert.True(Until(() => Value(2) == "1" && Value(3) == "0"));
+            Assert.Equal(new[] { "00001", "00002", "10001", "10002" }, Array.ConvertAll(new[] { 0, 1, 2, 3 }, i => Get<ListView>("listView1").Items[i].Text));
+            Get<TabControl>("tabFaces").SelectedIndex = 1;
+            Assert.True(Until(() => On("adamLightDI_0") && !On("adamLightDI_1")));
+            Assert.Equal(Value(0) == "1", On("adamLightDO_0"));
+            Assert.Equal(Value(1) == "1", On("adamLightDO_1"));
+        }
+
+        [Fact]
+        public void DoButtonsToggleTheCoilsAndTheValuesFollow()
+        {
+            Open(9600);
+            Get<TabControl>("tabFaces").SelectedIndex = 1;
+            Assert.True(Until(() => Value(0) != "" && Value(1) != ""));
+            for (int ch = 0; ch < 2; ch++)
+            {
+                string before = Value(ch);
+                foreach (bool on in new[] { before == "0", before == "1" })
+                {
+                    Get<Button>("btnDO_" + ch).PerformClick();
+                    Assert.Equal(on, On("adamLightDO_" + ch));
+                    Assert.True(Until(() => Value(ch) == (on ? "1" : "0")));
+                }
+            }
+        }
+
+        [Fact]
+        public void DetectionShowsTheErrorLamps()
+        {
+            Open(9600);
+            Get<TabControl>("tabFaces").SelectedIndex = 2;
+            // A report of 1 (the third error here) shows grey, the others green.
+            string[] lamps = { "adamLight5", "adamLight6", "adamLight7", "adamLight8", "adamLight9", "adamLight10", "adamLightDisconnection" };
+            Until(() => On("adamLight5"));
+            Assert.Equal(new[] { true, true, false, true, true, true, false }, Array.ConvertAll(lamps, On));
+            Assert.True(Get<PictureBox>("adamLight7").Visible);
+        }
+
+        [Fact]
+        public void NoAnswerShowsNoConnectionAndNoValues()
+        {
+            // The module runs at 9600 bit/s, so it does not hear the page at 19200.
+            Open(19200);
+            Assert.Equal("", Get<TextBox>("txt_ver").Text);
+            Assert.True(Until(() => Value(0) == "******" && Value(3) == "******"));
+            Get<TabControl>("tabFaces").SelectedIndex = 2;
+            Assert.True(Until(() => On("adamLightDisconnection") && !Get<PictureBox>("adamLight5").Visible));
+        }
+
+        [Fact]
+        public void ChannelButtonsReportTheTriggeredChannel()
+        {
+            Open(9600);
+            Get<TabControl>("tabFaces").SelectedIndex = 3;
+            string shown = null;
+            System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
+            closer.Tick += delegate
+            {
+                foreach (Form box in Application.OpenForms)
+                    if (box.GetType().Name == "MessageBoxForm")
+                    {
+                        shown += box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box) + ";";
+                        box.Close();
+                        break;
+                    }
+            };
+            closer.Start();
+            Get<Button>("btn_one").PerformClick();
+            Get<Button>("btn_sixteen").PerformClick();
+            closer.Dispose();
+            Assert.Equal("1 channel has been triggered!;16 channel has been triggered!;", shown);
+        }
+
+        [Fact]
+        public void LeavingThePageStopsPollingAndClosesThePort()
+        {
+            Open(9600);
+            Thread poll = Get<Thread>("threadCommunication");
+            page.Close();
+            Assert.True(poll.Join(2000));
+            // The port is free again: a new page on it reads the module.
+            Open(9600);
+            Assert.Equal("A1.05", Get<TextBox>("txt_ver").Text);
+        }
+    }
+}

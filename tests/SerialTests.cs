@@ -1,0 +1,206 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using AdamNET;
+using Advantech.Common;
+using Xunit;
+
+namespace Tests
+{
+    public class SerialTests
+    {
+        private static TreeNode Com(FormMain form, int port)
+        {
+            return Ui.Tree(form).Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "COM" + port);
+        }
+
+        private static string Page(FormMain form)
+        {
+            return Ui.Field<Form>(Ui.Field<object>(form, "panelMain"), "m_frm").GetType().Name;
+        }
+
+        private static TreeNode Select(FormMain form, TreeNode node)
+        {
+            Ui.Tree(form).SelectedNode = node;
+            return node;
+        }
+
+        private static string searched;
+
+        /// <summary>
+        /// Selects COMn, whose settings page opens, then Search, closed when the scan is done.
+        /// </summary>
+        private static TreeNode Search(FormMain form, int port)
+        {
+            TreeNode com = Select(form, Com(form, port));
+            Ui.Answer(dialog =>
+            {
+                Control result = Ui.Find(dialog, c => c.Name == "Result");
+                Button close = (Button)Ui.Find(dialog, c => c.Name == "Close");
+                EventHandler done = delegate { if (!result.Text.StartsWith("Searching")) { searched = result.Text; close.PerformClick(); } };
+                done(null, null);
+                result.TextChanged += done;
+            });
+            Ui.Menu(form, "menuItem10");
+            return com;
+        }
+
+        private static TreeNode Found(TreeNode parent, string text)
+        {
+            return parent.Nodes.Cast<TreeNode>().First(n => n.Text == text);
+        }
+
+        [Fact]
+        public void SearchFindsEachListedModuleWithTheIconItsProtocolGives()
+        {
+            using (FormMain form = FavouritesTests.Start())
+            {
+                TreeNode com1 = Search(form, 1);
+                Assert.Equal(new object[] { "4017(1)", 8, "4050(2)", 18, "4017P(3)", 16, "5000(4)", 10, "5000(5)", 36 },
+                    com1.Nodes.Cast<TreeNode>().SelectMany(n => new object[] { n.Text, n.ImageIndex }));
+                Assert.Equal(new[] { "4586(26)" }, Search(form, 2).Nodes.Cast<TreeNode>().Select(n => n.Text));
+            }
+        }
+
+        [Fact]
+        public void ThePortsSettingsPageChangesTheLineAndOtherSettingsFindNothing()
+        {
+            using (FormMain form = FavouritesTests.Start())
+            {
+                Select(form, Com(form, 1));
+                Assert.Equal("FormComPort", Page(form));
+                Form page = Ui.Field<Form>(form, "frmCom");
+                ((ComboBox)Ui.Find(page, c => c.Name == "Baud rate")).SelectedItem = 19200;
+                Ui.Press("Apply")(page);
+                Assert.Equal(19200, (int)Ui.Field<ComSetting[]>(form, "comSet")[1].Baudrate);
+                // The modules run at 9600: at 19200 none answers.
+                Assert.Equal(0, Search(form, 1).Nodes.Count);
+                Assert.Equal("Done: 0 module(s) found on COM1.", searched);
+            }
+        }
+
+        [Fact]
+        public void EachFoundModuleOpensItsPage()
+        {
+            using (FormMain form = FavouritesTests.Start())
+            {
+                TreeNode com1 = Search(form, 1);
+                Select(form, Found(com1, "4017(1)"));
+                Assert.Equal("FormAdam4017_18", Page(form));
+                Select(form, Found(com1, "4017P(3)"));
+                Assert.Equal("FormAdam4017P_18P_19PMod", Page(form));
+                TreeNode ascii5000 = Select(form, Found(com1, "5000(4)"));
+                Assert.Equal("FormAdam5000", Page(form));
+                Assert.Equal(new[] { "5017(S0)", "5050(S1)", "5018(S3)" }, ascii5000.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                TreeNode modbus5000 = Select(form, Found(com1, "5000(5)"));
+                Assert.Equal(new[] { "5017(S0)", "5017H(S2)" }, modbus5000.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Select(form, Found(Search(form, 2), "4586(26)"));
+                Assert.Equal("FormAdam4586Modbus", Page(form));
+            }
+        }
+
+        [Fact]
+        public void ASlotAndAChannelOfA5000OpenTheirPages()
+        {
+            using (FormMain form = FavouritesTests.Start())
+            {
+                TreeNode slot = Select(form, Found(Select(form, Found(Search(form, 1), "5000(4)")), "5017(S0)"));
+                Assert.Equal("FormAdam5013_17_18", Page(form));
+                Assert.Equal(8, slot.Nodes.Count);
+                Select(form, slot.Nodes[0]);
+                Assert.Equal("FormAlarmSetting", Page(form));
+            }
+        }
+
+        [Fact]
+        public void TheTerminalSendsACommandAndShowsTheReply()
+        {
+            using (FormMain form = FavouritesTests.Start())
+            {
+                Select(form, Com(form, 1));
+                string reply = null;
+                Ui.Answer(dialog =>
+                {
+                    Ui.Find(dialog, c => c.Name == "Command").Text = "$01M";
+                    Ui.Press("Send")(dialog);
+                    reply = Ui.Find(dialog, c => c.Name == "Reply").Text;
+                    Ui.Press("Close")(dialog);
+                });
+                Ui.Menu(form, "menuItem27");
+                Assert.Contains("!014017", reply);
+            }
+        }
+
+        [Fact]
+        public void FoundModulesGoIntoAGroupAndOpenThere()
+        {
+            using (FormMain form = FavouritesTests.Start())
+            {
+                TreeNode group = FavouritesTests.NewGroup(form, "Found");
+                Search(form, 1);
+                Ui.Answer(dialog =>
+                {
+                    CheckedListBox modules = (CheckedListBox)Ui.Find(dialog, c => c.Name == "Modules");
+                    modules.SetItemChecked(modules.Items.IndexOf("4017(1)"), true);
+                    modules.SetItemChecked(modules.Items.IndexOf("5000(4)"), true);
+                    Ui.Press("OK")(dialog);
+                });
+                Ui.Menu(form, "menuItem11");
+                Assert.Equal(2, group.Nodes.Count);
+                Assert.Equal(new object[] { 8, 10 }, group.Nodes.Cast<TreeNode>().Select(n => (object)n.ImageIndex));
+                Select(form, group.Nodes[0]);
+                Assert.Equal("FormAdam4017_18", Page(form));
+                Select(form, group.Nodes[1]);
+                Assert.Equal("FormAdam5000", Page(form));
+            }
+        }
+
+        [Fact]
+        public void DiagnoseMarksADeviceThatDoesNotAnswer()
+        {
+            using (FormMain form = FavouritesTests.Start())
+            {
+                TreeNode group = FavouritesTests.NewGroup(form, "Diag");
+                TreeNode good = FavouritesTests.NewDevice(form, group, "Title", "Good", "Module type", "ADAM-4017", "COM port", "1", "Address", "1");
+                TreeNode absent = FavouritesTests.NewDevice(form, group, "Title", "Absent", "Module type", "ADAM-4017", "COM port", "1", "Address", "9");
+                Select(form, good);
+                Ui.Answer(Ui.Press("OK"));
+                Ui.Menu(form, "menuItem20");
+                Assert.Equal(8, good.ImageIndex);
+                Select(form, absent);
+                Ui.Answer(Ui.Press("OK"));
+                Ui.Menu(form, "menuItem20");
+                Assert.Equal(30, absent.ImageIndex);
+
+                // The group's page checks every device of the group in one go.
+                absent.ImageIndex = 8;
+                Select(form, group);
+                Ui.Menu(form, "menuItem20");
+                Assert.Equal(new object[] { 8, 30 }, group.Nodes.Cast<TreeNode>().Select(n => (object)n.ImageIndex));
+            }
+        }
+
+        [Fact]
+        public void ComNodesAreAddedDeletedAndRefreshed()
+        {
+            using (FormMain form = FavouritesTests.Start())
+            {
+                TreeNode root = Ui.Tree(form).Nodes[0];
+                Select(form, root);
+                Ui.Answer(dialog => { ((NumericUpDown)Ui.Find(dialog, c => c.Name == "Port")).Value = 7; Ui.Press("OK")(dialog); });
+                Ui.Menu(form, "menuItem25");
+                // The simulated hardware has no COM7: selecting it says so.
+                Ui.Answer(Ui.Press("OK"));
+                Select(form, Com(form, 7));
+                Ui.Menu(form, "menuItem26");
+                Select(form, Com(form, 2));
+                Ui.Menu(form, "menuItem26");
+                Assert.Equal(new[] { "COM1" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text));
+
+                Ui.Answer(Ui.Press("OK"));
+                Ui.Menu(form, "menuItem21");
+                Assert.Equal(new[] { "COM1", "COM2" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            }
+        }
+    }
+}
