@@ -58,7 +58,7 @@ namespace Tests
                 TreeNode com1 = Search(form, 1);
                 Assert.Equal(new object[] { "4017(1)", 8, "4050(2)", 18, "4017P(3)", 16, "5000(4)", 10, "5000(5)", 36 },
                     com1.Nodes.Cast<TreeNode>().SelectMany(n => new object[] { n.Text, n.ImageIndex }));
-                Assert.Equal(new[] { "4586(26)" }, Search(form, 2).Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Equal(new[] { "4586(26)", "4586(27)" }, Search(form, 2).Nodes.Cast<TreeNode>().Select(n => n.Text));
             }
         }
 
@@ -94,8 +94,12 @@ namespace Tests
                 Assert.Equal(new[] { "5017(S0)", "5050(S1)", "5018(S3)" }, ascii5000.Nodes.Cast<TreeNode>().Select(n => n.Text));
                 TreeNode modbus5000 = Select(form, Found(com1, "5000(5)"));
                 Assert.Equal(new[] { "5017(S0)", "5017H(S2)" }, modbus5000.Nodes.Cast<TreeNode>().Select(n => n.Text));
-                Select(form, Found(Search(form, 2), "4586(26)"));
+                TreeNode com2 = Search(form, 2);
+                Select(form, Found(com2, "4586(26)"));
                 Assert.Equal("FormAdam4586Modbus", Page(form));
+                // The plug-in has no page for the module's ASCII form.
+                Select(form, Found(com2, "4586(27)"));
+                Assert.Equal("Failed to load the assembly file!", Ui.Field<StatusBar>(form, "statusBarMain").Text);
             }
         }
 
