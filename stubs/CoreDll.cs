@@ -237,21 +237,15 @@ namespace AdvRefFunc
         }
 
         /// <summary>
-        /// Starts lpszImageName with lpszCmdLine as its arguments; 0 when it can't be started.
+        /// Starts lpszImageName with lpszCmdLine as its arguments, handed on to
+        /// System.Diagnostics.Process: a program that can't be started throws as Process does.
         /// </summary>
         public static int CreateProcess(string lpszImageName, string lpszCmdLine, IntPtr lpsaProcess, IntPtr lpsaThread, int fInheritHandles, int fdwCreate, IntPtr lpvEnvironment, IntPtr lpszCurDir, IntPtr lpsiStartInfo, ProcessInfo lppiProcInfo)
         {
-            try
-            {
-                Process p = Process.Start(new ProcessStartInfo(lpszImageName, lpszCmdLine) { UseShellExecute = false });
-                lppiProcInfo.hProcess = p.Handle;
-                lppiProcInfo.dwProcessID = p.Id;
-                return 1;
-            }
-            catch (Exception)
-            {
-                return 0;
-            }
+            Process p = Process.Start(new ProcessStartInfo(lpszImageName, lpszCmdLine) { UseShellExecute = false });
+            lppiProcInfo.hProcess = p.Handle;
+            lppiProcInfo.dwProcessID = p.Id;
+            return 1;
         }
 
         private static byte[] Sz(string text)

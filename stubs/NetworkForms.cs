@@ -99,9 +99,9 @@ namespace Advantech.AdamForm
                 node.ImageIndex = model.StartsWith("5000") ? 20 : 8;
                 node.SelectedImageIndex = node.ImageIndex + 1;
                 parent.Nodes.Add(node);
-                parent.Expand();
                 found.Items.Add("ADAM-" + node.Text + " " + info.DeviceName);
             }
+            root.ExpandAll();
             Text = "Search: " + found.Items.Count + " device(s) found";
         }
     }
@@ -144,6 +144,7 @@ namespace Advantech.AdamForm
             Controls.Add(close);
             AcceptButton = send;
             CancelButton = close;
+            ActiveControl = command;
         }
 
         private void Send()
@@ -177,11 +178,11 @@ namespace Advantech.AdamForm
             Text = "Password";
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterScreen;
-            ClientSize = new Size(300, 80);
-            Controls.Add(new Label { Text = "Password of " + socket.Host, Bounds = new Rectangle(10, 12, 120, 20) });
-            TextBox password = new TextBox { Name = "Password", PasswordChar = '*', Bounds = new Rectangle(135, 10, 155, 22) };
-            Button ok = new Button { Text = "OK", Bounds = new Rectangle(130, 45, 75, 25) };
-            Button cancel = new Button { Text = "Cancel", Bounds = new Rectangle(215, 45, 75, 25) };
+            ClientSize = new Size(340, 80);
+            Controls.Add(new Label { Text = "Password of " + socket.Host, Bounds = new Rectangle(10, 12, 160, 20) });
+            TextBox password = new TextBox { Name = "Password", PasswordChar = '*', Bounds = new Rectangle(175, 10, 155, 22) };
+            Button ok = new Button { Text = "OK", Bounds = new Rectangle(170, 45, 75, 25) };
+            Button cancel = new Button { Text = "Cancel", Bounds = new Rectangle(255, 45, 75, 25) };
             ok.Click += delegate
             {
                 szPassword = password.Text;

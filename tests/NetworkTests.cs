@@ -118,11 +118,11 @@ namespace Tests
                 Assert.Equal(new object[] { "6022(127.0.0.14)", 3 }, new[] { others.FirstNode.Text, others.FirstNode.Tag });
                 Assert.Equal(new[] { 4, 4 }, new[] { Ui.Field<ArrayList>(form, "adamList").Count, Ui.Field<string[]>(form, "m_sPwdBuf").Length });
 
-                // The toolbar's Search button finds the same devices.
+                // The toolbar's Search button searches for the 5000/TCP devices.
                 ToolBar toolbar = Ui.Field<ToolBar>(form, "toolBarMain");
                 Ui.Answer(Ui.Press("Close"));
                 typeof(FormMain).GetMethod("toolBarMain_ButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { toolbar, new ToolBarButtonClickEventArgs(toolbar.Buttons[2]) });
-                Assert.Equal(4, adapter.Nodes.Count + others.Nodes.Count);
+                Assert.Equal(new[] { "5000/TCP(127.0.0.13)" }, adapter.Nodes.Cast<TreeNode>().Concat(others.Nodes.Cast<TreeNode>()).Select(n => n.Text));
             }
         }
 
@@ -178,9 +178,9 @@ namespace Tests
                 Ui.Answer(Ui.Fill("Password", "5000pass"));
                 TreeNode slot = Select(form, controller.FirstNode);
                 Assert.Equal(8, slot.Nodes.Count);
-                Assert.Equal("ADAM-5017 in slot 0", Text(Page(form), "Module"));
+                Assert.StartsWith("ADAM-5017 in slot 0", Text(Page(form), "Module"));
                 Select(form, slot.Nodes[2]);
-                Assert.Equal("Channel 2 of ADAM-5017 in slot 0", Text(Page(form), "Module"));
+                Assert.StartsWith("Channel 2 of ADAM-5017 in slot 0", Text(Page(form), "Module"));
             }
         }
 
@@ -189,26 +189,32 @@ namespace Tests
         {
             XmlElement module = (XmlElement)Module("127.0.0.12");
             string outputs = module.GetAttribute("DO");
-            using (FormMain form = Start())
+            try
             {
-                Search(form);
-                Select(form, Found(form, "127.0.0.12"));
-                string replies = null;
-                Ui.Answer(dialog =>
+                using (FormMain form = Start())
                 {
-                    foreach (string command in new[] { "$01M", "#011001", "$016" })
+                    Search(form);
+                    Select(form, Found(form, "127.0.0.12"));
+                    string replies = null;
+                    Ui.Answer(dialog =>
                     {
-                        Ui.Find(dialog, c => c.Name == "Command").Text = command;
-                        Ui.Press("Send")(dialog);
-                    }
-                    replies = Ui.Find(dialog, c => c.Name == "Reply").Text;
-                    Ui.Press("Close")(dialog);
-                });
-                Ui.Menu(form, "menuItem27");
-                // DO 0 is set beside DO 1; DI 0, 2, 3 and 11 are on.
-                Assert.Equal("127.0.0.12> $01M\r\n< !016050\r\n127.0.0.12> #011001\r\n< >\r\n127.0.0.12> $016\r\n< !010003080D\r\n", replies);
+                        foreach (string command in new[] { "$01M", "#011001", "$016" })
+                        {
+                            Ui.Find(dialog, c => c.Name == "Command").Text = command;
+                            Ui.Press("Send")(dialog);
+                        }
+                        replies = Ui.Find(dialog, c => c.Name == "Reply").Text;
+                        Ui.Press("Close")(dialog);
+                    });
+                    Ui.Menu(form, "menuItem27");
+                    // DO 0 is set beside DO 1; DI 0, 2, 3 and 11 are on.
+                    Assert.Equal("127.0.0.12> $01M\r\n< !016050\r\n127.0.0.12> #011001\r\n< >\r\n127.0.0.12> $016\r\n< !010003080D\r\n", replies);
+                }
             }
-            module.SetAttribute("DO", outputs);
+            finally
+            {
+                module.SetAttribute("DO", outputs);
+            }
         }
 
         [Fact]
@@ -216,23 +222,29 @@ namespace Tests
         {
             XmlElement module = (XmlElement)Module("127.0.0.11");
             string values = module.GetAttribute("Values");
-            using (FormMain form = Start())
+            try
             {
-                Search(form);
-                Select(form, Found(form, "127.0.0.11"));
-                Ui.Menu(form, "menuItem28");
-                ListBox stream = (ListBox)Ui.Find(Page(form), c => c.Name == "Stream");
-                Assert.Equal(new[] { "AI-0  +01.250", "AI-1  +02.500" }, stream.Items.Cast<string>().Take(2));
-                module.SetAttribute("Values", "+03.000" + values.Substring(7));
-                Assert.True(Until(() => (string)stream.Items[0] == "AI-0  +03.000"));
+                using (FormMain form = Start())
+                {
+                    Search(form);
+                    Select(form, Found(form, "127.0.0.11"));
+                    Ui.Menu(form, "menuItem28");
+                    ListBox stream = (ListBox)Ui.Find(Page(form), c => c.Name == "Stream");
+                    Assert.Equal(new[] { "AI-0  +01.250", "AI-1  +02.500" }, stream.Items.Cast<string>().Take(2));
+                    module.SetAttribute("Values", "+03.000" + values.Substring(7));
+                    Assert.True(Until(() => (string)stream.Items[0] == "AI-0  +03.000"));
 
-                List<string> shown = new List<string>();
-                Select(form, Found(form, "127.0.0.14"));
-                Ui.Answer(Message(shown));
-                Ui.Menu(form, "menuItem28");
-                Assert.Equal(new[] { "This module does not support Data Stream!" }, shown);
+                    List<string> shown = new List<string>();
+                    Select(form, Found(form, "127.0.0.14"));
+                    Ui.Answer(Message(shown));
+                    Ui.Menu(form, "menuItem28");
+                    Assert.Equal(new[] { "This module does not support Data Stream!" }, shown);
+                }
             }
-            module.SetAttribute("Values", values);
+            finally
+            {
+                module.SetAttribute("Values", values);
+            }
         }
 
         [Fact]

@@ -614,10 +614,9 @@ namespace AdamNET
             string szWeb = "http://support.vendor.example/Support/DownloadSRDetail.aspx?SR_ID=1-2GZBQB";
 
 			ProcessInfo process_info = new ProcessInfo();
-            // The link is passed as the command line of the launched process. A process that
-            // does not start (CreateProcess returns 0) triggers the message below.
-            if (CoreDll.CreateProcess("iesample.exe", szWeb, IntPtr.Zero, IntPtr.Zero, 0, 0, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, process_info) == 0)
-               throw new InvalidOperationException("iesample.exe did not start.");
+            // The link is passed as the command line of the launched process. Only a thrown
+            // exception triggers the message below.
+            CoreDll.CreateProcess("iesample.exe", szWeb, IntPtr.Zero, IntPtr.Zero, 0, 0, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, process_info);
          }
          catch
          {

@@ -858,7 +858,7 @@ namespace AdamNET
                         adamList.Clear();
                         //Searching the node through the Ethernet to prepare get the information of the Adam5000tcp/6000 
                         
-                        FormUDPSearch frmUDPSearch = new FormUDPSearch(ref treeView1, ref adamList, m_iTimeout[2], SearchType.UDP, base.Width, base.Height);
+                        FormUDPSearch frmUDPSearch = new FormUDPSearch(ref treeView1, ref adamList, m_iTimeout[2], SearchType.Adam5000TCP, base.Width, base.Height);
                         frmUDPSearch.ShowDialog();
                         frmUDPSearch.Dispose();
                         frmUDPSearch = null;
