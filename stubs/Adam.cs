@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Net;
 using System.Text;
 using System.Xml;
 using Advantech.Common;
@@ -202,8 +203,8 @@ namespace Advantech.Adam
         public Modbus Modbus(int address) { return new Modbus(Reach(address, "Modbus")); }
 
         /// <summary>
-        /// One ASCII command and its reply: $AAM the model, $AAF the firmware, #AA the input
-        /// values (Values="+01.250,+02.500"); anything else "?AA". No reply from no module.
+        /// One ASCII command to the module at the address it names, answered as AsciiModule
+        /// answers it. No reply from no module.
         /// </summary>
         public bool AdamTransaction(string command, out string reply)
         {
@@ -215,16 +216,7 @@ namespace Advantech.Adam
             XmlNode module = Reach(address, "ASCII");
             if (module == null)
                 return false;
-            string aa = command.Substring(1, 2);
-            string rest = command.Substring(3);
-            if (command[0] == '$' && rest == "M")
-                reply = "!" + aa + SimHardware.Attr(module, "Model", "");
-            else if (command[0] == '$' && rest == "F")
-                reply = "!" + aa + SimHardware.Attr(module, "Firmware", "");
-            else if (command[0] == '#' && rest == "")
-                reply = ">" + SimHardware.Attr(module, "Values", "").Replace(",", "");
-            else
-                reply = "?" + aa;
+            reply = AsciiModule.Reply(module, command);
             return true;
         }
 
@@ -242,6 +234,76 @@ namespace Advantech.Adam
                 || (Stopbits)Enum.Parse(typeof(Stopbits), SimHardware.Attr(module, "Stopbits", "One")) != stopbits)
                 return null;
             return module;
+        }
+    }
+    /// <summary>
+    /// The ASCII command set a simulated module answers, over a serial line or the network.
+    /// </summary>
+    internal static class AsciiModule
+    {
+        /// <summary>
+        /// A simulated module's reply to one ASCII command (without its "\r"), from its entry in
+        /// SimHardware.xml, or null for a command too short to carry an address; AA is echoed.
+        /// $AAM the model, $AAF the firmware, #AA the analog inputs (">+01.250+02.500"), #AASi
+        /// those of slot i, $AA6 the digital outputs and inputs ("!AA" + 4 hex digits each, bit n
+        /// channel n), #AA1cDD sets output c (hex) to DD ("00" or "01"), @AAMAC, @AAMASK, @AAGW
+        /// the MAC, mask and gateway in hex, @AADEVNAME and @AADEVDESC the name and description
+        /// ended by "\r". Anything else "?AA".
+        /// </summary>
+        internal static string Reply(XmlNode module, string command)
+        {
+            if (command.Length < 3)
+                return null;
+            string reply;
+            string aa = command.Substring(1, 2);
+            string rest = command[0] + command.Substring(3);
+            int index;
+            XmlNode slot = rest.StartsWith("#S") && int.TryParse(rest.Substring(2), out index) ? module.SelectSingleNode("Slot[@Index='" + index + "']") : null;
+            if (rest == "$M")
+                reply = "!" + aa + SimHardware.Attr(module, "Model", "");
+            else if (rest == "$F")
+                reply = "!" + aa + SimHardware.Attr(module, "Firmware", "");
+            else if (rest == "#")
+                reply = ">" + SimHardware.Attr(module, "Values", "").Replace(",", "");
+            else if (slot != null)
+                reply = ">" + SimHardware.Attr(slot, "Values", "").Replace(",", "");
+            else if (rest == "$6")
+                reply = "!" + aa + Bits(module, "DO") + Bits(module, "DI");
+            else if (rest.Length == 5 && rest.StartsWith("#1") && SetOutput(module, rest.Substring(2, 1), rest.Substring(3)))
+                reply = ">";
+            else if (rest == "@MAC")
+                reply = "!" + aa + SimHardware.Attr(module, "MAC", "");
+            else if (rest == "@MASK" || rest == "@GW")
+                reply = "!" + aa + BitConverter.ToString(IPAddress.Parse(SimHardware.Attr(module, rest == "@GW" ? "Gateway" : "Mask", "0.0.0.0")).GetAddressBytes()).Replace("-", "");
+            else if (rest == "@DEVNAME" || rest == "@DEVDESC")
+                reply = "!" + aa + SimHardware.Attr(module, rest == "@DEVNAME" ? "Name" : "Description", "") + "\r";
+            else
+                reply = "?" + aa;
+            return reply;
+        }
+
+        private static string Bits(XmlNode module, string kind)
+        {
+            string[] states = SimHardware.Attr(module, kind, "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+            int bits = 0;
+            for (int i = 0; i < states.Length; i++)
+                if (states[i] == "1")
+                    bits |= 1 << i;
+            return bits.ToString("X4");
+        }
+
+        /// <summary>
+        /// Writes output channel c (one hex digit) of the module's DO list; state "00" or "01".
+        /// </summary>
+        private static bool SetOutput(XmlNode module, string c, string state)
+        {
+            int channel;
+            string[] states = SimHardware.Attr(module, "DO", "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+            if (!int.TryParse(c, NumberStyles.HexNumber, null, out channel) || channel >= states.Length || (state != "00" && state != "01"))
+                return false;
+            states[channel] = state.Substring(1);
+            ((XmlElement)module).SetAttribute("DO", string.Join(",", states));
+            return true;
         }
     }
 }

@@ -112,44 +112,13 @@ namespace Advantech.Adam
         public AnalogInput AnalogInput() { return new AnalogInput(Answering); }
 
         /// <summary>
-        /// One ASCII command and its reply; AA is echoed. $AAM the model, $AAF the firmware, #AA
-        /// the analog inputs (">+01.250+02.500"), #AASi those of slot i, $AA6 the digital outputs
-        /// and inputs ("!AA" + 4 hex digits each, bit n channel n), #AA1cDD sets output c (hex) to
-        /// DD ("00" or "01"), @AAMAC, @AAMASK, @AAGW the MAC, mask and gateway in hex, @AADEVNAME
-        /// and @AADEVDESC the name and description ended by "\r". Anything else "?AA".
+        /// One ASCII command and the reply of the module reached, as AsciiModule answers it.
         /// </summary>
         public bool AdamTransaction(string command, out string reply)
         {
-            reply = null;
             XmlNode answering = Answering;
-            command = command.TrimEnd('\r');
-            if (answering == null || command.Length < 3)
-                return false;
-            string aa = command.Substring(1, 2);
-            string rest = command[0] + command.Substring(3);
-            int index;
-            XmlNode slot = rest.StartsWith("#S") && int.TryParse(rest.Substring(2), out index) ? answering.SelectSingleNode("Slot[@Index='" + index + "']") : null;
-            if (rest == "$M")
-                reply = "!" + aa + SimHardware.Attr(answering, "Model", "");
-            else if (rest == "$F")
-                reply = "!" + aa + SimHardware.Attr(answering, "Firmware", "");
-            else if (rest == "#")
-                reply = ">" + SimHardware.Attr(answering, "Values", "").Replace(",", "");
-            else if (slot != null)
-                reply = ">" + SimHardware.Attr(slot, "Values", "").Replace(",", "");
-            else if (rest == "$6")
-                reply = "!" + aa + Bits(answering, "DO") + Bits(answering, "DI");
-            else if (rest.Length == 5 && rest.StartsWith("#1") && SetOutput(answering, rest.Substring(2, 1), rest.Substring(3)))
-                reply = ">";
-            else if (rest == "@MAC")
-                reply = "!" + aa + SimHardware.Attr(answering, "MAC", "");
-            else if (rest == "@MASK" || rest == "@GW")
-                reply = "!" + aa + BitConverter.ToString(IPAddress.Parse(SimHardware.Attr(answering, rest == "@GW" ? "Gateway" : "Mask", "0.0.0.0")).GetAddressBytes()).Replace("-", "");
-            else if (rest == "@DEVNAME" || rest == "@DEVDESC")
-                reply = "!" + aa + SimHardware.Attr(answering, rest == "@DEVNAME" ? "Name" : "Description", "") + "\r";
-            else
-                reply = "?" + aa;
-            return true;
+            reply = answering == null ? null : AsciiModule.Reply(answering, command.TrimEnd('\r'));
+            return reply != null;
         }
 
         /// <summary>
@@ -185,30 +154,6 @@ namespace Advantech.Adam
         private XmlNode Answering
         {
             get { return module != null && Reply(module) <= receiveTimeout ? module : null; }
-        }
-
-        private static string Bits(XmlNode module, string kind)
-        {
-            string[] states = SimHardware.Attr(module, kind, "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-            int bits = 0;
-            for (int i = 0; i < states.Length; i++)
-                if (states[i] == "1")
-                    bits |= 1 << i;
-            return bits.ToString("X4");
-        }
-
-        /// <summary>
-        /// Writes output channel c (one hex digit) of the module's DO list; state "00" or "01".
-        /// </summary>
-        private static bool SetOutput(XmlNode module, string c, string state)
-        {
-            int channel;
-            string[] states = SimHardware.Attr(module, "DO", "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-            if (!int.TryParse(c, NumberStyles.HexNumber, null, out channel) || channel >= states.Length || (state != "00" && state != "01"))
-                return false;
-            states[channel] = state.Substring(1);
-            ((XmlElement)module).SetAttribute("DO", string.Join(",", states));
-            return true;
         }
     }
 }
