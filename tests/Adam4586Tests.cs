@@ -46,19 +46,14 @@ namespace Tests
             return page;
         }
 
-        private T Get<T>(string name)
-        {
-            return (T)page.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
-        }
-
         private string Value(int row)
         {
-            return Get<ListView>("listView1").Items[row].SubItems[2].Text;
+            return Ui.Field<ListView>(page, "listView1").Items[row].SubItems[2].Text;
         }
 
         private bool On(string lamp)
         {
-            return Get<PictureBox>(lamp).BackColor == Color.LightGreen;
+            return Ui.Field<PictureBox>(page, lamp).BackColor == Color.LightGreen;
         }
 
         // Lets the page's polling thread run until the condition holds (at most 3 s).
@@ -74,7 +69,7 @@ namespace Tests
         {
             Open(9600);
             Assert.Equal(new[] { "26", "1a", "9600", "A1.05" },
-                new[] { Get<TextBox>("txt_addr_dec").Text, Get<TextBox>("txt_addr_hex").Text, Get<TextBox>("txt_baudrate").Text, Get<TextBox>("txt_ver").Text });
+                new[] { Ui.Field<TextBox>(page, "txt_addr_dec").Text, Ui.Field<TextBox>(page, "txt_addr_hex").Text, Ui.Field<TextBox>(page, "txt_baudrate").Text, Ui.Field<TextBox>(page, "txt_ver").Text });
         }
 
         [Fact]
@@ -82,8 +77,8 @@ namespace Tests
         {
             Open(9600);
             Assert.True(Until(() => Value(2) == "1" && Value(3) == "0"));
-            Assert.Equal(new[] { "00001", "00002", "10001", "10002" }, Array.ConvertAll(new[] { 0, 1, 2, 3 }, i => Get<ListView>("listView1").Items[i].Text));
-            Get<TabControl>("tabFaces").SelectedIndex = 1;
+            Assert.Equal(new[] { "00001", "00002", "10001", "10002" }, Array.ConvertAll(new[] { 0, 1, 2, 3 }, i => Ui.Field<ListView>(page, "listView1").Items[i].Text));
+            Ui.Field<TabControl>(page, "tabFaces").SelectedIndex = 1;
             Assert.True(Until(() => On("adamLightDI_0") && !On("adamLightDI_1")));
             Assert.Equal(Value(0) == "1", On("adamLightDO_0"));
             Assert.Equal(Value(1) == "1", On("adamLightDO_1"));
@@ -93,14 +88,14 @@ namespace Tests
         public void DoButtonsToggleTheCoilsAndTheValuesFollow()
         {
             Open(9600);
-            Get<TabControl>("tabFaces").SelectedIndex = 1;
+            Ui.Field<TabControl>(page, "tabFaces").SelectedIndex = 1;
             Assert.True(Until(() => Value(0) != "" && Value(1) != ""));
             for (int ch = 0; ch < 2; ch++)
             {
                 string before = Value(ch);
                 foreach (bool on in new[] { before == "0", before == "1" })
                 {
-                    Get<Button>("btnDO_" + ch).PerformClick();
+                    Ui.Field<Button>(page, "btnDO_" + ch).PerformClick();
                     Assert.Equal(on, On("adamLightDO_" + ch));
                     Assert.True(Until(() => Value(ch) == (on ? "1" : "0")));
                 }
@@ -111,12 +106,12 @@ namespace Tests
         public void DetectionShowsTheErrorLamps()
         {
             Open(9600);
-            Get<TabControl>("tabFaces").SelectedIndex = 2;
+            Ui.Field<TabControl>(page, "tabFaces").SelectedIndex = 2;
             // A report of 1 (the third error here) shows grey, the others green.
             string[] lamps = { "adamLight5", "adamLight6", "adamLight7", "adamLight8", "adamLight9", "adamLight10", "adamLightDisconnection" };
             Until(() => On("adamLight5"));
             Assert.Equal(new[] { true, true, false, true, true, true, false }, Array.ConvertAll(lamps, On));
-            Assert.True(Get<PictureBox>("adamLight7").Visible);
+            Assert.True(Ui.Field<PictureBox>(page, "adamLight7").Visible);
         }
 
         [Fact]
@@ -124,17 +119,17 @@ namespace Tests
         {
             // The module runs at 9600 bit/s, so it does not hear the page at 19200.
             Open(19200);
-            Assert.Equal("", Get<TextBox>("txt_ver").Text);
+            Assert.Equal("", Ui.Field<TextBox>(page, "txt_ver").Text);
             Assert.True(Until(() => Value(0) == "******" && Value(3) == "******"));
-            Get<TabControl>("tabFaces").SelectedIndex = 2;
-            Assert.True(Until(() => On("adamLightDisconnection") && !Get<PictureBox>("adamLight5").Visible));
+            Ui.Field<TabControl>(page, "tabFaces").SelectedIndex = 2;
+            Assert.True(Until(() => On("adamLightDisconnection") && !Ui.Field<PictureBox>(page, "adamLight5").Visible));
         }
 
         [Fact]
         public void ChannelButtonsReportTheTriggeredChannel()
         {
             Open(9600);
-            Get<TabControl>("tabFaces").SelectedIndex = 3;
+            Ui.Field<TabControl>(page, "tabFaces").SelectedIndex = 3;
             string shown = null;
             System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
             closer.Tick += delegate
@@ -148,8 +143,8 @@ namespace Tests
                     }
             };
             closer.Start();
-            Get<Button>("btn_one").PerformClick();
-            Get<Button>("btn_sixteen").PerformClick();
+            Ui.Field<Button>(page, "btn_one").PerformClick();
+            Ui.Field<Button>(page, "btn_sixteen").PerformClick();
             closer.Dispose();
             Assert.Equal("1 channel has been triggered!;16 channel has been triggered!;", shown);
         }
@@ -158,12 +153,12 @@ namespace Tests
         public void LeavingThePageStopsPollingAndClosesThePort()
         {
             Open(9600);
-            Thread poll = Get<Thread>("threadCommunication");
+            Thread poll = Ui.Field<Thread>(page, "threadCommunication");
             page.Close();
             Assert.True(poll.Join(2000));
             // The port is free again: a new page on it reads the module.
             Open(9600);
-            Assert.Equal("A1.05", Get<TextBox>("txt_ver").Text);
+            Assert.Equal("A1.05", Ui.Field<TextBox>(page, "txt_ver").Text);
         }
     }
 }

@@ -47,14 +47,9 @@ namespace Tests
             return type.GetMethod(method).Invoke(Activator.CreateInstance(type), new object[] { path });
         }
 
-        private static T F<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
         private static string Text(object owner, string name)
         {
-            return F<Control>(owner, name).Text;
+            return Ui.Field<Control>(owner, name).Text;
         }
 
         // "name=value" types into a box; a bare name checks that radio button.
@@ -64,15 +59,15 @@ namespace Tests
             {
                 string[] part = item.Split('=');
                 if (part.Length == 1)
-                    F<RadioButton>(owner, part[0]).Checked = true;
+                    Ui.Field<RadioButton>(owner, part[0]).Checked = true;
                 else
-                    F<Control>(owner, part[0]).Text = part[1];
+                    Ui.Field<Control>(owner, part[0]).Text = part[1];
             }
         }
 
         private static void Click(object owner, string name)
         {
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(F<Control>(owner, name), new object[] { EventArgs.Empty });
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Ui.Field<Control>(owner, name), new object[] { EventArgs.Empty });
         }
 
         private static void Wait(int ms)
@@ -158,7 +153,7 @@ namespace Tests
         {
             using (Form f = Open("LibX202", Brilatia))
             {
-                CAxisObject axis = F<CAxisObject[]>(f, "CmyAxis")[0];
+                CAxisObject axis = Ui.Field<CAxisObject[]>(f, "CmyAxis")[0];
                 Assert.Equal("Device Number: 0X1102", Text(f, "labDeviceNum"));
                 Set(f, "txbVelHigh=100000", "txbDistance=500", "rdoPtoPMove");
                 Click(f, "btnSetPara");
@@ -201,7 +196,7 @@ namespace Tests
             string saved = Path.GetTempFileName() + ".ini";
             using (Form f = Open("LibX202", Brilatia))
             {
-                CAxisObject axis = F<CAxisObject[]>(f, "CmyAxis")[0];
+                CAxisObject axis = Ui.Field<CAxisObject[]>(f, "CmyAxis")[0];
                 Set(f, "txbVelHigh=100000", "txbDistance=750");
                 Click(f, "btnSetPara");
                 using (new Dialogs(Fill("txbMaxVel=50000")))
@@ -216,7 +211,7 @@ namespace Tests
                     Click(f, "btnPulseIOset");
                 Assert.Equal(new object[] { 3u, (short)1, 1u, 3000, 2u }, new object[] { axis.HomeMode, axis.m_HomeSwitchMode, axis.SwPelEnable, axis.SwPelValue, axis.PulsePerUnit });
 
-                F<TabControl>(f, "tabMainControl").SelectedIndex = 1;
+                Ui.Field<TabControl>(f, "tabMainControl").SelectedIndex = 1;
                 using (new Dialogs(File(saved, "Save")))
                     Click(f, "btnWriteToINI");
                 Assert.Equal(1464, new FileInfo(saved).Length);
@@ -230,7 +225,7 @@ namespace Tests
 
             using (Form f = Open("LibX202", Brilatia))
             {
-                CAxisObject axis = F<CAxisObject[]>(f, "CmyAxis")[0];
+                CAxisObject axis = Ui.Field<CAxisObject[]>(f, "CmyAxis")[0];
                 Assert.Equal(new object[] { "750", 3u, (short)1, 3000, 2u, 50000.0 }, new object[] { Text(f, "txbDistance"), axis.HomeMode, axis.m_HomeSwitchMode, axis.SwPelValue, axis.PulsePerUnit, axis.MaxVel });
             }
         }
@@ -240,7 +235,7 @@ namespace Tests
         {
             using (Form f = Open("LibX202", Brilatia))
             {
-                CAxisObject axis = F<CAxisObject[]>(f, "CmyAxis")[0];
+                CAxisObject axis = Ui.Field<CAxisObject[]>(f, "CmyAxis")[0];
                 double dec = axis.Dec;
                 Dialogs dialogs = new Dialogs();
                 using (dialogs)
@@ -294,8 +289,8 @@ namespace Tests
             string path = Path.GetTempFileName() + ".ini";
             using (Form f = Open("LibX202", Evbenix))
             {
-                CAxisObject[] axes = F<CAxisObject[]>(f, "CmyAxis");
-                F<TabControl>(f, "tabMainControl").SelectedIndex = 1;
+                CAxisObject[] axes = Ui.Field<CAxisObject[]>(f, "CmyAxis");
+                Ui.Field<TabControl>(f, "tabMainControl").SelectedIndex = 1;
                 Click(f, "btnResetCntMulti");
                 bool servo = axes[0].m_bSevoStatus;
                 Click(f, "btnSVONMulti");
@@ -345,7 +340,7 @@ namespace Tests
                     Click(f, "btnGpSpeedRange");
                 Assert.Equal("50000", Text(f, "txbGpVelHigh"));
                 Click(f, "cbxYaxis");
-                Assert.Equal(1, F<CGroupObject>(f, "CmyGroup").AxisCount);
+                Assert.Equal(1, Ui.Field<CGroupObject>(f, "CmyGroup").AxisCount);
             }
         }
 
@@ -356,8 +351,8 @@ namespace Tests
                 System.IO.File.Delete(file);
             using (Form f = Open("LibX202", Evbenix))
             {
-                F<ComboBox>(f, "CboSelectedAxis").SelectedIndex = 2;
-                CAxisObject axis = F<CAxisObject[]>(f, "CmyAxis")[2];
+                Ui.Field<ComboBox>(f, "CboSelectedAxis").SelectedIndex = 2;
+                CAxisObject axis = Ui.Field<CAxisObject[]>(f, "CmyAxis")[2];
                 Set(f, "txbVelHigh=100000", "txbDistance=300", "rdoPtoPMove");
                 Click(f, "btnSetPara");
                 Click(f, "btnResetCounter");
@@ -374,7 +369,7 @@ namespace Tests
 
             using (Form f = Open("LibX202", Evbenix))
             {
-                Assert.Equal(5u, F<CAxisObject[]>(f, "CmyAxis")[2].HomeMode);
+                Assert.Equal(5u, Ui.Field<CAxisObject[]>(f, "CmyAxis")[2].HomeMode);
                 Assert.Equal(new[] { "40", "1234" }, new[] { Text(f, "tbxLineEnd4"), Text(f, "txbGpAcc") });
             }
         }
@@ -386,7 +381,7 @@ namespace Tests
                 System.IO.File.Delete(file);
             using (Form f = Open("LibX240", @"Local system\5240(S2)"))
             {
-                CAxisObject axis = F<CAxisObject[]>(f, "CmyAxis")[0];
+                CAxisObject axis = Ui.Field<CAxisObject[]>(f, "CmyAxis")[0];
                 Assert.Equal("2f00", Text(f, "labDeviceNum"));
                 Set(f, "txbVelHigh=100000", "txbDistance=250", "rdoPtoPMove");
                 Click(f, "btnSetPara");
@@ -404,7 +399,7 @@ namespace Tests
                 Assert.Equal(new[] { "250", "60000" }, new[] { Text(f, "txbCommand"), Text(f, "txbVelHigh") });
                 Assert.Equal(new object[] { 1u, -4000, 3u, 2u }, new object[] { axis.SwMelEnable, axis.SwMelValue, axis.PulsePerUnit, axis.HomeMode });
 
-                F<TabControl>(f, "tabMainControl").SelectedIndex = 1;
+                Ui.Field<TabControl>(f, "tabMainControl").SelectedIndex = 1;
                 Click(f, "btnResetCntMulti");
                 Click(f, "cbxXaxis");
                 Click(f, "cbxYaxis");
@@ -425,7 +420,7 @@ namespace Tests
             }
             using (Form f = Open("LibX240", @"Local system\5240(S2)"))
             {
-                Assert.Equal(new object[] { -4000, 2u, "30" }, new object[] { F<CAxisObject[]>(f, "CmyAxis")[0].SwMelValue, F<CAxisObject[]>(f, "CmyAxis")[0].HomeMode, Text(f, "tbxLineEnd3") });
+                Assert.Equal(new object[] { -4000, 2u, "30" }, new object[] { Ui.Field<CAxisObject[]>(f, "CmyAxis")[0].SwMelValue, Ui.Field<CAxisObject[]>(f, "CmyAxis")[0].HomeMode, Text(f, "tbxLineEnd3") });
             }
         }
     }

@@ -9,13 +9,6 @@ namespace Tests
 {
     public class FavouritesTests
     {
-        internal static FormMain Start()
-        {
-            FormMain form = new FormMain();
-            form.Show();
-            return form;
-        }
-
         private static TreeNode AdamDevice(FormMain form)
         {
             return Ui.Tree(form).Nodes[3].Nodes[0];
@@ -45,7 +38,7 @@ namespace Tests
         [Fact]
         public void NewGroupAddsANodeAndATableAndRefusesAUsedName()
         {
-            using (FormMain form = Start())
+            using (FormMain form = Ui.Start())
             {
                 TreeNode group = NewGroup(form, "Line 1");
                 Assert.Equal(new object[] { "Line 1", 25 }, new object[] { group.Text, group.ImageIndex });
@@ -63,7 +56,7 @@ namespace Tests
         [Fact]
         public void NewDeviceAddsANodeAndARowThatTheGroupPageLists()
         {
-            using (FormMain form = Start())
+            using (FormMain form = Ui.Start())
             {
                 TreeNode group = NewGroup(form, "G");
                 TreeNode com = NewDevice(form, group, "Type", "Adam4000", "Title", "T1", "COM port", "2", "Address", "3", "Protocol", "MODBUS");
@@ -81,7 +74,7 @@ namespace Tests
         [Fact]
         public void ModifyRenamesAGroupAndRewritesADevice()
         {
-            using (FormMain form = Start())
+            using (FormMain form = Ui.Start())
             {
                 TreeNode group = NewGroup(form, "Old");
                 TreeNode device = NewDevice(form, group, "Title", "T1", "COM port", "2", "Protocol", "MODBUS");
@@ -101,7 +94,7 @@ namespace Tests
         [Fact]
         public void DeleteRemovesADeviceAGroupAndAllGroups()
         {
-            using (FormMain form = Start())
+            using (FormMain form = Ui.Start())
             {
                 TreeNode a = NewGroup(form, "A");
                 NewDevice(form, a, "Title", "T1");
@@ -130,7 +123,7 @@ namespace Tests
         [Fact]
         public void SortUpAndDownSwapTwoDevicesNodesAndRows()
         {
-            using (FormMain form = Start())
+            using (FormMain form = Ui.Start())
             {
                 TreeNode group = NewGroup(form, "S");
                 NewDevice(form, group, "Title", "T1");
@@ -153,7 +146,7 @@ namespace Tests
             string other = Path.Combine(Path.GetTempPath(), "other.xml");
             File.Delete(path);
             File.WriteAllText(other, "<Other><T><A>1</A></T></Other>");
-            using (FormMain form = Start())
+            using (FormMain form = Ui.Start())
             {
                 TreeNode group = NewGroup(form, "Saved");
                 NewDevice(form, group, "Title", "T1", "COM port", "2");
@@ -183,7 +176,7 @@ namespace Tests
         public void AutoInitialGroupKeepsTheGroupsForTheNextStart()
         {
             string program = Path.Combine(Stubs.SimHardware.Folder, "program");
-            FormMain form = Start();
+            FormMain form = Ui.Start();
             TreeNode group = NewGroup(form, "Kept");
             NewDevice(form, group, "Title", "T1", "COM port", "2");
             Ui.Menu(form, "menuItem8");
@@ -193,7 +186,7 @@ namespace Tests
             Assert.True(File.Exists(Path.Combine(program, "AdvInitialGroup.xml")));
             Assert.True(File.Exists(Path.Combine(program, "AdvInitialCOM.xml")));
 
-            using (FormMain again = Start())
+            using (FormMain again = Ui.Start())
             {
                 try
                 {
@@ -215,7 +208,7 @@ namespace Tests
         {
             string path = Path.Combine(Path.GetTempPath(), "onexit.xml");
             File.Delete(path);
-            FormMain form = Start();
+            FormMain form = Ui.Start();
             NewGroup(form, "Changed");
             NewDevice(form, AdamDevice(form).Nodes[0], "Title", "T1");
             Ui.Answer(Ui.Press("No"));

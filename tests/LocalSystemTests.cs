@@ -20,8 +20,7 @@ namespace Tests
 
         private static FormMain Shown()
         {
-            FormMain form = new FormMain();
-            form.Show();
+            FormMain form = Ui.Start();
             Application.DoEvents();
             return form;
         }

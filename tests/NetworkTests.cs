@@ -20,13 +20,6 @@ namespace Tests
     /// </summary>
     public class NetworkTests
     {
-        private static FormMain Start()
-        {
-            FormMain form = new FormMain();
-            form.Show();
-            return form;
-        }
-
         private static TreeNode Ethernet(FormMain form)
         {
             return Ui.Tree(form).Nodes[1];
@@ -109,7 +102,7 @@ namespace Tests
         [Fact]
         public void SearchFromTheMenuAndTheToolbarListsEachModuleUnderItsSubnet()
         {
-            using (FormMain form = Start())
+            using (FormMain form = Ui.Start())
             {
                 Search(form);
                 TreeNode adapter = Ethernet(form).FirstNode, others = Ethernet(form).LastNode;
@@ -129,7 +122,7 @@ namespace Tests
         [Fact]
         public void TheNetworkPageSetsTheTimeoutTheSearchWaits()
         {
-            using (FormMain form = Start())
+            using (FormMain form = Ui.Start())
             {
                 Select(form, Ethernet(form).FirstNode);
                 ((NumericUpDown)Ui.Find(Page(form), c => c.Name == "Send and search timeout (ms)")).Value = 1000;
@@ -143,7 +136,7 @@ namespace Tests
         [Fact]
         public void AFound6000ShowsItsInformationAndOpensItsIOPageOnlyWithItsPassword()
         {
-            using (FormMain form = Start())
+            using (FormMain form = Ui.Start())
             {
                 Search(form);
                 TreeNode device = Select(form, Found(form, "127.0.0.11"));
@@ -168,7 +161,7 @@ namespace Tests
         [Fact]
         public void AFound5000TcpOpensItsSlotAndChannelPages()
         {
-            using (FormMain form = Start())
+            using (FormMain form = Ui.Start())
             {
                 Search(form);
                 TreeNode controller = Select(form, Found(form, "127.0.0.13"));
@@ -191,7 +184,7 @@ namespace Tests
             string outputs = module.GetAttribute("DO");
             try
             {
-                using (FormMain form = Start())
+                using (FormMain form = Ui.Start())
                 {
                     Search(form);
                     Select(form, Found(form, "127.0.0.12"));
@@ -224,7 +217,7 @@ namespace Tests
             string values = module.GetAttribute("Values");
             try
             {
-                using (FormMain form = Start())
+                using (FormMain form = Ui.Start())
                 {
                     Search(form);
                     Select(form, Found(form, "127.0.0.11"));
@@ -250,7 +243,7 @@ namespace Tests
         [Fact]
         public void FoundDevicesAddedToAGroupOpenThere()
         {
-            using (FormMain form = Start())
+            using (FormMain form = Ui.Start())
             {
                 Search(form);
                 TreeNode group = NewGroup(form, "Net");
@@ -273,7 +266,7 @@ namespace Tests
         {
             XmlNode gone = Module("127.0.0.14");
             XmlNode network = gone.ParentNode;
-            using (FormMain form = Start())
+            using (FormMain form = Ui.Start())
             {
                 Search(form);
                 TreeNode group = NewGroup(form, "Net");
@@ -303,7 +296,7 @@ namespace Tests
         [Fact]
         public void ShowTreeViewHidesTheTreeAndWidensThePanel()
         {
-            using (FormMain form = Start())
+            using (FormMain form = Ui.Start())
             {
                 TreeView tree = Ui.Tree(form);
                 FormPanelMain panel = Ui.Field<FormPanelMain>(form, "panelMain");
@@ -317,7 +310,7 @@ namespace Tests
         [Fact]
         public void CheckOnTheWebSaysSoWhenNoBrowserStarts()
         {
-            using (FormMain form = Start())
+            using (FormMain form = Ui.Start())
             {
                 List<string> shown = new List<string>();
                 Ui.Answer(Message(shown));
@@ -329,7 +322,7 @@ namespace Tests
         [Fact]
         public void AboutShowsTheProgramsNameAndVersion()
         {
-            using (FormMain form = Start())
+            using (FormMain form = Ui.Start())
             {
                 string about = null;
                 Ui.Answer(dialog =>

@@ -53,7 +53,7 @@ namespace Tests
         [Fact]
         public void SearchFindsEachListedModuleWithTheIconItsProtocolGives()
         {
-            using (FormMain form = FavouritesTests.Start())
+            using (FormMain form = Ui.Start())
             {
                 TreeNode com1 = Search(form, 1);
                 Assert.Equal(new object[] { "4017(1)", 8, "4050(2)", 18, "4017P(3)", 16, "5000(4)", 10, "5000(5)", 36 },
@@ -65,7 +65,7 @@ namespace Tests
         [Fact]
         public void ThePortsSettingsPageChangesTheLineAndOtherSettingsFindNothing()
         {
-            using (FormMain form = FavouritesTests.Start())
+            using (FormMain form = Ui.Start())
             {
                 Select(form, Com(form, 1));
                 Assert.Equal("FormComPort", Page(form));
@@ -82,7 +82,7 @@ namespace Tests
         [Fact]
         public void EachFoundModuleOpensItsPage()
         {
-            using (FormMain form = FavouritesTests.Start())
+            using (FormMain form = Ui.Start())
             {
                 TreeNode com1 = Search(form, 1);
                 Select(form, Found(com1, "4017(1)"));
@@ -106,7 +106,7 @@ namespace Tests
         [Fact]
         public void ASlotAndAChannelOfA5000OpenTheirPages()
         {
-            using (FormMain form = FavouritesTests.Start())
+            using (FormMain form = Ui.Start())
             {
                 TreeNode slot = Select(form, Found(Select(form, Found(Search(form, 1), "5000(4)")), "5017(S0)"));
                 Assert.Equal("FormAdam5013_17_18", Page(form));
@@ -119,7 +119,7 @@ namespace Tests
         [Fact]
         public void TheTerminalSendsACommandAndShowsTheReply()
         {
-            using (FormMain form = FavouritesTests.Start())
+            using (FormMain form = Ui.Start())
             {
                 Select(form, Com(form, 1));
                 string reply = null;
@@ -138,7 +138,7 @@ namespace Tests
         [Fact]
         public void FoundModulesGoIntoAGroupAndOpenThere()
         {
-            using (FormMain form = FavouritesTests.Start())
+            using (FormMain form = Ui.Start())
             {
                 TreeNode group = FavouritesTests.NewGroup(form, "Found");
                 Search(form, 1);
@@ -162,7 +162,7 @@ namespace Tests
         [Fact]
         public void DiagnoseMarksADeviceThatDoesNotAnswer()
         {
-            using (FormMain form = FavouritesTests.Start())
+            using (FormMain form = Ui.Start())
             {
                 TreeNode group = FavouritesTests.NewGroup(form, "Diag");
                 TreeNode good = FavouritesTests.NewDevice(form, group, "Title", "Good", "Module type", "ADAM-4017", "COM port", "1", "Address", "1");
@@ -187,7 +187,7 @@ namespace Tests
         [Fact]
         public void ComNodesAreAddedDeletedAndRefreshed()
         {
-            using (FormMain form = FavouritesTests.Start())
+            using (FormMain form = Ui.Start())
             {
                 TreeNode root = Ui.Tree(form).Nodes[0];
                 Select(form, root);

@@ -18,6 +18,16 @@ namespace Tests
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
         }
 
+        /// <summary>
+        /// The program's main window, created as Main creates it, and shown.
+        /// </summary>
+        public static FormMain Start()
+        {
+            FormMain form = new FormMain();
+            form.Show();
+            return form;
+        }
+
         public static TreeView Tree(FormMain form)
         {
             return Field<TreeView>(form, "treeView1");
