@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Net;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Xml;
 using Advantech.Common;
 using Stubs;
@@ -54,10 +55,13 @@ namespace Advantech.Adam
     }
 
     /// <summary>
-    /// Modbus reads of the module a link reached (null: none answers): input registers 211-212
-    /// hold the model, e.g. 0x40 0x17 'P' 0 for "4017P"; holding registers 0x2711-0x2712 the
-    /// controller id (ControllerId="5485"), 0x2715 on one slot code a byte (Code="04" of each
-    /// Slot); the Advantech registers 0x2711 + 4 x slot the slot's own name, ended by "\r".
+    /// Modbus reads and writes of the module a link reached (null: none answers): input registers
+    /// 211-212 hold the model, e.g. 0x40 0x17 'P' 0 for "4017P"; holding registers 0x2711-0x2712
+    /// the controller id (ControllerId="5485"), 0x2715 on one slot code a byte (Code="04" of each
+    /// Slot); the Advantech registers 0x2711 + 4 x slot the slot's own name, ended by "\r". The
+    /// I/O of a module, or of slot s of a 5000: input register 1 + 8 x s + n analog input n in
+    /// thousandths, signed (+01.250 is 1250); coil 1 + 32 x s + n output n, 17 + 32 x s + n
+    /// input n.
     /// </summary>
     public class Modbus
     {
@@ -71,14 +75,63 @@ namespace Advantech.Adam
         public bool ReadInputRegs(int start, int count, out byte[] data)
         {
             data = null;
-            if (module == null || start != 211)
+            if (module == null)
                 return false;
+            if (start != 211)
+            {
+                string[] values = List((start - 1) / 8, "Values");
+                if ((start - 1) % 8 + count > values.Length)
+                    return false;
+                data = new byte[count * 2];
+                for (int i = 0; i < count; i++)
+                {
+                    short value = (short)Math.Round(double.Parse(values[(start - 1) % 8 + i], CultureInfo.InvariantCulture) * 1000);
+                    data[2 * i] = (byte)(value >> 8);
+                    data[2 * i + 1] = (byte)value;
+                }
+                return true;
+            }
             string model = SimHardware.Attr(module, "Model", "");
             data = new byte[count * 2];
             data[0] = byte.Parse(model.Substring(0, 2), NumberStyles.HexNumber);
             data[1] = byte.Parse(model.Substring(2, 2), NumberStyles.HexNumber);
             Encoding.ASCII.GetBytes(model, 4, Math.Min(model.Length - 4, data.Length - 2), data, 2);
             return true;
+        }
+
+        public bool ReadCoilStatus(int start, int count, out bool[] data)
+        {
+            data = null;
+            int first = (start - 1) % 32;
+            string[] states = module == null ? new string[0] : List((start - 1) / 32, first < 16 ? "DO" : "DI");
+            if (first % 16 + count > states.Length)
+                return false;
+            data = new bool[count];
+            for (int i = 0; i < count; i++)
+                data[i] = states[first % 16 + i] == "1";
+            return true;
+        }
+
+        public bool ForceSingleCoil(int coil, bool on)
+        {
+            XmlNode element = module == null ? null : Element((coil - 1) / 32);
+            return element != null && (coil - 1) % 32 < 16 && SimHardware.SetItem(element, "DO", (coil - 1) % 32, on ? "1" : "0");
+        }
+
+        /// <summary>
+        /// The module, or slot s of a module with slots.
+        /// </summary>
+        private XmlNode Element(int s)
+        {
+            if (module.SelectNodes("Slot").Count == 0)
+                return s == 0 ? module : null;
+            return module.SelectSingleNode("Slot[@Index='" + s + "']");
+        }
+
+        private string[] List(int s, string kind)
+        {
+            XmlNode element = Element(s);
+            return element == null ? new string[0] : SimHardware.List(element, kind);
         }
 
         public bool ReadHoldingRegs(int start, int count, out byte[] data)
@@ -244,11 +297,11 @@ namespace Advantech.Adam
         /// <summary>
         /// A simulated module's reply to one ASCII command (without its "\r"), from its entry in
         /// SimHardware.xml, or null for a command too short to carry an address; AA is echoed.
-        /// $AAM the model, $AAF the firmware, #AA the analog inputs (">+01.250+02.500"), #AASi
-        /// those of slot i, $AA6 the digital outputs and inputs ("!AA" + 4 hex digits each, bit n
-        /// channel n), #AA1cDD sets output c (hex) to DD ("00" or "01"), @AAMAC, @AAMASK, @AAGW
-        /// the MAC, mask and gateway in hex, @AADEVNAME and @AADEVDESC the name and description
-        /// ended by "\r". Anything else "?AA".
+        /// $AAM the model, $AAF the firmware, #AA the analog inputs (">+01.250+02.500"), $AA6 the
+        /// digital outputs and inputs ("!AA" + 4 hex digits each, bit n channel n), #AA1cDD sets
+        /// output c (hex) to DD ("00" or "01"); #AASi, $AASi6 and #AASi1cDD do the same for
+        /// slot i. @AAMAC, @AAMASK, @AAGW the MAC, mask and gateway in hex, @AADEVNAME and
+        /// @AADEVDESC the name and description ended by "\r". Anything else "?AA".
         /// </summary>
         internal static string Reply(XmlNode module, string command)
         {
@@ -257,16 +310,20 @@ namespace Advantech.Adam
             string reply;
             string aa = command.Substring(1, 2);
             string rest = command[0] + command.Substring(3);
-            int index;
-            XmlNode slot = rest.StartsWith("#S") && int.TryParse(rest.Substring(2), out index) ? module.SelectSingleNode("Slot[@Index='" + index + "']") : null;
+            Match slot = Regex.Match(rest, @"^([#$])S(\d)(.*)$");
+            if (slot.Success)
+            {
+                module = module.SelectSingleNode("Slot[@Index='" + slot.Groups[2].Value + "']");
+                rest = slot.Groups[1].Value + slot.Groups[3].Value;
+                if (module == null)
+                    return "?" + aa;
+            }
             if (rest == "$M")
                 reply = "!" + aa + SimHardware.Attr(module, "Model", "");
             else if (rest == "$F")
                 reply = "!" + aa + SimHardware.Attr(module, "Firmware", "");
             else if (rest == "#")
                 reply = ">" + SimHardware.Attr(module, "Values", "").Replace(",", "");
-            else if (slot != null)
-                reply = ">" + SimHardware.Attr(slot, "Values", "").Replace(",", "");
             else if (rest == "$6")
                 reply = "!" + aa + Bits(module, "DO") + Bits(module, "DI");
             else if (rest.Length == 5 && rest.StartsWith("#1") && SetOutput(module, rest.Substring(2, 1), rest.Substring(3)))
@@ -284,7 +341,7 @@ namespace Advantech.Adam
 
         private static string Bits(XmlNode module, string kind)
         {
-            string[] states = SimHardware.Attr(module, kind, "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] states = SimHardware.List(module, kind);
             int bits = 0;
             for (int i = 0; i < states.Length; i++)
                 if (states[i] == "1")
@@ -298,12 +355,8 @@ namespace Advantech.Adam
         private static bool SetOutput(XmlNode module, string c, string state)
         {
             int channel;
-            string[] states = SimHardware.Attr(module, "DO", "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-            if (!int.TryParse(c, NumberStyles.HexNumber, null, out channel) || channel >= states.Length || (state != "00" && state != "01"))
-                return false;
-            states[channel] = state.Substring(1);
-            ((XmlElement)module).SetAttribute("DO", string.Join(",", states));
-            return true;
+            return int.TryParse(c, NumberStyles.HexNumber, null, out channel) && (state == "00" || state == "01")
+                && SimHardware.SetItem(module, "DO", channel, state.Substring(1));
         }
     }
 }

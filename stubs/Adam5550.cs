@@ -1,50 +1,51 @@
 // Stand-in for the ADAM-5550 local-bus panels (namespace Advantech.Adam5550), which can't be had
-// here. Each page is plain: a label that says what it was opened for.
-using System.Drawing;
+// here. A slot module's page shows and sets its channels through the AdamControl it was handed;
+// the others are plain: a label that says what they were opened for.
 using System.Windows.Forms;
 using Advantech.Adam;
+using Advantech.AdamForm;
 
 namespace Advantech.Adam5550
 {
     /// <summary>
-    /// A plain page with one label, its text also the form's Text.
+    /// A page whose label says what it was opened for, its text also the form's Text; for a slot
+    /// module, with the module's channels.
     /// </summary>
-    public class FormA5550Page : Form
+    public class FormA5550Page : ModulePage
     {
-        protected FormA5550Page(string what)
+        protected FormA5550Page(string what) : base(what)
         {
             Text = what;
-            Size = new Size(460, 300);
-            Controls.Add(new Label { Text = what, AutoSize = true, MaximumSize = new Size(440, 0), Location = new Point(10, 10) });
         }
 
         /// <summary>
         /// "ADAM-5017 in slot 0, scan 500 ms" for a slot module's page.
         /// </summary>
-        protected static string Module(Adam5000Type type, int slot, int scanTime)
+        protected FormA5550Page(AdamControl adamCtl, int slot, Adam5000Type type, int scanTime)
+            : base("ADAM-" + type.ToString().Substring(4) + " in slot " + slot + ", scan " + scanTime + " ms", new ControlLink(adamCtl, slot), type, null, scanTime)
         {
-            return "ADAM-" + type.ToString().Substring(4) + " in slot " + slot + ", scan " + scanTime + " ms";
+            Text = Controls["Module"].Text;
         }
     }
 
     public class FormAdam5013_17_18_A5550 : FormA5550Page
     {
-        public FormAdam5013_17_18_A5550(ref StatusBar statusBar, ref AdamControl adamCtl, int slot, Adam5000Type type, int scanTime, int width, int height) : base(Module(type, slot, scanTime)) { }
+        public FormAdam5013_17_18_A5550(ref StatusBar statusBar, ref AdamControl adamCtl, int slot, Adam5000Type type, int scanTime, int width, int height) : base(adamCtl, slot, type, scanTime) { }
     }
 
     public class FormAdam5017H_17UH_18P_A5550 : FormA5550Page
     {
-        public FormAdam5017H_17UH_18P_A5550(ref StatusBar statusBar, ref AdamControl adamCtl, int slot, Adam5000Type type, int scanTime, int width, int height) : base(Module(type, slot, scanTime)) { }
+        public FormAdam5017H_17UH_18P_A5550(ref StatusBar statusBar, ref AdamControl adamCtl, int slot, Adam5000Type type, int scanTime, int width, int height) : base(adamCtl, slot, type, scanTime) { }
     }
 
     public class FormAdam5024_A5550 : FormA5550Page
     {
-        public FormAdam5024_A5550(ref StatusBar statusBar, ref AdamControl adamCtl, int slot, Adam5000Type type, int scanTime, int width, int height) : base(Module(type, slot, scanTime)) { }
+        public FormAdam5024_A5550(ref StatusBar statusBar, ref AdamControl adamCtl, int slot, Adam5000Type type, int scanTime, int width, int height) : base(adamCtl, slot, type, scanTime) { }
     }
 
     public class FormAdam5081_A5550 : FormA5550Page
     {
-        public FormAdam5081_A5550(ref StatusBar statusBar, ref AdamControl adamCtl, int slot, Adam5000Type type, int scanTime, int width, int height) : base(Module(type, slot, scanTime)) { }
+        public FormAdam5081_A5550(ref StatusBar statusBar, ref AdamControl adamCtl, int slot, Adam5000Type type, int scanTime, int width, int height) : base(adamCtl, slot, type, scanTime) { }
     }
 
     public class FormAdam5091_A5550 : FormA5550Page
@@ -59,12 +60,12 @@ namespace Advantech.Adam5550
 
     public class FormAdam50XXDIO_A5550 : FormA5550Page
     {
-        public FormAdam50XXDIO_A5550(ref StatusBar statusBar, ref AdamControl adamCtl, int slot, Adam5000Type type, int scanTime) : base(Module(type, slot, scanTime)) { }
+        public FormAdam50XXDIO_A5550(ref StatusBar statusBar, ref AdamControl adamCtl, int slot, Adam5000Type type, int scanTime) : base(adamCtl, slot, type, scanTime) { }
     }
 
     public class FormAdam50XXDIO_M_A5550 : FormA5550Page
     {
-        public FormAdam50XXDIO_M_A5550(ref StatusBar statusBar, ref AdamControl adamCtl, int slot, Adam5000Type type, int scanTime) : base(Module(type, slot, scanTime)) { }
+        public FormAdam50XXDIO_M_A5550(ref StatusBar statusBar, ref AdamControl adamCtl, int slot, Adam5000Type type, int scanTime) : base(adamCtl, slot, type, scanTime) { }
     }
 
     /// <summary>

@@ -70,7 +70,8 @@ namespace Advantech.AdamForm
 
     /// <summary>
     /// The right-hand container of the main window. The panel forms it hosts become its children,
-    /// at its top left, with scroll bars when they are larger than it.
+    /// at its top left and at their designed size (a maximized one too), with scroll bars when
+    /// they are larger than it.
     /// </summary>
     public class FormPanelMain : Form
     {
@@ -87,6 +88,7 @@ namespace Advantech.AdamForm
         {
             form.TopLevel = false;
             form.FormBorderStyle = FormBorderStyle.None;
+            form.WindowState = FormWindowState.Normal;
             form.Location = new Point(0, 0);
             form.Parent = this;
             m_frm = form;

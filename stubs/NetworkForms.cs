@@ -1,8 +1,8 @@
 // Stand-in for the device library's network pages and dialogs (namespace Advantech.AdamForm:
 // FormTCPIP, FormUDPSearch, FormTCPCommander, FormPassword, FormDataStream, FormAdamTCPLocal,
 // FormAdamTCPOther, the ADAM-6000 module pages) and for this program's About box, which can't be
-// had here. They are plain controls that do their work through AdamSocket; a module page only
-// shows which module it was opened for.
+// had here. They are plain controls that do their work through AdamSocket; a module page shows
+// and sets its channels through the UDP link it was handed (ModulePage).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -43,17 +43,16 @@ namespace Advantech.AdamForm
     }
 
     /// <summary>
-    /// Searches the network. Each listed module that answers within the timeout (for a 5000/TCP
-    /// search, each 5000/TCP controller) goes in adamList, and its node "model(IP)" (Tag: its
-    /// index there; icon 8, 20 for a 5000/TCP) under this machine's first adapter node, or under
-    /// Others for a module on another subnet, in place of the nodes found before.
+    /// Searches the network, the 5000/TCP and 6000 devices alike. Each listed module that answers
+    /// within the timeout goes in adamList, and its node "model(IP)" (Tag: its index there; icon
+    /// 8, 20 for a 5000/TCP) under this machine's first adapter node, or under Others for a module
+    /// on another subnet, in place of the nodes found before.
     /// </summary>
     public class FormUDPSearch : Form
     {
         private readonly TreeNode root;
         private readonly ArrayList adamList;
         private readonly int timeout;
-        private readonly SearchType type;
         private readonly ListBox found = new ListBox { Name = "Found" };
 
         public FormUDPSearch(ref TreeView treeView, ref ArrayList adamList, int timeout, SearchType type, int width, int height)
@@ -61,7 +60,6 @@ namespace Advantech.AdamForm
             root = treeView.Nodes[1];
             this.adamList = adamList;
             this.timeout = timeout;
-            this.type = type;
             Text = "Search";
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterScreen;
@@ -91,7 +89,7 @@ namespace Advantech.AdamForm
             {
                 string model = SimHardware.Attr(module, "Model", "");
                 TreeNode parent = SimHardware.Attr(module, "Subnet", "local") == "other" ? others : adapter;
-                if (parent == null || AdamSocket.Reply(module) > timeout || (type == SearchType.Adam5000TCP && !model.StartsWith("5000")))
+                if (parent == null || AdamSocket.Reply(module) > timeout)
                     continue;
                 AdamInformation info = AdamSocket.Describe(module);
                 TreeNode node = new TreeNode(model + "(" + AdamInformation.Dotted(info.IP) + ")");
@@ -395,24 +393,24 @@ namespace Advantech.AdamForm
     public class FormAdam6015_17_18 : ModulePage
     {
         public FormAdam6015_17_18(ref StatusBar statusBar, ref AdamSocket adamUDP, ref AdamSocket adamModbus, Adam6000Type type, int[] timeout, int width, int height)
-            : base(Model(type) + " at " + adamModbus.Host) { }
+            : base(Model(type) + " at " + adamModbus.Host, Network(adamUDP, -1), type, null, 0) { }
     }
 
     public class FormAdam6022 : ModulePage
     {
         public FormAdam6022(ref StatusBar statusBar, ref AdamSocket adamUDP, ref AdamSocket adamModbus, Adam6000Type type, int[] timeout, int width, int height)
-            : base(Model(type) + " at " + adamModbus.Host) { }
+            : base(Model(type) + " at " + adamModbus.Host, Network(adamUDP, -1), type, null, 0) { }
     }
 
     public class FormAdam6024 : ModulePage
     {
         public FormAdam6024(ref StatusBar statusBar, ref AdamSocket adamUDP, ref AdamSocket adamModbus, Adam6000Type type, int[] timeout, int width, int height)
-            : base(Model(type) + " at " + adamModbus.Host) { }
+            : base(Model(type) + " at " + adamModbus.Host, Network(adamUDP, -1), type, null, 0) { }
     }
 
     public class FormAdam60XXDIO : ModulePage
     {
         public FormAdam60XXDIO(ref StatusBar statusBar, ref AdamSocket adamUDP, ref AdamSocket adamModbus, Adam6000Type type, int[] timeout, int width, int height)
-            : base(Model(type) + " at " + adamModbus.Host) { }
+            : base(Model(type) + " at " + adamModbus.Host, Network(adamUDP, -1), type, null, 0) { }
     }
 }

@@ -1,12 +1,17 @@
 // Stand-in for the device library's serial-port pages and dialogs (namespace Advantech.AdamForm:
 // Form4k5k, FormComPort, FormCOMSearch, FormCOMCommander, FormAddDevicesToGroup, FormNewComNode) and
 // for its module and channel pages, which can't be had here. The dialogs are plain controls that do
-// their work through AdamCom; a module or channel page only shows which module it was opened for.
+// their work through AdamCom; a module, slot or channel page shows and sets the channels through
+// the connection it was handed (ModulePage).
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
+using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Advantech.Adam;
 using Advantech.Common;
@@ -453,15 +458,113 @@ namespace Advantech.AdamForm
     }
 
     /// <summary>
-    /// The base of the module and channel pages: one label telling which module (and slot or
-    /// channel) the page was opened for.
+    /// The base of the module, slot and channel pages: a label telling which module (and slot or
+    /// channel) the page was opened for, then one line per channel it covers (the model's counts
+    /// in SimHardware.xml), read through the connection the program handed it on opening and at
+    /// each scan; a check box per output sets it.
     /// </summary>
     public class ModulePage : Form
     {
+        private readonly Label status = new Label { Name = "Status", Bounds = new Rectangle(10, 50, 460, 20) };
+        private readonly List<Control> lines = new List<Control>();
+        private IoLink link;
+        private float[] analog;
+        private bool[] inputs;
+        private bool[] outputs;
+
         protected ModulePage(string text)
         {
             ClientSize = new Size(480, 60);
             Controls.Add(new Label { Name = "Module", Text = text, Bounds = new Rectangle(10, 10, 460, 40) });
+        }
+
+        /// <summary>
+        /// only: the one channel a channel page covers ("AI 2", "DI 0", "DO 1"), or null for all.
+        /// A scan interval of 0 reads every half second, as the data stream does.
+        /// </summary>
+        internal ModulePage(string text, IoLink link, object type, string only, int scanInterval)
+            : this(text)
+        {
+            this.link = link;
+            analog = new float[AnalogInput.Channels(type, "AI")];
+            inputs = new bool[AnalogInput.Channels(type, "DI")];
+            outputs = new bool[AnalogInput.Channels(type, "DO")];
+            foreach (string kind in new[] { "AI", "DI", "DO" })
+            {
+                int count = kind == "AI" ? analog.Length : kind == "DI" ? inputs.Length : outputs.Length;
+                int column = lines.Select(l => l.Name.Substring(0, 2)).Distinct().Count();
+                for (int i = 0, row = 0; i < count; i++)
+                {
+                    if (only != null && only != kind + " " + i)
+                        continue;
+                    Control line = kind == "DO" ? new CheckBox { AutoCheck = false } : (Control)new Label();
+                    line.Name = kind + " " + i;
+                    line.Tag = i;
+                    line.Bounds = new Rectangle(10 + 155 * column, 75 + 22 * row++, 150, 20);
+                    line.Click += delegate { Write(line); };
+                    lines.Add(line);
+                    Controls.Add(line);
+                }
+            }
+            if (lines.Count == 0)
+                return;
+            Controls.Add(status);
+            ClientSize = new Size(480, lines.Max(l => l.Bottom) + 10);
+            Timer timer = new Timer { Interval = scanInterval > 0 ? scanInterval : 500 };
+            timer.Tick += delegate { Scan(); };
+            Disposed += delegate { timer.Dispose(); };
+            FormClosed += delegate { timer.Stop(); };
+            Scan();
+            timer.Start();
+        }
+
+        /// <summary>
+        /// Reads the channels and shows them, or that no reply came.
+        /// </summary>
+        private void Scan()
+        {
+            bool answered = link.Read(analog, inputs, outputs);
+            status.Text = answered ? "" : "No reply from the module.";
+            foreach (Control line in lines)
+            {
+                int i = (int)line.Tag;
+                string value = !answered ? "-" : line.Name.StartsWith("AI") ? analog[i].ToString("+00.000;-00.000", CultureInfo.InvariantCulture)
+                    : (line is CheckBox ? outputs[i] : inputs[i]) ? "ON" : "OFF";
+                line.Text = line.Name + ": " + value;
+                if (line is CheckBox)
+                {
+                    ((CheckBox)line).Checked = answered && outputs[i];
+                    line.Enabled = answered;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sets an output to the other state, then reads again.
+        /// </summary>
+        private void Write(Control line)
+        {
+            if (line is CheckBox)
+            {
+                link.Write((int)line.Tag, !((CheckBox)line).Checked);
+                Scan();
+            }
+        }
+
+        /// <summary>
+        /// The link to a module, or to slot (-1: none) of a 5000, on a serial line.
+        /// </summary>
+        internal static IoLink Serial(AdamCom adamCom, int address, int slot, bool isModbus)
+        {
+            return isModbus ? (IoLink)new ModbusLink(adamCom, address, slot) : new AsciiLink(adamCom.AdamTransaction, address, slot);
+        }
+
+        /// <summary>
+        /// The link to a network module, or to slot (-1: none) of a 5000/TCP, through its UDP link.
+        /// </summary>
+        internal static IoLink Network(AdamSocket adamUDP, int slot)
+        {
+            return new AsciiLink(adamUDP.AdamTransaction, 1, slot);
         }
 
         /// <summary>
@@ -492,118 +595,258 @@ namespace Advantech.AdamForm
         }
     }
 
+    /// <summary>
+    /// The channels of one module or slot, read and written through the connection a page was
+    /// handed. Read fills the arrays (sized by the model's channel counts); false when no reply came.
+    /// </summary>
+    internal abstract class IoLink
+    {
+        public abstract bool Read(float[] analog, bool[] inputs, bool[] outputs);
+        public abstract bool Write(int channel, bool on);
+    }
+
+    internal delegate bool Transaction(string command, out string reply);
+
+    /// <summary>
+    /// A module's own ASCII commands: #AA the analog inputs, $AA6 the digital outputs and inputs,
+    /// #AA1cDD an output; with Si after AA for slot i.
+    /// </summary>
+    internal sealed class AsciiLink : IoLink
+    {
+        private readonly Transaction send;
+        private readonly string aa;
+
+        public AsciiLink(Transaction send, int address, int slot)
+        {
+            this.send = send;
+            aa = address.ToString("X2") + (slot < 0 ? "" : "S" + slot);
+        }
+
+        public override bool Read(float[] analog, bool[] inputs, bool[] outputs)
+        {
+            string reply;
+            if (analog.Length > 0)
+            {
+                if (!send("#" + aa + "\r", out reply) || !reply.StartsWith(">"))
+                    return false;
+                MatchCollection values = Regex.Matches(reply, @"[+-][0-9.]+");
+                if (values.Count < analog.Length)
+                    return false;
+                for (int i = 0; i < analog.Length; i++)
+                    analog[i] = float.Parse(values[i].Value, CultureInfo.InvariantCulture);
+            }
+            if (inputs.Length + outputs.Length > 0)
+            {
+                if (!send("$" + aa + "6\r", out reply) || !reply.StartsWith("!") || reply.Length < 11)
+                    return false;
+                int states = Convert.ToInt32(reply.Substring(3, 8), 16);
+                for (int i = 0; i < outputs.Length; i++)
+                    outputs[i] = ((states >> (16 + i)) & 1) == 1;
+                for (int i = 0; i < inputs.Length; i++)
+                    inputs[i] = ((states >> i) & 1) == 1;
+            }
+            return true;
+        }
+
+        public override bool Write(int channel, bool on)
+        {
+            string reply;
+            return send("#" + aa + "1" + channel.ToString("X") + (on ? "01" : "00") + "\r", out reply) && reply == ">";
+        }
+    }
+
+    /// <summary>
+    /// A module's Modbus registers and coils (Modbus), for the module or its slot.
+    /// </summary>
+    internal sealed class ModbusLink : IoLink
+    {
+        private readonly AdamCom adamCom;
+        private readonly int address;
+        private readonly int slot;
+
+        public ModbusLink(AdamCom adamCom, int address, int slot)
+        {
+            this.adamCom = adamCom;
+            this.address = address;
+            this.slot = Math.Max(slot, 0);
+        }
+
+        public override bool Read(float[] analog, bool[] inputs, bool[] outputs)
+        {
+            byte[] data;
+            Modbus modbus = adamCom.Modbus(address);
+            if (analog.Length > 0)
+            {
+                if (!modbus.ReadInputRegs(1 + 8 * slot, analog.Length, out data))
+                    return false;
+                for (int i = 0; i < analog.Length; i++)
+                    analog[i] = (short)(data[2 * i] << 8 | data[2 * i + 1]) / 1000f;
+            }
+            return Coils(modbus, 1 + 32 * slot, outputs) && Coils(modbus, 17 + 32 * slot, inputs);
+        }
+
+        private static bool Coils(Modbus modbus, int start, bool[] states)
+        {
+            bool[] read;
+            if (states.Length == 0)
+                return true;
+            if (!modbus.ReadCoilStatus(start, states.Length, out read))
+                return false;
+            read.CopyTo(states, 0);
+            return true;
+        }
+
+        public override bool Write(int channel, bool on)
+        {
+            return adamCom.Modbus(address).ForceSingleCoil(1 + 32 * slot + channel, on);
+        }
+    }
+
+    /// <summary>
+    /// The module in a slot of the local system, on its backplane (AdamControl).
+    /// </summary>
+    internal sealed class ControlLink : IoLink
+    {
+        private readonly AdamControl adamCtl;
+        private readonly int slot;
+
+        public ControlLink(AdamControl adamCtl, int slot)
+        {
+            this.adamCtl = adamCtl;
+            this.slot = slot;
+        }
+
+        public override bool Read(float[] analog, bool[] inputs, bool[] outputs)
+        {
+            float[] values;
+            bool[] di, dO;
+            if (!adamCtl.ReadAnalog(slot, out values) || !adamCtl.ReadDigital(slot, out di, out dO)
+                || values.Length < analog.Length || di.Length < inputs.Length || dO.Length < outputs.Length)
+                return false;
+            Array.Copy(values, analog, analog.Length);
+            Array.Copy(di, inputs, inputs.Length);
+            Array.Copy(dO, outputs, outputs.Length);
+            return true;
+        }
+
+        public override bool Write(int channel, bool on)
+        {
+            return adamCtl.WriteDigital(slot, channel, on);
+        }
+    }
+
     public class FormAdam4011_12_13 : ModulePage
     {
         public FormAdam4011_12_13(ref StatusBar statusBar, ref TreeView treeView, ref AdamCom adamCom, int address, Adam4000Type type, int scanInterval, int width, int height)
-            : base(Model(type) + On(adamCom, address, false)) { }
+            : base(Model(type) + On(adamCom, address, false), Serial(adamCom, address, -1, false), type, null, scanInterval) { }
     }
 
     public class FormAdam4015_15T : ModulePage
     {
         public FormAdam4015_15T(ref StatusBar statusBar, ref TreeView treeView, ref AdamCom adamCom, int address, Adam4000Type type, int scanInterval, int width, int height)
-            : base(Model(type) + On(adamCom, address, false)) { }
+            : base(Model(type) + On(adamCom, address, false), Serial(adamCom, address, -1, false), type, null, scanInterval) { }
     }
 
     public class FormAdam4015_15TMod : ModulePage
     {
         public FormAdam4015_15TMod(ref StatusBar statusBar, ref TreeView treeView, ref AdamCom adamCom, int address, Adam4000Type type, int baudrate, int scanInterval, int width, int height)
-            : base(Model(type) + On(adamCom, address, true)) { }
+            : base(Model(type) + On(adamCom, address, true), Serial(adamCom, address, -1, true), type, null, scanInterval) { }
     }
 
     public class FormAdam4016 : ModulePage
     {
         public FormAdam4016(ref StatusBar statusBar, ref TreeView treeView, ref AdamCom adamCom, int address, Adam4000Type type, int scanInterval, int width, int height)
-            : base(Model(type) + On(adamCom, address, false)) { }
+            : base(Model(type) + On(adamCom, address, false), Serial(adamCom, address, -1, false), type, null, scanInterval) { }
     }
 
     public class FormAdam4017_18 : ModulePage
     {
         public FormAdam4017_18(ref StatusBar statusBar, ref TreeView treeView, ref AdamCom adamCom, int address, Adam4000Type type, int scanInterval, int width, int height)
-            : base(Model(type) + On(adamCom, address, false)) { }
+            : base(Model(type) + On(adamCom, address, false), Serial(adamCom, address, -1, false), type, null, scanInterval) { }
     }
 
     public class FormAdam4017P_18P : ModulePage
     {
         public FormAdam4017P_18P(ref StatusBar statusBar, ref TreeView treeView, ref AdamCom adamCom, int address, Adam4000Type type, int scanInterval, int width, int height)
-            : base(Model(type) + On(adamCom, address, false)) { }
+            : base(Model(type) + On(adamCom, address, false), Serial(adamCom, address, -1, false), type, null, scanInterval) { }
     }
 
     public class FormAdam4017P_18P_19PMod : ModulePage
     {
         public FormAdam4017P_18P_19PMod(ref StatusBar statusBar, ref TreeView treeView, ref AdamCom adamCom, int address, Adam4000Type type, int baudrate, int scanInterval, int width, int height)
-            : base(Model(type) + On(adamCom, address, true)) { }
+            : base(Model(type) + On(adamCom, address, true), Serial(adamCom, address, -1, true), type, null, scanInterval) { }
     }
 
     public class FormAdam4018M : ModulePage
     {
         public FormAdam4018M(ref StatusBar statusBar, ref TreeView treeView, ref AdamCom adamCom, int address, Adam4000Type type, int scanInterval, int width, int height)
-            : base(Model(type) + On(adamCom, address, false)) { }
+            : base(Model(type) + On(adamCom, address, false), Serial(adamCom, address, -1, false), type, null, scanInterval) { }
     }
 
     public class FormAdam4019 : ModulePage
     {
         public FormAdam4019(ref StatusBar statusBar, ref TreeView treeView, ref AdamCom adamCom, int address, Adam4000Type type, int scanInterval, int width, int height)
-            : base(Model(type) + On(adamCom, address, false)) { }
+            : base(Model(type) + On(adamCom, address, false), Serial(adamCom, address, -1, false), type, null, scanInterval) { }
     }
 
     public class FormAdam4019P : ModulePage
     {
         public FormAdam4019P(ref StatusBar statusBar, ref TreeView treeView, ref AdamCom adamCom, int address, Adam4000Type type, int scanInterval, int width, int height)
-            : base(Model(type) + On(adamCom, address, false)) { }
+            : base(Model(type) + On(adamCom, address, false), Serial(adamCom, address, -1, false), type, null, scanInterval) { }
     }
 
     public class FormAdam4021 : ModulePage
     {
         public FormAdam4021(ref StatusBar statusBar, ref TreeView treeView, ref AdamCom adamCom, int address, Adam4000Type type, int scanInterval, int width, int height)
-            : base(Model(type) + On(adamCom, address, false)) { }
+            : base(Model(type) + On(adamCom, address, false), Serial(adamCom, address, -1, false), type, null, scanInterval) { }
     }
 
     public class FormAdam4022T : ModulePage
     {
         public FormAdam4022T(ref StatusBar statusBar, ref TreeView treeView, ref AdamCom adamCom, int address, Adam4000Type type, int scanInterval, int width, int height)
-            : base(Model(type) + On(adamCom, address, false)) { }
+            : base(Model(type) + On(adamCom, address, false), Serial(adamCom, address, -1, false), type, null, scanInterval) { }
     }
 
     public class FormAdam4022TMod : ModulePage
     {
         public FormAdam4022TMod(ref StatusBar statusBar, ref TreeView treeView, ref AdamCom adamCom, int address, Adam4000Type type, int baudrate, int scanInterval, int width, int height)
-            : base(Model(type) + On(adamCom, address, true)) { }
+            : base(Model(type) + On(adamCom, address, true), Serial(adamCom, address, -1, true), type, null, scanInterval) { }
     }
 
     public class FormAdam4024 : ModulePage
     {
         public FormAdam4024(ref StatusBar statusBar, ref TreeView treeView, ref AdamCom adamCom, int address, Adam4000Type type, int scanInterval, int width, int height)
-            : base(Model(type) + On(adamCom, address, false)) { }
+            : base(Model(type) + On(adamCom, address, false), Serial(adamCom, address, -1, false), type, null, scanInterval) { }
     }
 
     public class FormAdam4024Mod : ModulePage
     {
         public FormAdam4024Mod(ref StatusBar statusBar, ref TreeView treeView, ref AdamCom adamCom, int address, Adam4000Type type, int baudrate, int scanInterval, int width, int height)
-            : base(Model(type) + On(adamCom, address, true)) { }
+            : base(Model(type) + On(adamCom, address, true), Serial(adamCom, address, -1, true), type, null, scanInterval) { }
     }
 
     public class FormAdam4080 : ModulePage
     {
         public FormAdam4080(ref StatusBar statusBar, ref TreeView treeView, ref AdamCom adamCom, int address, Adam4000Type type, int scanInterval, int width, int height)
-            : base(Model(type) + On(adamCom, address, false)) { }
+            : base(Model(type) + On(adamCom, address, false), Serial(adamCom, address, -1, false), type, null, scanInterval) { }
     }
 
     public class FormAdam4080D : ModulePage
     {
         public FormAdam4080D(ref StatusBar statusBar, ref TreeView treeView, ref AdamCom adamCom, int address, Adam4000Type type, int scanInterval, int width, int height)
-            : base(Model(type) + On(adamCom, address, false)) { }
+            : base(Model(type) + On(adamCom, address, false), Serial(adamCom, address, -1, false), type, null, scanInterval) { }
     }
 
     public class FormAdam40XXDIO : ModulePage
     {
         public FormAdam40XXDIO(ref StatusBar statusBar, ref TreeView treeView, ref AdamCom adamCom, int address, Adam4000Type type, int scanInterval, int width, int height)
-            : base(Model(type) + On(adamCom, address, false)) { }
+            : base(Model(type) + On(adamCom, address, false), Serial(adamCom, address, -1, false), type, null, scanInterval) { }
     }
 
     public class FormAdam40XXDIOMod : ModulePage
     {
         public FormAdam40XXDIOMod(ref StatusBar statusBar, ref TreeView treeView, ref AdamCom adamCom, int address, Adam4000Type type, int baudrate, int scanInterval, int width, int height)
-            : base(Model(type) + On(adamCom, address, true)) { }
+            : base(Model(type) + On(adamCom, address, true), Serial(adamCom, address, -1, true), type, null, scanInterval) { }
     }
 
     public class FormAdam41XX_DL : ModulePage
@@ -615,7 +858,7 @@ namespace Advantech.AdamForm
     public class FormAdam4521 : ModulePage
     {
         public FormAdam4521(ref StatusBar statusBar, ref TreeView treeView, ref AdamCom adamCom, int address, Adam4000Type type, int scanInterval)
-            : base(Model(type) + On(adamCom, address, false)) { }
+            : base(Model(type) + On(adamCom, address, false), Serial(adamCom, address, -1, false), type, null, scanInterval) { }
     }
 
     public class FormAdam5000 : ModulePage
@@ -627,93 +870,93 @@ namespace Advantech.AdamForm
     public class FormAdam5000AI : ModulePage
     {
         public FormAdam5000AI(ref StatusBar statusBar, ref AdamCom adamCom, int address, int slot, Adam5000Type type, int scanInterval, bool isModbus, int width, int height)
-            : base(Slot(slot, type) + On(adamCom, address, isModbus)) { }
+            : base(Slot(slot, type) + On(adamCom, address, isModbus), Serial(adamCom, address, slot, isModbus), type, null, scanInterval) { }
         public FormAdam5000AI(ref StatusBar statusBar, ref AdamSocket adamUDP, ref AdamSocket adamModbus, int slot, Adam5000Type type, int[] timeout, int width, int height)
-            : base(Slot(slot, type)) { }
+            : base(Slot(slot, type), Network(adamUDP, slot), type, null, 0) { }
     }
 
     public class FormAdam5013_17_18 : ModulePage
     {
         public FormAdam5013_17_18(ref StatusBar statusBar, ref AdamCom adamCom, int address, int slot, Adam5000Type type, int scanInterval, bool isModbus, int width, int height)
-            : base(Slot(slot, type) + On(adamCom, address, isModbus)) { }
+            : base(Slot(slot, type) + On(adamCom, address, isModbus), Serial(adamCom, address, slot, isModbus), type, null, scanInterval) { }
         public FormAdam5013_17_18(ref StatusBar statusBar, ref AdamSocket adamUDP, ref AdamSocket adamModbus, int slot, Adam5000Type type, int[] timeout, int width, int height)
-            : base(Slot(slot, type)) { }
+            : base(Slot(slot, type), Network(adamUDP, slot), type, null, 0) { }
     }
 
     public class FormAdam5017H_17UH_18P : ModulePage
     {
         public FormAdam5017H_17UH_18P(ref StatusBar statusBar, ref AdamCom adamCom, int address, int slot, Adam5000Type type, int scanInterval, bool isModbus, int width, int height)
-            : base(Slot(slot, type) + On(adamCom, address, isModbus)) { }
+            : base(Slot(slot, type) + On(adamCom, address, isModbus), Serial(adamCom, address, slot, isModbus), type, null, scanInterval) { }
         public FormAdam5017H_17UH_18P(ref StatusBar statusBar, ref AdamSocket adamUDP, ref AdamSocket adamModbus, int slot, Adam5000Type type, int[] timeout, int width, int height)
-            : base(Slot(slot, type)) { }
+            : base(Slot(slot, type), Network(adamUDP, slot), type, null, 0) { }
     }
 
     public class FormAdam5024 : ModulePage
     {
         public FormAdam5024(ref StatusBar statusBar, ref AdamCom adamCom, int address, int slot, Adam5000Type type, int scanInterval, bool isModbus, int width, int height)
-            : base(Slot(slot, type) + On(adamCom, address, isModbus)) { }
+            : base(Slot(slot, type) + On(adamCom, address, isModbus), Serial(adamCom, address, slot, isModbus), type, null, scanInterval) { }
         public FormAdam5024(ref StatusBar statusBar, ref AdamSocket adamUDP, ref AdamSocket adamModbus, int slot, Adam5000Type type, int[] timeout, int width, int height)
-            : base(Slot(slot, type)) { }
+            : base(Slot(slot, type), Network(adamUDP, slot), type, null, 0) { }
     }
 
     public class FormAdam5080 : ModulePage
     {
         public FormAdam5080(ref StatusBar statusBar, ref AdamCom adamCom, int address, int slot, Adam5000Type type, int scanInterval, bool isModbus, int width, int height)
-            : base(Slot(slot, type) + On(adamCom, address, isModbus)) { }
+            : base(Slot(slot, type) + On(adamCom, address, isModbus), Serial(adamCom, address, slot, isModbus), type, null, scanInterval) { }
         public FormAdam5080(ref StatusBar statusBar, ref AdamSocket adamUDP, ref AdamSocket adamModbus, int slot, Adam5000Type type, int[] timeout, int width, int height)
-            : base(Slot(slot, type)) { }
+            : base(Slot(slot, type), Network(adamUDP, slot), type, null, 0) { }
     }
 
     public class FormAdam5081 : ModulePage
     {
         public FormAdam5081(ref StatusBar statusBar, ref AdamCom adamCom, int address, int slot, Adam5000Type type, int scanInterval, bool isModbus, int width, int height)
-            : base(Slot(slot, type) + On(adamCom, address, isModbus)) { }
+            : base(Slot(slot, type) + On(adamCom, address, isModbus), Serial(adamCom, address, slot, isModbus), type, null, scanInterval) { }
         public FormAdam5081(ref StatusBar statusBar, ref AdamSocket adamUDP, ref AdamSocket adamModbus, int slot, Adam5000Type type, int[] timeout, int width, int height)
-            : base(Slot(slot, type)) { }
+            : base(Slot(slot, type), Network(adamUDP, slot), type, null, 0) { }
     }
 
     public class FormAdam50XXDIO : ModulePage
     {
         public FormAdam50XXDIO(ref StatusBar statusBar, ref AdamCom adamCom, int address, int slot, Adam5000Type type, int scanInterval, bool isModbus, int width, int height)
-            : base(Slot(slot, type) + On(adamCom, address, isModbus)) { }
+            : base(Slot(slot, type) + On(adamCom, address, isModbus), Serial(adamCom, address, slot, isModbus), type, null, scanInterval) { }
         public FormAdam50XXDIO(ref StatusBar statusBar, ref AdamSocket adamUDP, ref AdamSocket adamModbus, int slot, Adam5000Type type, int[] timeout, int width, int height)
-            : base(Slot(slot, type)) { }
+            : base(Slot(slot, type), Network(adamUDP, slot), type, null, 0) { }
     }
 
     public class FormAlarmSetting : ModulePage
     {
         public FormAlarmSetting(ref StatusBar statusBar, ref AdamCom adamCom, int address, int slot, int channel, Adam5000Type type, int scanInterval, int width, int height)
-            : base("Channel " + channel + " of " + Slot(slot, type) + On(adamCom, address, false)) { }
+            : base("Channel " + channel + " of " + Slot(slot, type) + On(adamCom, address, false), Serial(adamCom, address, slot, false), type, "AI " + channel, scanInterval) { }
         public FormAlarmSetting(ref StatusBar statusBar, ref AdamSocket adamUDP, ref AdamSocket adamModbus, int slot, int channel, Adam5000Type type, int[] timeout, int width, int height)
-            : base("Channel " + channel + " of " + Slot(slot, type)) { }
+            : base("Channel " + channel + " of " + Slot(slot, type), Network(adamUDP, slot), type, "AI " + channel, 0) { }
         public FormAlarmSetting(ref StatusBar statusBar, ref AdamSocket adamUDP, ref AdamSocket adamModbus, int channel, Adam6000Type type, int[] timeout, int width, int height)
-            : base("Channel " + channel + " of " + Model(type)) { }
+            : base("Channel " + channel + " of " + Model(type), Network(adamUDP, -1), type, "AI " + channel, 0) { }
     }
 
     public class FormDOAlarmSetting : ModulePage
     {
         public FormDOAlarmSetting(ref StatusBar statusBar, ref AdamControl adamCtl, int slot, int channel, Adam5000Type type, int scanInterval)
-            : base("DO " + channel + " of " + Slot(slot, type) + " of the local system") { }
+            : base("DO " + channel + " of " + Slot(slot, type) + " of the local system", new ControlLink(adamCtl, slot), type, "DO " + channel, scanInterval) { }
         public FormDOAlarmSetting(ref StatusBar statusBar, ref AdamCom adamCom, int address, int slot, int channel, Adam5000Type type, int scanInterval)
-            : base("DO " + channel + " of " + Slot(slot, type) + On(adamCom, address, false)) { }
+            : base("DO " + channel + " of " + Slot(slot, type) + On(adamCom, address, false), Serial(adamCom, address, slot, false), type, "DO " + channel, scanInterval) { }
         public FormDOAlarmSetting(ref StatusBar statusBar, ref AdamSocket adamUDP, ref AdamSocket adamModbus, int slot, int channel, Adam5000Type type, int[] timeout)
-            : base("DO " + channel + " of " + Slot(slot, type)) { }
+            : base("DO " + channel + " of " + Slot(slot, type), Network(adamUDP, slot), type, "DO " + channel, 0) { }
     }
 
     public class FormDICounterSetting : ModulePage
     {
         public FormDICounterSetting(ref StatusBar statusBar, ref AdamCom adamCom, int address, int channelTag, Adam4000Type type, int scanInterval, bool isModbus, int width, int height)
-            : base(Channel(channelTag) + " of " + Model(type) + On(adamCom, address, isModbus)) { }
+            : base(Channel(channelTag) + " of " + Model(type) + On(adamCom, address, isModbus), Serial(adamCom, address, -1, isModbus), type, Channel(channelTag), scanInterval) { }
         public FormDICounterSetting(ref StatusBar statusBar, ref AdamSocket adamUDP, ref AdamSocket adamModbus, int channelTag, Adam6000Type type, int[] timeout, int width, int height)
-            : base(Channel(channelTag) + " of " + Model(type)) { }
+            : base(Channel(channelTag) + " of " + Model(type), Network(adamUDP, -1), type, Channel(channelTag), 0) { }
     }
 
     public class FormDOSetting : ModulePage
     {
         public FormDOSetting(ref StatusBar statusBar, ref AdamCom adamCom, int address, int channelTag, Adam4000Type type, int scanInterval, bool isModbus, int width, int height)
-            : base(Channel(channelTag) + " of " + Model(type) + On(adamCom, address, isModbus)) { }
+            : base(Channel(channelTag) + " of " + Model(type) + On(adamCom, address, isModbus), Serial(adamCom, address, -1, isModbus), type, Channel(channelTag), scanInterval) { }
         public FormDOSetting(ref StatusBar statusBar, ref AdamSocket adamUDP, ref AdamSocket adamModbus, int channelTag, Adam6000Type type, int[] timeout, int width, int height)
-            : base(Channel(channelTag) + " of " + Model(type)) { }
+            : base(Channel(channelTag) + " of " + Model(type), Network(adamUDP, -1), type, Channel(channelTag), 0) { }
     }
 
     public class FormUnKnownModule : ModulePage

@@ -1,5 +1,6 @@
 // Stand-in support: reads SimHardware.xml, the settings file beside this assembly that describes
 // the simulated hardware the stand-ins answer for (see README.md, "Simulated hardware").
+using System;
 using System.IO;
 using System.Xml;
 
@@ -40,6 +41,28 @@ namespace Stubs
         {
             XmlAttribute a = node.Attributes[name];
             return a == null ? def : a.Value;
+        }
+
+        /// <summary>
+        /// The items of a comma-separated attribute, e.g. the Values, DI or DO of a module or slot.
+        /// </summary>
+        public static string[] List(XmlNode node, string name)
+        {
+            return Attr(node, name, "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+        }
+
+        /// <summary>
+        /// Sets one item of a comma-separated attribute until the program exits; false when the
+        /// list has no such item.
+        /// </summary>
+        public static bool SetItem(XmlNode node, string name, int index, string value)
+        {
+            string[] items = List(node, name);
+            if (index < 0 || index >= items.Length)
+                return false;
+            items[index] = value;
+            ((XmlElement)node).SetAttribute(name, string.Join(",", items));
+            return true;
         }
     }
 }

@@ -106,6 +106,7 @@ namespace Tests
                 Select(form, "5051(S3)");
                 Form page = Ui.Field<Form>(form, "frmAdam50XXDIO_A5550");
                 Assert.Equal("ADAM-5051 in slot 3, scan 500 ms", page.Text);
+                Assert.Equal("DI 3: ON", Ui.Find(page, c => c.Name == "DI 3").Text);
                 Assert.True(page.Visible);
                 Assert.Empty(boxes);
             }

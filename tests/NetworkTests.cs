@@ -111,11 +111,11 @@ namespace Tests
                 Assert.Equal(new object[] { "6022(127.0.0.14)", 3 }, new[] { others.FirstNode.Text, others.FirstNode.Tag });
                 Assert.Equal(new[] { 4, 4 }, new[] { Ui.Field<ArrayList>(form, "adamList").Count, Ui.Field<string[]>(form, "m_sPwdBuf").Length });
 
-                // The toolbar's Search button searches for the 5000/TCP devices.
+                // The toolbar's Search button finds the same 5000/TCP and 6000 devices.
                 ToolBar toolbar = Ui.Field<ToolBar>(form, "toolBarMain");
                 Ui.Answer(Ui.Press("Close"));
                 typeof(FormMain).GetMethod("toolBarMain_ButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { toolbar, new ToolBarButtonClickEventArgs(toolbar.Buttons[2]) });
-                Assert.Equal(new[] { "5000/TCP(127.0.0.13)" }, adapter.Nodes.Cast<TreeNode>().Concat(others.Nodes.Cast<TreeNode>()).Select(n => n.Text));
+                Assert.Equal(new[] { "6017(127.0.0.11)", "6050(127.0.0.12)", "5000/TCP(127.0.0.13)", "6022(127.0.0.14)" }, adapter.Nodes.Cast<TreeNode>().Concat(others.Nodes.Cast<TreeNode>()).Select(n => n.Text));
             }
         }
 
@@ -155,6 +155,7 @@ namespace Tests
                 TreeNode module = Select(form, device.FirstNode);
                 Assert.Equal(9, module.Nodes.Count);
                 Assert.Equal("ADAM-6017 at 127.0.0.11", Text(Page(form), "Module"));
+                Assert.Equal("AI 3: -01.000", Text(Page(form), "AI 3"));
             }
         }
 
@@ -174,6 +175,7 @@ namespace Tests
                 Assert.StartsWith("ADAM-5017 in slot 0", Text(Page(form), "Module"));
                 Select(form, slot.Nodes[2]);
                 Assert.StartsWith("Channel 2 of ADAM-5017 in slot 0", Text(Page(form), "Module"));
+                Assert.Equal("AI 2: +03.000", Text(Page(form), "AI 2"));
             }
         }
 

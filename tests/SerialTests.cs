@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using AdamNET;
 using Advantech.Common;
@@ -17,6 +18,12 @@ namespace Tests
         private static string Page(FormMain form)
         {
             return Ui.Field<Form>(Ui.Field<object>(form, "panelMain"), "m_frm").GetType().Name;
+        }
+
+        // One channel's line on the page shown: "AI 0", "DO 1".
+        private static Control Line(FormMain form, string channel)
+        {
+            return Ui.Find(Ui.Field<Form>(Ui.Field<object>(form, "panelMain"), "m_frm"), c => c.Name == channel);
         }
 
         private static TreeNode Select(FormMain form, TreeNode node)
@@ -89,6 +96,13 @@ namespace Tests
                 Assert.Equal("FormAdam4017_18", Page(form));
                 Select(form, Found(com1, "4017P(3)"));
                 Assert.Equal("FormAdam4017P_18P_19PMod", Page(form));
+                Assert.Equal("AI 1: -02.750", Line(form, "AI 1").Text);
+                Select(form, Found(com1, "4050(2)"));
+                Assert.Equal("FormAdam40XXDIO", Page(form));
+                CheckBox output = (CheckBox)Line(form, "DO 1");
+                string was = output.Text;
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(output, new object[] { EventArgs.Empty });
+                Assert.Equal(was == "DO 1: ON" ? "DO 1: OFF" : "DO 1: ON", output.Text);
                 TreeNode ascii5000 = Select(form, Found(com1, "5000(4)"));
                 Assert.Equal("FormAdam5000", Page(form));
                 Assert.Equal(new[] { "5017(S0)", "5050(S1)", "5018(S3)" }, ascii5000.Nodes.Cast<TreeNode>().Select(n => n.Text));
@@ -111,8 +125,9 @@ namespace Tests
                 TreeNode slot = Select(form, Found(Select(form, Found(Search(form, 1), "5000(4)")), "5017(S0)"));
                 Assert.Equal("FormAdam5013_17_18", Page(form));
                 Assert.Equal(8, slot.Nodes.Count);
-                Select(form, slot.Nodes[0]);
+                Select(form, slot.Nodes[2]);
                 Assert.Equal("FormAlarmSetting", Page(form));
+                Assert.Equal("AI 2: +02.500", Line(form, "AI 2").Text);
             }
         }
 
@@ -154,6 +169,7 @@ namespace Tests
                 Assert.Equal(new object[] { 8, 10 }, group.Nodes.Cast<TreeNode>().Select(n => (object)n.ImageIndex));
                 Select(form, group.Nodes[0]);
                 Assert.Equal("FormAdam4017_18", Page(form));
+                Assert.Equal("AI 7: +09.999", Line(form, "AI 7").Text);
                 Select(form, group.Nodes[1]);
                 Assert.Equal("FormAdam5000", Page(form));
             }
