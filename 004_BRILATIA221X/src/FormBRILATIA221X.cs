@@ -5,7 +5,7 @@ using System.IO;
 using System.Reflection;
 using AdvRefFunc;
 using EVBENIX;
-using static EVBENIX.FormEVBENIX;
+using Form_Dev_Info = EVBENIX.FormEVBENIX.Form_Dev_Info;
 
 
 namespace BRILATIA221X

@@ -9,7 +9,7 @@ using System.Reflection;
 
 using Advantech.Motion;
 using EVBENIX;
-using static EVBENIX.FormEVBENIX;
+using Form_Dev_Info = EVBENIX.FormEVBENIX.Form_Dev_Info;
 
 namespace LibX240
 {
