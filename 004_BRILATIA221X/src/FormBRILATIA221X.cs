@@ -870,7 +870,7 @@ namespace BRILATIA221X
 			CMasDeviceObject = new CDeviceObject(MasDeviceNumber);
 			if(!CMasDeviceObject.DeviceOpen())
 			{
-				Close();
+				BeginInvoke(new MethodInvoker(Close));
 				return;
 			}
 			// The ring is stopped before it is started so that a ring left running by an earlier
@@ -878,7 +878,7 @@ namespace BRILATIA221X
 			CMasDeviceObject.MasOpera_StopRing(RingNumber);
 			if(!CMasDeviceObject.MasOpera_StartRing(RingNumber))
 			{							 
-				Close();
+				BeginInvoke(new MethodInvoker(Close));
 				return;
 			}
 	
@@ -890,7 +890,7 @@ namespace BRILATIA221X
             if (!CmyDeviceObject.DeviceOpen())
             {
                 System.Windows.Forms.MessageBox.Show("Device can't be initialed", "BRILATIA2210", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
-                Close();
+                BeginInvoke(new MethodInvoker(Close));
                 return;
             }
                 
@@ -905,7 +905,7 @@ namespace BRILATIA221X
                 if (!TempAxis.AxisOpen())
                 {							
                     System.Windows.Forms.MessageBox.Show("Axis can't be initialed", "BRILATIA2210", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
-                    Close();
+                    BeginInvoke(new MethodInvoker(Close));
                     return;
                 }
 			}

@@ -2056,7 +2056,7 @@ namespace EVBENIX
 			CMasDeviceObject = new CDeviceObject(MasDeviceNumber);
 			if (CMasDeviceObject.DeviceOpen() != true)
 			{
-				this.Close();
+				this.BeginInvoke(new MethodInvoker(this.Close));
 				return;
 			}
 			// The ring is stopped before it is started, so a ring left running by an earlier
@@ -2064,7 +2064,7 @@ namespace EVBENIX
 			CMasDeviceObject.MasOpera_StopRing(RingNumber);
 			if (CMasDeviceObject.MasOpera_StartRing(RingNumber) != true)
 			{
-				this.Close();
+				this.BeginInvoke(new MethodInvoker(this.Close));
 				return;
 			}
 			DeviceNumber = BaseClass.m_SlvDeviceNumber; 
@@ -2076,7 +2076,7 @@ namespace EVBENIX
 			if (CmyDeviceObject.DeviceOpen() != true)
 			{
 				MessageBox.Show("Device can't be initialed","EVBENIX",MessageBoxButtons.OK,MessageBoxIcon.Asterisk,MessageBoxDefaultButton.Button1);
-				this.Close();		//Exit this program
+				this.BeginInvoke(new MethodInvoker(this.Close));		//Exit this program
 				return; 
 			}
 			
@@ -2090,7 +2090,7 @@ namespace EVBENIX
 				if (obj.AxisOpen() != true)
 				{
 					MessageBox.Show("Axis can't be initialed","EVBENIX",MessageBoxButtons.OK,MessageBoxIcon.Asterisk,MessageBoxDefaultButton.Button1);
-					this.Close();		//Exit this program
+					this.BeginInvoke(new MethodInvoker(this.Close));		//Exit this program
 					return; 
 				}
 			}
@@ -2520,10 +2520,22 @@ namespace EVBENIX
 		//Called when applicaton closing
 		private void FormEVBENIX_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			// Load can return before the group or axes exist. In that case there is nothing to
-			// stop, save or close.
+			// Load can return before the group or axes exist. In that case nothing is stopped or
+			// saved, and only what Load opened is closed.
 			if ((CmyGroup == null) || (CmyAxis[0] == null))
 			{
+				foreach (CAxisObject obj in CmyAxis)
+				{
+					if ((obj != null) && obj.m_bAxisInit)
+						obj.AxisClose();
+				}
+				if ((CmyDeviceObject != null) && CmyDeviceObject.m_bDeviceInit)
+					CmyDeviceObject.DeviceClose();
+				if (CMasDeviceObject.m_bDeviceInit)
+				{
+					CMasDeviceObject.MasOpera_StopRing(RingNumber);
+					CMasDeviceObject.DeviceClose();
+				}
 				return;
 			}
 			//Reset error or stop motion

@@ -608,7 +608,8 @@ namespace BRILATIA275X
 			CMasDeviceObject.MasOpera_StopRing(RingNumber);
 			if (CMasDeviceObject.MasOpera_StartRing(RingNumber) == false)
 			{
-				this.Close();
+				this.BeginInvoke(new MethodInvoker(this.Close));
+				return;
 			}
 			DeviceNumber = BaseClass.m_SlvDeviceNumber;
 			labDeviceNum.Text = "Device Number: 0X" + Convert.ToString(DeviceNumber, 16);
@@ -616,7 +617,7 @@ namespace BRILATIA275X
 			if (CmyDeviceObject.DeviceOpen() == false)
 			{
 				MessageBox.Show("Device can't be initialed", "BRILATIA275X", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
-				this.Close();
+				this.BeginInvoke(new MethodInvoker(this.Close));
 				return;
 			}
 			DiChanCount = CmyDeviceObject.DevDiMaxChan;
@@ -733,10 +734,11 @@ namespace BRILATIA275X
 			// The timer is stopped first so that no tick uses a device that is being closed. The
 			// slave is closed before its ring is stopped and the master closed.
 			DiTimer.Enabled = false;
-			// Load made no slave when the master failed to open: nothing was opened to close.
-			if (CmyDeviceObject == null)
+			// Only what Load opened is closed: it stops at the first device that fails.
+			if (CmyDeviceObject != null && CmyDeviceObject.m_bDeviceInit)
+				CmyDeviceObject.DeviceClose();
+			if (!CMasDeviceObject.m_bDeviceInit)
 				return;
-			CmyDeviceObject.DeviceClose();
 			CMasDeviceObject.MasOpera_StopRing(RingNumber);
 			CMasDeviceObject.DeviceClose();
 		}
