@@ -1,9 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
-using System.IO;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using AdamNET;
+using Advantech.AdamForm;
 using Xunit;
 
 namespace Tests
@@ -13,37 +14,28 @@ namespace Tests
     // "0,0,1,0,0,0". Its coils stay as the tests leave them, so the tests read them first.
     public class Adam4586Tests : IDisposable
     {
-        private readonly Form host = new Form { Size = new Size(700, 420) };
+        private FormMain main;
         private Form page;
-
-        public Adam4586Tests()
-        {
-            host.Show();
-        }
 
         public void Dispose()
         {
             if (page != null && !page.IsDisposed)
                 page.Close();
-            host.Dispose();
+            main.Dispose();
         }
 
-        // Loaded from the install folder's plug-in folder, the properties set as LoadFormDll4k sets
-        // them for COM2 at 9600, no parity, 1 stop bit, then shown borderless in the host's panel.
+        // As the user: a search of COM2 finds the module; the port's settings page, still open,
+        // is set to this baud rate and applied; then the module's node is selected, and the
+        // program shows the plug-in's page in its panel.
         private Form Open(int baudrate)
         {
-            string path = Path.Combine(Path.GetDirectoryName(GetType().Assembly.Location), "program", "plug", "Adam4586.dll");
-            Type type = Assembly.LoadFrom(path).GetType("Adam4586.FormAdam4586Modbus");
-            page = (Form)Activator.CreateInstance(type);
-            object[] values = { 2, 26, baudrate, 0, 8, 1, 500, 50, new TreeNode("4586(26)") };
-            string[] names = { "PORT", "ADDRESS", "BAUDRATE", "PARITY", "DATABITS", "STOPBITS", "TIMEOUT", "SCANINTERVAL", "SELTREENODE" };
-            for (int i = 0; i < names.Length; i++)
-                type.GetProperty(names[i]).SetValue(page, values[i], null);
-            page.FormBorderStyle = FormBorderStyle.None;
-            page.TopLevel = false;
-            page.Parent = host;
-            page.Show();
-            return page;
+            main = Ui.Start();
+            TreeNode com2 = SerialTests.Search(main, 2);
+            Form settings = Ui.Field<Form>(main, "frmCom");
+            ((ComboBox)Ui.Find(settings, c => c.Name == "Baud rate")).SelectedItem = baudrate;
+            Ui.Press("Apply")(settings);
+            Ui.Select(main, com2, "4586(26)");
+            return page = Ui.Field<FormPanelMain>(main, "panelMain").m_frm;
         }
 
         private string Value(int row)
@@ -130,23 +122,10 @@ namespace Tests
         {
             Open(9600);
             Ui.Field<TabControl>(page, "tabFaces").SelectedIndex = 3;
-            string shown = null;
-            System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
-            closer.Tick += delegate
-            {
-                foreach (Form box in Application.OpenForms)
-                    if (box.GetType().Name == "MessageBoxForm")
-                    {
-                        shown += box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box) + ";";
-                        box.Close();
-                        break;
-                    }
-            };
-            closer.Start();
+            List<string> shown = Ui.Answer();
             Ui.Field<Button>(page, "btn_one").PerformClick();
             Ui.Field<Button>(page, "btn_sixteen").PerformClick();
-            closer.Dispose();
-            Assert.Equal("1 channel has been triggered!;16 channel has been triggered!;", shown);
+            Assert.Equal(new[] { "1 channel has been triggered!", "16 channel has been triggered!" }, shown);
         }
 
         [Fact]
@@ -154,10 +133,12 @@ namespace Tests
         {
             Open(9600);
             Thread poll = Ui.Field<Thread>(page, "threadCommunication");
-            page.Close();
+            TreeNode module = Ui.Tree(main).SelectedNode;
+            Ui.Select(main, module.Parent);
             Assert.True(poll.Join(2000));
-            // The port is free again: a new page on it reads the module.
-            Open(9600);
+            // The port is free again: the page opened anew reads the module.
+            Ui.Select(main, module);
+            page = Ui.Field<FormPanelMain>(main, "panelMain").m_frm;
             Assert.Equal("A1.05", Ui.Field<TextBox>(page, "txt_ver").Text);
         }
     }

@@ -16,7 +16,7 @@ namespace Tests
     public class LocalSystemTests
     {
         // The texts of the message boxes shown, each closed as it opens.
-        private readonly List<string> boxes = new List<string>();
+        private readonly List<string> boxes = Ui.Answer();
 
         private static FormMain Shown()
         {
@@ -25,45 +25,13 @@ namespace Tests
             return form;
         }
 
-        private void ClosingBoxes(Action action)
-        {
-            using (Timer timer = new Timer { Interval = 100 })
-            {
-                timer.Tick += delegate
-                {
-                    foreach (Form box in Application.OpenForms)
-                        if (box.Modal)
-                        {
-                            boxes.Add(Ui.Field<string>(box, "msgbox_text"));
-                            box.Close();
-                            break;
-                        }
-                };
-                timer.Start();
-                action();
-            }
-        }
-
         // Selects the node at the path below "Local system", as a click does, and lets the
         // page run for a while.
-        private TreeNode Select(FormMain form, params string[] path)
+        private static TreeNode Select(FormMain form, params string[] path)
         {
-            TreeView tree = Ui.Tree(form);
-            TreeNode node = tree.Nodes[2];
-            foreach (string text in path)
-                node = Children(node).Find(n => n.Text == text);
-            ClosingBoxes(() =>
-            {
-                tree.SelectedNode = node;
-                Run();
-            });
+            TreeNode node = Ui.Select(form, Ui.Tree(form).Nodes[2], path);
+            Ui.Wait(300);
             return node;
-        }
-
-        private static void Run()
-        {
-            for (DateTime until = DateTime.Now.AddMilliseconds(300); DateTime.Now < until; )
-                Application.DoEvents();
         }
 
         private static List<TreeNode> Children(TreeNode node)
@@ -129,7 +97,7 @@ namespace Tests
                 Assert.Equal(2, Ui.Field<ComboBox>(page, "cboBaudRate0").SelectedIndex);
                 int rate = (ring1.SelectedIndex + 1) % 4;
                 ring1.SelectedIndex = rate;
-                ClosingBoxes(Ui.Field<Button>(page, "btnOK").PerformClick);
+                Ui.Field<Button>(page, "btnOK").PerformClick();
                 Assert.Equal(new[] { "Please refresh Master Device to get the new slave list" }, boxes);
                 CDeviceObject device = (CDeviceObject)page.GetType().Assembly.GetType("LibX202.BaseClass").GetField("MasDevObject").GetValue(null);
                 Assert.Equal((uint)rate, device.MasOpera_GetBaudRate(1));
@@ -156,7 +124,7 @@ namespace Tests
                         g.Clear(colour);
                     leds.Images.Add(bitmap);
                 }
-                ClosingBoxes(Run);
+                Ui.Wait(300);
                 object[,] lamps = Ui.Field<object[,]>(page, "LedArray");
                 // The settings' inputs A5 and 3C, bit 0 first.
                 string lit = "";
@@ -166,7 +134,7 @@ namespace Tests
                 Assert.Equal("1010010100111100", lit);
 
                 PictureBox output = (PictureBox)lamps[3, 7];
-                ClosingBoxes(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(output, new object[] { EventArgs.Empty }));
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(output, new object[] { EventArgs.Empty });
                 Assert.Equal(Color.Red, output.BackColor);
 
                 CDeviceObject master = Ui.Field<CDeviceObject>(page, "CMasDeviceObject");
@@ -184,17 +152,38 @@ namespace Tests
         }
 
         [Fact]
-        public void ASlaveWhoseMasterFailsToOpenShowsOneErrorAndCloses()
+        public void ASlaveThatFailsToOpenShowsOnlyItsErrorsAndClosesWhatOpened()
         {
-            using (FormMain form = Shown())
+            // A slave in the registry that the motion settings do not list.
+            string key = @"System\CurrentControlSet\Services\AdvMotion\Dev#00001107";
+            Registry.SetString(0x80000002, key, "DevName", "BRILATIA2754");
+            try
             {
-                // A 5202 in slot 5, which the settings have no master device for.
-                TreeNode slave = new TreeNode("BRILATIA2752(3)") { ImageIndex = 40 };
-                TreeNode ring = new TreeNode("Ring(0)", new[] { slave }) { ImageIndex = 38 };
-                Select(form).Nodes.Add(new TreeNode("5202(S5)", new[] { ring }) { ImageIndex = 12 });
-                Select(form, "5202(S5)", "Ring(0)", "BRILATIA2752(3)");
-                Assert.Equal(new[] { "Error Code[0x80000001]:InvalidDevNumber" }, boxes);
-                Assert.True(Page(form).IsDisposed);
+                using (FormMain form = Shown())
+                {
+                    // A 5202 in slot 5, which the settings have no master device for.
+                    TreeNode slave = new TreeNode("BRILATIA2752(3)") { ImageIndex = 40 };
+                    TreeNode ring = new TreeNode("Ring(0)", new[] { slave }) { ImageIndex = 38 };
+                    Select(form).Nodes.Add(new TreeNode("5202(S5)", new[] { ring }) { ImageIndex = 12 });
+                    Select(form, "5202(S5)", "Ring(0)", "BRILATIA2752(3)");
+                    Assert.Equal(new[] { "Error Code[0x80000001]:InvalidDevNumber" }, boxes);
+                    Assert.True(Page(form).IsDisposed);
+
+                    Select(form, "5202(S1)");
+                    Select(form, "5202(S1)", "Ring(1)", "BRILATIA2754(7)");
+                    Assert.Equal(new[] { "Error Code[0x80000001]:InvalidDevNumber", "Error Code[0x80000001]:InvalidDevNumber", "Device can't be initialed" }, boxes);
+                    Assert.True(Page(form).IsDisposed);
+                    Assert.Equal("It is ready!", Ui.Field<StatusBar>(form, "statusBarMain").Text);
+                    // Closing stopped the ring that Load started.
+                    CDeviceObject master = new CDeviceObject(0x00001F00);
+                    Assert.True(master.DeviceOpen());
+                    Assert.Equal(0, master.MasOpera_GetComStatus(1));
+                    master.DeviceClose();
+                }
+            }
+            finally
+            {
+                Registry.DeleteKey(0x80000002, key);
             }
         }
     }

@@ -19,20 +19,14 @@ namespace Tests
             return Ui.Field<Form>(Ui.Field<object>(form, "panelMain"), "m_frm").GetType().Name;
         }
 
-        private static TreeNode Select(FormMain form, TreeNode node)
-        {
-            Ui.Tree(form).SelectedNode = node;
-            return node;
-        }
-
         private static string searched;
 
         /// <summary>
         /// Selects COMn, whose settings page opens, then Search, closed when the scan is done.
         /// </summary>
-        private static TreeNode Search(FormMain form, int port)
+        internal static TreeNode Search(FormMain form, int port)
         {
-            TreeNode com = Select(form, Com(form, port));
+            TreeNode com = Ui.Select(form, Com(form, port));
             Ui.Answer(dialog =>
             {
                 Control result = Ui.Find(dialog, c => c.Name == "Result");
@@ -43,11 +37,6 @@ namespace Tests
             });
             Ui.Menu(form, "menuItem10");
             return com;
-        }
-
-        private static TreeNode Found(TreeNode parent, string text)
-        {
-            return parent.Nodes.Cast<TreeNode>().First(n => n.Text == text);
         }
 
         [Fact]
@@ -67,7 +56,7 @@ namespace Tests
         {
             using (FormMain form = Ui.Start())
             {
-                Select(form, Com(form, 1));
+                Ui.Select(form, Com(form, 1));
                 Assert.Equal("FormComPort", Page(form));
                 Form page = Ui.Field<Form>(form, "frmCom");
                 ((ComboBox)Ui.Find(page, c => c.Name == "Baud rate")).SelectedItem = 19200;
@@ -85,20 +74,20 @@ namespace Tests
             using (FormMain form = Ui.Start())
             {
                 TreeNode com1 = Search(form, 1);
-                Select(form, Found(com1, "4017(1)"));
+                Ui.Select(form, com1, "4017(1)");
                 Assert.Equal("FormAdam4017_18", Page(form));
-                Select(form, Found(com1, "4017P(3)"));
+                Ui.Select(form, com1, "4017P(3)");
                 Assert.Equal("FormAdam4017P_18P_19PMod", Page(form));
-                TreeNode ascii5000 = Select(form, Found(com1, "5000(4)"));
+                TreeNode ascii5000 = Ui.Select(form, com1, "5000(4)");
                 Assert.Equal("FormAdam5000", Page(form));
                 Assert.Equal(new[] { "5017(S0)", "5050(S1)", "5018(S3)" }, ascii5000.Nodes.Cast<TreeNode>().Select(n => n.Text));
-                TreeNode modbus5000 = Select(form, Found(com1, "5000(5)"));
+                TreeNode modbus5000 = Ui.Select(form, com1, "5000(5)");
                 Assert.Equal(new[] { "5017(S0)", "5017H(S2)" }, modbus5000.Nodes.Cast<TreeNode>().Select(n => n.Text));
                 TreeNode com2 = Search(form, 2);
-                Select(form, Found(com2, "4586(26)"));
+                Ui.Select(form, com2, "4586(26)");
                 Assert.Equal("FormAdam4586Modbus", Page(form));
                 // The plug-in has no page for the module's ASCII form.
-                Select(form, Found(com2, "4586(27)"));
+                Ui.Select(form, com2, "4586(27)");
                 Assert.Equal("Failed to load the assembly file!", Ui.Field<StatusBar>(form, "statusBarMain").Text);
             }
         }
@@ -108,10 +97,10 @@ namespace Tests
         {
             using (FormMain form = Ui.Start())
             {
-                TreeNode slot = Select(form, Found(Select(form, Found(Search(form, 1), "5000(4)")), "5017(S0)"));
+                TreeNode slot = Ui.Select(form, Ui.Select(form, Search(form, 1), "5000(4)"), "5017(S0)");
                 Assert.Equal("FormAdam5013_17_18", Page(form));
                 Assert.Equal(8, slot.Nodes.Count);
-                Select(form, slot.Nodes[0]);
+                Ui.Select(form, slot.Nodes[0]);
                 Assert.Equal("FormAlarmSetting", Page(form));
             }
         }
@@ -121,7 +110,7 @@ namespace Tests
         {
             using (FormMain form = Ui.Start())
             {
-                Select(form, Com(form, 1));
+                Ui.Select(form, Com(form, 1));
                 string reply = null;
                 Ui.Answer(dialog =>
                 {
@@ -152,9 +141,9 @@ namespace Tests
                 Ui.Menu(form, "menuItem11");
                 Assert.Equal(2, group.Nodes.Count);
                 Assert.Equal(new object[] { 8, 10 }, group.Nodes.Cast<TreeNode>().Select(n => (object)n.ImageIndex));
-                Select(form, group.Nodes[0]);
+                Ui.Select(form, group.Nodes[0]);
                 Assert.Equal("FormAdam4017_18", Page(form));
-                Select(form, group.Nodes[1]);
+                Ui.Select(form, group.Nodes[1]);
                 Assert.Equal("FormAdam5000", Page(form));
             }
         }
@@ -167,18 +156,18 @@ namespace Tests
                 TreeNode group = FavouritesTests.NewGroup(form, "Diag");
                 TreeNode good = FavouritesTests.NewDevice(form, group, "Title", "Good", "Module type", "ADAM-4017", "COM port", "1", "Address", "1");
                 TreeNode absent = FavouritesTests.NewDevice(form, group, "Title", "Absent", "Module type", "ADAM-4017", "COM port", "1", "Address", "9");
-                Select(form, good);
+                Ui.Select(form, good);
                 Ui.Answer(Ui.Press("OK"));
                 Ui.Menu(form, "menuItem20");
                 Assert.Equal(8, good.ImageIndex);
-                Select(form, absent);
+                Ui.Select(form, absent);
                 Ui.Answer(Ui.Press("OK"));
                 Ui.Menu(form, "menuItem20");
                 Assert.Equal(30, absent.ImageIndex);
 
                 // The group's page checks every device of the group in one go.
                 absent.ImageIndex = 8;
-                Select(form, group);
+                Ui.Select(form, group);
                 Ui.Menu(form, "menuItem20");
                 Assert.Equal(new object[] { 8, 30 }, group.Nodes.Cast<TreeNode>().Select(n => (object)n.ImageIndex));
             }
@@ -190,14 +179,14 @@ namespace Tests
             using (FormMain form = Ui.Start())
             {
                 TreeNode root = Ui.Tree(form).Nodes[0];
-                Select(form, root);
+                Ui.Select(form, root);
                 Ui.Answer(dialog => { ((NumericUpDown)Ui.Find(dialog, c => c.Name == "Port")).Value = 7; Ui.Press("OK")(dialog); });
                 Ui.Menu(form, "menuItem25");
                 // The simulated hardware has no COM7: selecting it says so.
                 Ui.Answer(Ui.Press("OK"));
-                Select(form, Com(form, 7));
+                Ui.Select(form, Com(form, 7));
                 Ui.Menu(form, "menuItem26");
-                Select(form, Com(form, 2));
+                Ui.Select(form, Com(form, 2));
                 Ui.Menu(form, "menuItem26");
                 Assert.Equal(new[] { "COM1" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text));
 

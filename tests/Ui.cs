@@ -38,26 +38,70 @@ namespace Tests
             Field<MenuItem>(form, item).PerformClick();
         }
 
+        private static Timer answering;
+
         /// <summary>
-        /// One step per dialog, in the order they open; each step gets the open dialog.
+        /// One step per dialog or message box, in the order they open; each step gets the open
+        /// dialog, and one that has no step left is closed. Gives the texts of the message boxes,
+        /// "unexpected" and the title of each dialog closed for want of a step, and "failed" and
+        /// the error of each step that threw. Holds until the next call.
         /// </summary>
-        public static void Answer(params Action<Form>[] steps)
+        public static List<string> Answer(params Action<Form>[] steps)
         {
+            if (answering != null)
+                answering.Dispose();
+            List<string> shown = new List<string>();
             Queue<Action<Form>> queue = new Queue<Action<Form>>(steps);
-            Timer timer = new Timer { Interval = 50 };
             Form busy = null;
-            timer.Tick += delegate
+            answering = new Timer { Interval = 50 };
+            answering.Tick += delegate
             {
                 Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
                 if (dialog == null || dialog == busy)
                     return;
                 busy = dialog;
                 dialog.VisibleChanged += delegate { busy = null; };
-                queue.Dequeue()(dialog);
-                if (queue.Count == 0)
-                    timer.Stop();
+                FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (text != null)
+                    shown.Add((string)text.GetValue(dialog));
+                else if (queue.Count == 0)
+                    shown.Add("unexpected " + dialog.Text);
+                Action<Form> step = queue.Count > 0 ? queue.Dequeue() : d => d.Close();
+                // The step runs after the tick: Mono ticks no timer whose tick is still running, and
+                // a step may open a dialog (a file dialog) for the next step. A step that fails
+                // closes its dialog, which would otherwise keep the test waiting.
+                dialog.BeginInvoke((MethodInvoker)delegate
+                {
+                    try
+                    {
+                        step(dialog);
+                    }
+                    catch (Exception e)
+                    {
+                        shown.Add("failed " + e.Message);
+                        dialog.Close();
+                    }
+                });
             };
-            timer.Start();
+            answering.Start();
+            return shown;
+        }
+
+        /// <summary>
+        /// Selects the node at the path below this one (this one for no path), as a click does.
+        /// </summary>
+        public static TreeNode Select(FormMain form, TreeNode node, params string[] path)
+        {
+            foreach (string text in path)
+                node = node.Nodes.Cast<TreeNode>().First(n => n.Text == text);
+            Tree(form).SelectedNode = node;
+            return node;
+        }
+
+        public static void Wait(int ms)
+        {
+            for (DateTime end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end; System.Threading.Thread.Sleep(10))
+                Application.DoEvents();
         }
 
         public static Control Find(Control parent, Func<Control, bool> match)
