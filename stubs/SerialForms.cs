@@ -467,10 +467,10 @@ namespace Advantech.AdamForm
     {
         private readonly Label status = new Label { Name = "Status", Bounds = new Rectangle(10, 50, 460, 20) };
         private readonly List<Control> lines = new List<Control>();
-        private IoLink link;
-        private float[] analog;
-        private bool[] inputs;
-        private bool[] outputs;
+        private readonly IoLink link;
+        private readonly float[] analog;
+        private readonly bool[] inputs;
+        private readonly bool[] outputs;
 
         protected ModulePage(string text)
         {
@@ -501,7 +501,8 @@ namespace Advantech.AdamForm
                     line.Name = kind + " " + i;
                     line.Tag = i;
                     line.Bounds = new Rectangle(10 + 155 * column, 75 + 22 * row++, 150, 20);
-                    line.Click += delegate { Write(line); };
+                    if (kind == "DO")
+                        line.Click += delegate { Write((CheckBox)line); };
                     lines.Add(line);
                     Controls.Add(line);
                 }
@@ -542,13 +543,10 @@ namespace Advantech.AdamForm
         /// <summary>
         /// Sets an output to the other state, then reads again.
         /// </summary>
-        private void Write(Control line)
+        private void Write(CheckBox line)
         {
-            if (line is CheckBox)
-            {
-                link.Write((int)line.Tag, !((CheckBox)line).Checked);
-                Scan();
-            }
+            link.Write((int)line.Tag, !line.Checked);
+            Scan();
         }
 
         /// <summary>

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using AdamNET;
-using Advantech.AdamForm;
 using Xunit;
 
 namespace Tests
@@ -35,7 +34,7 @@ namespace Tests
             ((ComboBox)Ui.Find(settings, c => c.Name == "Baud rate")).SelectedItem = baudrate;
             Ui.Press("Apply")(settings);
             Ui.Select(main, com2, "4586(26)");
-            return page = Ui.Field<FormPanelMain>(main, "panelMain").m_frm;
+            return page = Ui.Page(main);
         }
 
         private string Value(int row)
@@ -138,7 +137,7 @@ namespace Tests
             Assert.True(poll.Join(2000));
             // The port is free again: the page opened anew reads the module.
             Ui.Select(main, module);
-            page = Ui.Field<FormPanelMain>(main, "panelMain").m_frm;
+            page = Ui.Page(main);
             Assert.Equal("A1.05", Ui.Field<TextBox>(page, "txt_ver").Text);
         }
     }

@@ -43,11 +43,6 @@ namespace Tests
             return node;
         }
 
-        private static Form Page(FormMain form)
-        {
-            return Ui.Field<FormPanelMain>(form, "panelMain").m_frm;
-        }
-
         private static string Text(Form page, string name)
         {
             return Ui.Find(page, c => c.Name == name).Text;
@@ -125,7 +120,7 @@ namespace Tests
             using (FormMain form = Ui.Start())
             {
                 Select(form, Ethernet(form).FirstNode);
-                ((NumericUpDown)Ui.Find(Page(form), c => c.Name == "Send and search timeout (ms)")).Value = 1000;
+                ((NumericUpDown)Ui.Find(Ui.Page(form), c => c.Name == "Send and search timeout (ms)")).Value = 1000;
                 Assert.Equal(1000, Ui.Field<int[]>(form, "m_iTimeout")[2]);
                 // The 6050 takes 1500 ms to answer.
                 Search(form);
@@ -141,7 +136,7 @@ namespace Tests
                 Search(form);
                 TreeNode device = Select(form, Found(form, "127.0.0.11"));
                 Assert.Equal("6017", device.FirstNode.Text);
-                string information = Text(Page(form), "Information");
+                string information = Text(Ui.Page(form), "Information");
                 Assert.Contains("Name: Boiler", information);
                 Assert.Contains("Firmware: 5.10", information);
 
@@ -154,8 +149,8 @@ namespace Tests
                 Ui.Answer(Ui.Fill("Password", "00000000"));
                 TreeNode module = Select(form, device.FirstNode);
                 Assert.Equal(9, module.Nodes.Count);
-                Assert.Equal("ADAM-6017 at 127.0.0.11", Text(Page(form), "Module"));
-                Assert.Equal("AI 3: -01.000", Text(Page(form), "AI 3"));
+                Assert.Equal("ADAM-6017 at 127.0.0.11", Text(Ui.Page(form), "Module"));
+                Assert.Equal("AI 3: -01.000", Text(Ui.Page(form), "AI 3"));
             }
         }
 
@@ -167,15 +162,15 @@ namespace Tests
                 Search(form);
                 TreeNode controller = Select(form, Found(form, "127.0.0.13"));
                 Assert.Equal(new[] { "5017(S0)", "5050(S1)", "5018(S3)" }, controller.Nodes.Cast<TreeNode>().Select(n => n.Text));
-                Assert.Contains("Module: ADAM-5000/TCP", Text(Page(form), "Information"));
+                Assert.Contains("Module: ADAM-5000/TCP", Text(Ui.Page(form), "Information"));
 
                 Ui.Answer(Ui.Fill("Password", "5000pass"));
                 TreeNode slot = Select(form, controller.FirstNode);
                 Assert.Equal(8, slot.Nodes.Count);
-                Assert.StartsWith("ADAM-5017 in slot 0", Text(Page(form), "Module"));
+                Assert.StartsWith("ADAM-5017 in slot 0", Text(Ui.Page(form), "Module"));
                 Select(form, slot.Nodes[2]);
-                Assert.StartsWith("Channel 2 of ADAM-5017 in slot 0", Text(Page(form), "Module"));
-                Assert.Equal("AI 2: +03.000", Text(Page(form), "AI 2"));
+                Assert.StartsWith("Channel 2 of ADAM-5017 in slot 0", Text(Ui.Page(form), "Module"));
+                Assert.Equal("AI 2: +03.000", Text(Ui.Page(form), "AI 2"));
             }
         }
 
@@ -224,7 +219,7 @@ namespace Tests
                     Search(form);
                     Select(form, Found(form, "127.0.0.11"));
                     Ui.Menu(form, "menuItem28");
-                    ListBox stream = (ListBox)Ui.Find(Page(form), c => c.Name == "Stream");
+                    ListBox stream = (ListBox)Ui.Find(Ui.Page(form), c => c.Name == "Stream");
                     Assert.Equal(new[] { "AI-0  +01.250", "AI-1  +02.500" }, stream.Items.Cast<string>().Take(2));
                     module.SetAttribute("Values", "+03.000" + values.Substring(7));
                     Assert.True(Until(() => (string)stream.Items[0] == "AI-0  +03.000"));
@@ -258,7 +253,7 @@ namespace Tests
                 // The program reads the device's settings itself, the gateway's last byte too.
                 TreeNode device = Select(form, group.FirstNode);
                 Assert.Equal("6017", device.FirstNode.Text);
-                Assert.Contains("Gateway: 127.0.0.254", Text(Page(form), "Information"));
+                Assert.Contains("Gateway: 127.0.0.254", Text(Ui.Page(form), "Information"));
                 Assert.Equal(3, Select(form, group.LastNode).Nodes.Count);
             }
         }

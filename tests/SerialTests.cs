@@ -16,13 +16,13 @@ namespace Tests
 
         private static string Page(FormMain form)
         {
-            return Ui.Field<Form>(Ui.Field<object>(form, "panelMain"), "m_frm").GetType().Name;
+            return Ui.Page(form).GetType().Name;
         }
 
         // One channel's line on the page shown: "AI 0", "DO 1".
         private static Control Line(FormMain form, string channel)
         {
-            return Ui.Find(Ui.Field<Form>(Ui.Field<object>(form, "panelMain"), "m_frm"), c => c.Name == channel);
+            return Ui.Find(Ui.Page(form), c => c.Name == channel);
         }
 
         private static string searched;

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AdamNET;
+using Advantech.AdamForm;
 
 namespace Tests
 {
@@ -31,6 +32,14 @@ namespace Tests
         public static TreeView Tree(FormMain form)
         {
             return Field<TreeView>(form, "treeView1");
+        }
+
+        /// <summary>
+        /// The page the main window shows in its panel.
+        /// </summary>
+        public static Form Page(FormMain form)
+        {
+            return Field<FormPanelMain>(form, "panelMain").m_frm;
         }
 
         public static void Menu(FormMain form, string item)
