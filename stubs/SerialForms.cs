@@ -491,7 +491,8 @@ namespace Advantech.AdamForm
             outputs = new bool[AnalogInput.Channels(type, "DO")];
             foreach (string kind in new[] { "AI", "DI", "DO" })
             {
-                int count = kind == "AI" ? analog.Length : kind == "DI" ? inputs.Length : outputs.Length;
+                // The page of channel "AI n" for n the model's count of inputs shows their average.
+                int count = kind == "AI" ? analog.Length + (only == "AI " + analog.Length ? 1 : 0) : kind == "DI" ? inputs.Length : outputs.Length;
                 int column = lines.Select(l => l.Name.Substring(0, 2)).Distinct().Count();
                 for (int i = 0, row = 0; i < count; i++)
                 {
@@ -529,7 +530,7 @@ namespace Advantech.AdamForm
             foreach (Control line in lines)
             {
                 int i = (int)line.Tag;
-                string value = !answered ? "-" : line.Name.StartsWith("AI") ? analog[i].ToString("+00.000;-00.000", CultureInfo.InvariantCulture)
+                string value = !answered ? "-" : line.Name.StartsWith("AI") ? (i < analog.Length ? analog[i] : analog.Average()).ToString("+00.000;-00.000", CultureInfo.InvariantCulture)
                     : (line is CheckBox ? outputs[i] : inputs[i]) ? "ON" : "OFF";
                 line.Text = line.Name + ": " + value;
                 if (line is CheckBox)
@@ -538,6 +539,17 @@ namespace Advantech.AdamForm
                     line.Enabled = answered;
                 }
             }
+        }
+
+        /// <summary>
+        /// Shows what a page without channels read from its module, or for null that no reply came.
+        /// </summary>
+        protected void Report(string reply)
+        {
+            status.Text = reply ?? "No reply from the module.";
+            status.Height = 40;
+            Controls.Add(status);
+            ClientSize = new Size(480, status.Bottom + 10);
         }
 
         /// <summary>
@@ -859,10 +871,26 @@ namespace Advantech.AdamForm
             : base(Model(type) + On(adamCom, address, false), Serial(adamCom, address, -1, false), type, null, scanInterval) { }
     }
 
+    /// <summary>
+    /// What the controller reports through the connection: over ASCII its model ($AAM) and
+    /// firmware ($AAF), over Modbus its model (input registers 211-212) and controller id
+    /// (holding registers 0x2711-0x2712).
+    /// </summary>
     public class FormAdam5000 : ModulePage
     {
         public FormAdam5000(ref StatusBar statusBar, ref AdamCom adamCom, int address, Adam5000Type type, bool isModbus, int width, int height)
-            : base(Model(type) + On(adamCom, address, isModbus)) { }
+            : base(Model(type) + On(adamCom, address, isModbus))
+        {
+            string model, firmware;
+            byte[] name, id;
+            if (isModbus && adamCom.Modbus(address).ReadInputRegs(211, 2, out name) && adamCom.Modbus(address).ReadHoldingRegs(0x2711, 2, out id))
+                Report("Model: " + name[0].ToString("X02") + name[1].ToString("X02") + "\r\nController id: " + id[0].ToString("X02") + id[1].ToString("X02"));
+            else if (!isModbus && adamCom.Configuration(address).GetModuleName(out model)
+                && adamCom.AdamTransaction("$" + address.ToString("X2") + "F\r", out firmware) && firmware.StartsWith("!"))
+                Report("Model: " + model + "\r\nFirmware: " + firmware.Substring(3));
+            else
+                Report(null);
+        }
     }
 
     public class FormAdam5000AI : ModulePage

@@ -151,6 +151,9 @@ namespace Tests
                 Assert.Equal(9, module.Nodes.Count);
                 Assert.Equal("ADAM-6017 at 127.0.0.11", Text(Ui.Page(form), "Module"));
                 Assert.Equal("AI 3: -01.000", Text(Ui.Page(form), "AI 3"));
+                // "Average", the last channel node, shows the mean of the eight inputs.
+                Select(form, module.LastNode);
+                Assert.Equal("AI 8: +02.172", Text(Ui.Page(form), "AI 8"));
             }
         }
 

@@ -19,7 +19,7 @@ namespace Tests
             return Ui.Page(form).GetType().Name;
         }
 
-        // One channel's line on the page shown: "AI 0", "DO 1".
+        // One line on the page shown: a channel ("AI 0", "DO 1") or the "Status".
         private static Control Line(FormMain form, string channel)
         {
             return Ui.Find(Ui.Page(form), c => c.Name == channel);
@@ -93,8 +93,10 @@ namespace Tests
                 Assert.Equal(was == "DO 1: ON" ? "DO 1: OFF" : "DO 1: ON", output.Text);
                 TreeNode ascii5000 = Ui.Select(form, com1, "5000(4)");
                 Assert.Equal("FormAdam5000", Page(form));
+                Assert.Equal("Model: 5000\r\nFirmware: A3.10", Line(form, "Status").Text);
                 Assert.Equal(new[] { "5017(S0)", "5050(S1)", "5018(S3)" }, ascii5000.Nodes.Cast<TreeNode>().Select(n => n.Text));
                 TreeNode modbus5000 = Ui.Select(form, com1, "5000(5)");
+                Assert.Equal("Model: 5000\r\nController id: 5485", Line(form, "Status").Text);
                 Assert.Equal(new[] { "5017(S0)", "5017H(S2)" }, modbus5000.Nodes.Cast<TreeNode>().Select(n => n.Text));
                 TreeNode com2 = Search(form, 2);
                 Ui.Select(form, com2, "4586(26)");
