@@ -5,7 +5,6 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Net.Sockets;
-using System.Text;
 using System.Windows.Forms;
 using Advantech.Adam;
 using Advantech.Common;
@@ -293,8 +292,7 @@ namespace Advantech.AdamForm
                         icon = 36;
                         return "The connection of " + (name == "5485" ? "ADAM-5000/485" : "ADAM-5000E") + " is GOOD!";
                     }
-                    if (data[2] != 0)
-                        name += Encoding.ASCII.GetString(data, 2, data[3] == 0 ? 1 : 2);
+                    name = FormCOMSearch.ModelName(data);
                     if (!SameModule(name, row["ModuleType"].ToString()))
                         return "Fail to connect correct module.";
                     icon = 16;

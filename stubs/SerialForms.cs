@@ -192,14 +192,17 @@ namespace Advantech.AdamForm
                 return Node(name, address, 18, 20);
             // Modbus frames always carry their CRC, as the program sets it for these modules.
             if (adamCom.Modbus(address).ReadInputRegs(211, 2, out data))
-            {
-                // 0x40 0x17 'P' 0 is "4017P", as the program decodes it.
-                name = data[0].ToString("X02") + data[1].ToString("X02");
-                if (data[2] != 0)
-                    name += Encoding.ASCII.GetString(data, 2, data[3] == 0 ? 1 : 2);
-                return Node(name, address, 16, 36);
-            }
+                return Node(ModelName(data), address, 16, 36);
             return null;
+        }
+
+        /// <summary>
+        /// The model in input registers 211-212: 0x40 0x17 'P' 0 is "4017P", as the program decodes it.
+        /// </summary>
+        internal static string ModelName(byte[] data)
+        {
+            string name = data[0].ToString("X02") + data[1].ToString("X02");
+            return data[2] == 0 ? name : name + Encoding.ASCII.GetString(data, 2, data[3] == 0 ? 1 : 2);
         }
 
         private static TreeNode Node(string name, int address, int icon4000, int icon5000)
@@ -465,6 +468,7 @@ namespace Advantech.AdamForm
     /// </summary>
     public class ModulePage : Form
     {
+        private const string NoReply = "No reply from the module.";
         private readonly Label status = new Label { Name = "Status", Bounds = new Rectangle(10, 50, 460, 20) };
         private readonly List<Control> lines = new List<Control>();
         private readonly IoLink link;
@@ -526,7 +530,7 @@ namespace Advantech.AdamForm
         private void Scan()
         {
             bool answered = link.Read(analog, inputs, outputs);
-            status.Text = answered ? "" : "No reply from the module.";
+            status.Text = answered ? "" : NoReply;
             foreach (Control line in lines)
             {
                 int i = (int)line.Tag;
@@ -546,7 +550,7 @@ namespace Advantech.AdamForm
         /// </summary>
         protected void Report(string reply)
         {
-            status.Text = reply ?? "No reply from the module.";
+            status.Text = reply ?? NoReply;
             status.Height = 40;
             Controls.Add(status);
             ClientSize = new Size(480, status.Bottom + 10);
@@ -884,7 +888,7 @@ namespace Advantech.AdamForm
             string model, firmware;
             byte[] name, id;
             if (isModbus && adamCom.Modbus(address).ReadInputRegs(211, 2, out name) && adamCom.Modbus(address).ReadHoldingRegs(0x2711, 2, out id))
-                Report("Model: " + name[0].ToString("X02") + name[1].ToString("X02") + "\r\nController id: " + id[0].ToString("X02") + id[1].ToString("X02"));
+                Report("Model: " + FormCOMSearch.ModelName(name) + "\r\nController id: " + id[0].ToString("X02") + id[1].ToString("X02"));
             else if (!isModbus && adamCom.Configuration(address).GetModuleName(out model)
                 && adamCom.AdamTransaction("$" + address.ToString("X2") + "F\r", out firmware) && firmware.StartsWith("!"))
                 Report("Model: " + model + "\r\nFirmware: " + firmware.Substring(3));
