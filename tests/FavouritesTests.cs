@@ -121,6 +121,19 @@ namespace Tests
         }
 
         [Fact]
+        public void EachGroupItemAsksForANodeWhenNoneIsSelected()
+        {
+            using (FormMain form = Ui.Start())
+            {
+                Ui.Tree(form).SelectedNode = null;
+                System.Collections.Generic.List<string> boxes = Ui.Answer();
+                foreach (string item in new[] { "menuItem13", "menuItem14", "menuItem15", "menuItem17", "menuItem18", "menuItem20" })
+                    Ui.Menu(form, item);
+                Assert.Equal(new[] { "'New'", "'Modify'", "'Delete'", "'Sort up'", "'Sort down'", "'Diagnose'" }, boxes.Select(b => b.Substring(b.IndexOf('\''), b.LastIndexOf('\'') - b.IndexOf('\'') + 1)));
+            }
+        }
+
+        [Fact]
         public void SortUpAndDownSwapTwoDevicesNodesAndRows()
         {
             using (FormMain form = Ui.Start())

@@ -602,6 +602,12 @@ namespace AdamNET {
         {
             m_SelectNode_RMouse = treeView1.SelectedNode;
 
+            if (treeView1.SelectedNode == null)
+            {
+                MessageBox.Show("Please select a group node ,Adam device node or eAutomation node before press 'New' item!", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+                return;
+            }
+
             if (treeView1.SelectedNode.ImageIndex == 28 || treeView1.SelectedNode.ImageIndex == 23)
             {
                 this.newGroup(treeView1.SelectedNode.Index);
@@ -622,6 +628,12 @@ namespace AdamNET {
         private void menuItem14_Click(object sender, System.EventArgs e)
         {
             m_SelectNode_RMouse = treeView1.SelectedNode;
+
+            if (treeView1.SelectedNode == null)
+            {
+                MessageBox.Show("Please select a group node device node before press 'Modify' item!", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+                return;
+            }
 
             // ModifyTheGroupName reads the node to rename from m_SelectNode_RMouse, so that field
             // has to be set first.
@@ -646,6 +658,12 @@ namespace AdamNET {
         private void menuItem15_Click(object sender, System.EventArgs e)
         {
             m_SelectNode_RMouse = treeView1.SelectedNode;
+
+            if (treeView1.SelectedNode == null)
+            {
+                MessageBox.Show("Please select a node nuder Personalize group node before press 'Delete' item!", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+                return;
+            }
 
             if (treeView1.SelectedNode.ImageIndex == 25)
             {
@@ -678,6 +696,12 @@ namespace AdamNET {
         {
             m_SelectNode_RMouse = treeView1.SelectedNode;
 
+            if (treeView1.SelectedNode == null)
+            {
+                MessageBox.Show("Please select a device node nuder Personalize group node before press 'Sort up' item!", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+                return;
+            }
+
             if (treeView1.SelectedNode.ImageIndex == 8 || treeView1.SelectedNode.ImageIndex == 10 || treeView1.SelectedNode.ImageIndex == 16 || treeView1.SelectedNode.ImageIndex == 18 || treeView1.SelectedNode.ImageIndex == 20 || treeView1.SelectedNode.ImageIndex == 26 || treeView1.SelectedNode.ImageIndex == 30 || treeView1.SelectedNode.ImageIndex == 36)
             {
                 if (treeView1.SelectedNode.Parent.ImageIndex == 25)
@@ -701,6 +725,12 @@ namespace AdamNET {
         {
             m_SelectNode_RMouse = treeView1.SelectedNode;
 
+            if (treeView1.SelectedNode == null)
+            {
+                MessageBox.Show("Please select a device node nuder Personalize group node before press 'Sort down' item!", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+                return;
+            }
+
             if (treeView1.SelectedNode.ImageIndex == 8 || treeView1.SelectedNode.ImageIndex == 10 || treeView1.SelectedNode.ImageIndex == 16 || treeView1.SelectedNode.ImageIndex == 18 || treeView1.SelectedNode.ImageIndex == 20 || treeView1.SelectedNode.ImageIndex == 26 || treeView1.SelectedNode.ImageIndex == 30 || treeView1.SelectedNode.ImageIndex == 36)
             {
                 if (treeView1.SelectedNode.Parent.ImageIndex == 25)
@@ -719,6 +749,12 @@ namespace AdamNET {
         #region menuItem20_Click(object sender, System.EventArgs e)
         private void menuItem20_Click(object sender, System.EventArgs e)
         {
+            if (treeView1.SelectedNode == null)
+            {
+                MessageBox.Show("Please select the group node or Adam device node under the group node before press 'Diagnose' item!", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+                return;
+            }
+
             if (treeView1.SelectedNode.ImageIndex == 8 || treeView1.SelectedNode.ImageIndex == 10 || treeView1.SelectedNode.ImageIndex == 16 || treeView1.SelectedNode.ImageIndex == 18 || treeView1.SelectedNode.ImageIndex == 20 || treeView1.SelectedNode.ImageIndex == 25 || treeView1.SelectedNode.ImageIndex == 30 || treeView1.SelectedNode.ImageIndex == 36)
             {
                 m_SelectNode_RMouse = treeView1.SelectedNode;

@@ -683,6 +683,7 @@ namespace AdamNET
 						MessageBox.Show( "Failed to connect! Please check subnet mask or IP address.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information );
 
 						// Allocate Adam6000 & initialize connection
+						adamUDP.Disconnect();
 						adamUDP = new AdamSocket();
 						adamUDP.Connect( AdamType.Adam6000, szIP, System.Net.Sockets.ProtocolType.Udp );	// Connect Adam device
 

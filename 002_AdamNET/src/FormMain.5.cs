@@ -389,6 +389,7 @@ namespace AdamNET
 							ip = adamInfo.IP;
 							strIP = String.Format("{0}.{1}.{2}.{3}", ip[0], ip[1], ip[2], ip[3]);
 
+							adamUDP.Disconnect();
 							adamUDP = new AdamSocket();
 							adamUDP.Connect(Advantech.Adam.AdamType.Adam5000Tcp, strIP, ProtocolType.Udp);
 
@@ -559,6 +560,7 @@ namespace AdamNET
 				}
 				else if(e.Parent.ImageIndex == 25)	// User Defined Software
 				{
+					if(dsUserDfd.Tables[e.Parent.Text] == null) return;
 					if(dsUserDfd.Tables[e.Parent.Text].Rows.Count <= e.Index ) return;
 
 					if(dsUserDfd.Tables[e.Parent.Text].Rows[e.Index]["AdamType"].ToString() == "Adam5000")

@@ -729,7 +729,8 @@ namespace AdamNET
 						bool bPwdIsValid = false ;
 						// m_sPwdBuf caches one password per entry of adamList. A null entry means
 						// none has been accepted yet, so the dialog is shown. A cancelled or wrong
-						// entry leaves it null, so the next selection prompts again.
+						// entry leaves it null, and a stored one the module refuses is cleared, so
+						// the next selection prompts again.
 						if( null == m_sPwdBuf[ iBoard ] )
 						{
 							FormPassword formPassword = new FormPassword( ref adamModbus, 
@@ -754,6 +755,8 @@ namespace AdamNET
 						{
 							bPwdIsValid = true ;
 						}
+						else
+							m_sPwdBuf[ iBoard ] = null ;	// password is incorrect, need to re-input
 					
 						if( bPwdIsValid )
 						{

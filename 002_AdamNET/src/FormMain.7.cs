@@ -102,12 +102,11 @@ namespace AdamNET
                         if (adamCtl.OpenDevice())
                         {
                             Adam5000Type Type = GetAdam5000Type(e.Parent.Text);
-                            // A channel Tag of 100 or more marks an output channel, and 100 is
+                            // A channel Tag from 100 to 199 marks an output channel, and 100 is
                             // subtracted before it reaches the page. Tag 103 opens the DO alarm
-                            // page for output 3. Here any Tag from 100 up counts as an output.
-                            // Other types, and lower Tags, open no page even though the device
-                            // stays open in adamCtl.
-                            if (Type == Adam5000Type.Adam5081 && Convert.ToInt32(e.Tag) >= 100)
+                            // page for output 3. Other types, and other Tags, open no page even
+                            // though the device stays open in adamCtl.
+                            if (Type == Adam5000Type.Adam5081 && Convert.ToInt32(e.Tag) >= 100 && Convert.ToInt32(e.Tag) < 200)
                             {
                                 // Local I/O uses the first entry of m_ScanTime_LocalSys as its
                                 // scan interval, the same array FormAdam5550 receives by ref.

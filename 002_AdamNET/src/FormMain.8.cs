@@ -613,7 +613,7 @@ namespace AdamNET
                 // device nodes under its group node must stay in the same order.
                 dsUserDfd.Tables[m_SelectNode_RMouse.Parent.Text].Rows.Remove(dsUserDfd.Tables[m_SelectNode_RMouse.Parent.Text].Rows[m_SelectNode_RMouse.Index]);
                 treeView1.BeginUpdate();
-                treeView1.Nodes[3].Nodes[0].Nodes[m_SelectNode_RMouse.Parent.Index].Nodes.Remove(m_SelectNode_RMouse);
+                m_SelectNode_RMouse.Parent.Nodes.Remove(m_SelectNode_RMouse);
                 treeView1.EndUpdate();
                 // If the group's parent has image 28, the selection handler reruns. Otherwise an
                 // open group view refreshes its list.
@@ -707,8 +707,14 @@ namespace AdamNET
                 // With no resolver, DTDs and external entities referenced by the file are not
                 // fetched while reading.
                 xmltextRead.XmlResolver = null;
-                dsUserDfd.ReadXml(xmltextRead);
-                xmltextRead.Close();
+                try
+                {
+                    dsUserDfd.ReadXml(xmltextRead);
+                }
+                finally
+                {
+                    xmltextRead.Close();
+                }
                 // ReadXml into an empty DataSet takes the set's name from the root element. A file
                 // is accepted only when that name matches m_DataSetTitle; otherwise the loaded
                 // data is dropped for an empty set.

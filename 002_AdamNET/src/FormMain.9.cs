@@ -315,6 +315,8 @@ namespace AdamNET
 
 				this.m_bDataSetChanged=true;
 			}
+			else
+				frmNewDevice.Dispose();
 		}
 		#endregion
 
