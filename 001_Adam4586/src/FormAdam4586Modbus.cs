@@ -956,43 +956,47 @@ namespace Adam4586
 
    int recvLength = adam4586.Detection(Convert.ToByte(ADDRESS), 7, ref recvbuffer);
 
-   if(recvLength > 0)
+   // This runs on the worker thread, so the lights change through Invoke, as in getDOStatus.
+   this.Invoke(new MethodInvoker(delegate
    {
-    if(adam4586.AnalyseModbus(recvLength,recvbuffer))
+    if(recvLength > 0)
     {
-     adamLight5.Visible = true;
-     adamLight6.Visible = true;
-     adamLight7.Visible = true;
-     adamLight8.Visible = true;
-     adamLight9.Visible = true;
-     adamLight10.Visible = true;
+     if(adam4586.AnalyseModbus(recvLength,recvbuffer))
+     {
+      adamLight5.Visible = true;
+      adamLight6.Visible = true;
+      adamLight7.Visible = true;
+      adamLight8.Visible = true;
+      adamLight9.Visible = true;
+      adamLight10.Visible = true;
 
-     // A Report value of 1 shows DarkGray, and any other value shows LightGreen.
-     SetLightOn(adamLight5 , !(adam4586.Report[0] == 1));
-     SetLightOn(adamLight6 , !(adam4586.Report[1] == 1));
-     SetLightOn(adamLight7 , !(adam4586.Report[2] == 1));
-     SetLightOn(adamLight8 , !(adam4586.Report[3] == 1));
-     SetLightOn(adamLight9 , !(adam4586.Report[4] == 1));
-     SetLightOn(adamLight10 , !(adam4586.Report[5] == 1));
+      // A Report value of 1 shows DarkGray, and any other value shows LightGreen.
+      SetLightOn(adamLight5 , !(adam4586.Report[0] == 1));
+      SetLightOn(adamLight6 , !(adam4586.Report[1] == 1));
+      SetLightOn(adamLight7 , !(adam4586.Report[2] == 1));
+      SetLightOn(adamLight8 , !(adam4586.Report[3] == 1));
+      SetLightOn(adamLight9 , !(adam4586.Report[4] == 1));
+      SetLightOn(adamLight10 , !(adam4586.Report[5] == 1));
 
+     }
+
+     // Any reply at all turns the disconnection light off, even one that fails AnalyseModbus. In
+     // that case the error lights keep their previous state.
+     SetLightOn(adamLightDisconnection , false);
     }
-
-    // Any reply at all turns the disconnection light off, even one that fails AnalyseModbus. In
-    // that case the error lights keep their previous state.
-    SetLightOn(adamLightDisconnection , false);
-   }
-   else
-   {
-    // The disconnection light turns on only when nothing came back, and the six error lights are
-    // hidden.
-    SetLightOn(adamLightDisconnection , true);
-    adamLight5.Visible = false;
-    adamLight6.Visible = false;
-    adamLight7.Visible = false;
-    adamLight8.Visible = false;
-    adamLight9.Visible = false;
-    adamLight10.Visible = false;
-   }
+    else
+    {
+     // The disconnection light turns on only when nothing came back, and the six error lights are
+     // hidden.
+     SetLightOn(adamLightDisconnection , true);
+     adamLight5.Visible = false;
+     adamLight6.Visible = false;
+     adamLight7.Visible = false;
+     adamLight8.Visible = false;
+     adamLight9.Visible = false;
+     adamLight10.Visible = false;
+    }
+   }));
   }
   #region "输出DO的状态"
   private void getDOStatus()
