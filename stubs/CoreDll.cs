@@ -132,7 +132,8 @@ namespace AdvRefFunc
         }
 
         /// <summary>
-        /// With lpData null only the size is returned. REG_SZ data always ends in a NUL.
+        /// With lpData null only the size is returned. The data comes back as it was set; the
+        /// seed's strings end in a NUL.
         /// </summary>
         public static int RegQueryValueEx(uint hKey, string lpValueName, int lpReserved, out int lpType, byte[] lpData, ref int lpcbData)
         {
@@ -170,10 +171,9 @@ namespace AdvRefFunc
                 Key key = Root(hKey);
                 if (key == null)
                     return ERROR_INVALID_HANDLE;
+                // Kept as given, as the device does: a REG_SZ's NUL is the caller's to include.
                 byte[] bytes = new byte[cbData];
                 Array.Copy(lpData, bytes, cbData);
-                if (dwType == REG_SZ)
-                    bytes = Sz(Encoding.Unicode.GetString(bytes).TrimEnd('\0'));
                 key.Values[lpValueName ?? ""] = new KeyValuePair<int, byte[]>(dwType, bytes);
                 Save();
                 return ERROR_SUCCESS;

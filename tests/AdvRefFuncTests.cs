@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Threading;
 using AdvRefFunc;
 using Xunit;
@@ -47,6 +48,28 @@ namespace Tests
             string path = Ini("[A]\r\nOther=1\r\n[B]\r\nName=Z\r\n");
             string value = null;
             Assert.False(INI_read_write.GetProfileStringEx("A", "Name", ref value, path));
+        }
+
+        [Fact]
+        public void WritesWhereTheFileEndsWithoutALineBreak()
+        {
+            string path = Ini("[A]\r\nOther=1\r\nName=Y");
+            string value = null;
+            Assert.True(INI_read_write.GetProfileStringEx("A", "Name", ref value, path));
+            Assert.Equal("Y", value);
+            Assert.True(INI_read_write.WriteProfileStringEx("A", "Name", "W", path));
+            Assert.True(INI_read_write.GetProfileStringEx("A", "Other", ref value, path));
+            Assert.Equal("1", value);
+            Assert.True(INI_read_write.GetProfileStringEx("A", "Name", ref value, path));
+            Assert.Equal("W", value);
+            // A section header on the last line.
+            path = Ini("[B]\r\nX=1\r\n[A]");
+            Assert.False(INI_read_write.GetProfileStringEx("A", "Name", ref value, path));
+            Assert.True(INI_read_write.WriteProfileStringEx("A", "Name", "V", path));
+            Assert.True(INI_read_write.GetProfileStringEx("A", "Name", ref value, path));
+            Assert.Equal("V", value);
+            Assert.True(INI_read_write.GetProfileStringEx("B", "X", ref value, path));
+            Assert.Equal("1", value);
         }
     }
 
@@ -111,6 +134,19 @@ namespace Tests
             Assert.Equal(0.25, read.MotGpConfig(0).MaxJerk);
             // Little-endian at 24 + 7 * 176 + 52.
             Assert.Equal(16, read.Data[24 + 7 * 176 + 52]);
+
+            // From native memory, which lies past 4 GB in a 64-bit process.
+            IntPtr native = Marshal.AllocHGlobal(1 << 20);
+            Marshal.Copy(config.Data, 0, native, 1464);
+            Assert.Equal(config.Data, new MOT_DEV_CONFIG(native, 0).Data);
+            Assert.Equal(12345.5, new MOT_AX_CONFIG(native, 24 + 2 * 176).MaxVel);
+            Assert.Equal(0.25, new MOT_GP_CONFIG(native, 1432).MaxJerk);
+            Marshal.FreeHGlobal(native);
+
+            // A short file is no configuration: the record keeps what it held.
+            File.WriteAllBytes(path, new byte[100]);
+            Assert.False(read.ReadFromBinaryFile(path));
+            Assert.Equal(config.Data, read.Data);
         }
     }
 

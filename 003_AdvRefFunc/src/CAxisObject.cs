@@ -607,10 +607,11 @@ namespace AdvRefFunc
             // stopped".
             if (ret > 0)
             {
-                // This takes the bit index from log2 of the status word. For example, 256 gives 8,
-                // which is "Accelerating". If several bits are set, the rounded log picks a nearby
-                // index instead. For example, 3 gives 1.585, which rounds to 2.
-                ret = Convert.ToUInt32(Math.Log(ret) / Math.Log(2));
+                // This takes the index of the highest bit set in the status word. For example, 256
+                // gives 8, which is "Accelerating"; 3 gives 1.
+                uint bit = 0;
+                while ((ret >>= 1) != 0) bit++;
+                ret = bit;
                 switch (ret)
                 {
                     case 0:

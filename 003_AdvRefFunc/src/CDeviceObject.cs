@@ -100,9 +100,9 @@ namespace AdvRefFunc
                 // The length is an in/out argument and is reset to 4 (the size of a uint) before
                 // each call, because the previous call may have changed it.
                 m_ParaLengthUint = 4;
-                // The return code is ignored, so a failed read returns whatever m_TempValue held
-                // from the last property read, not zero; the other property getters share this
-                // field and behave the same way.
+                // m_TempValue is cleared first, so a failed read returns 0, not the value of the
+                // last property read; the other property getters share this field and do the same.
+                m_TempValue = 0;
                 Advantech.Motion.Motion.mAcm_GetProperty(m_DeviceHandle, PROP_DEV_AXES_COUNT, ref m_TempValue, ref m_ParaLengthUint);
                 return m_TempValue;
             }
@@ -118,6 +118,7 @@ namespace AdvRefFunc
             get
             {
                 m_ParaLengthUint = 4;
+                m_TempValue = 0;
                 Advantech.Motion.Motion.mAcm_GetProperty(m_DeviceHandle, PROP_DEV_FUNCTION_MAP, ref m_TempValue, ref m_ParaLengthUint);
                 return m_TempValue;
             }
@@ -133,6 +134,7 @@ namespace AdvRefFunc
             get
             {
                 m_ParaLengthUint = 4;
+                m_TempValue = 0;
                 Advantech.Motion.Motion.mAcm_GetProperty(m_DeviceHandle, PROP_DEV_BOARD_ID, ref m_TempValue, ref m_ParaLengthUint);
                 return m_TempValue;
             }
@@ -148,6 +150,7 @@ namespace AdvRefFunc
             get
             {
                 m_ParaLengthUint = 4;
+                m_TempValue = 0;
                 Advantech.Motion.Motion.mAcm_GetProperty(m_DeviceHandle, PROP_DEV_DI_MAX_CHAN, ref m_TempValue, ref m_ParaLengthUint);
                 return m_TempValue;
             }
@@ -163,6 +166,7 @@ namespace AdvRefFunc
             get
             {
                 m_ParaLengthUint = 4;
+                m_TempValue = 0;
                 Advantech.Motion.Motion.mAcm_GetProperty(m_DeviceHandle, PROP_DEV_DO_MAX_CHAN, ref m_TempValue, ref m_ParaLengthUint);
                 return m_TempValue;
             }
@@ -243,10 +247,8 @@ namespace AdvRefFunc
         *********************************************/
         public Boolean MasOpera_StartRing(ushort RingNum)
         {
-            // The return code is discarded and true is always returned, so a failed start shows no
-            // dialog and reads as success.
-            Advantech.Motion.Motion.mAcm_MasStartRing(m_DeviceHandle, RingNum);
-            return true;
+            // A failed start shows the error dialog and returns false.
+            return ADM_SUCCESS(Advantech.Motion.Motion.mAcm_MasStartRing(m_DeviceHandle, RingNum));
         }
         /********************************************
         Method CDeviceObject::MasOpera_StopRing
@@ -256,9 +258,8 @@ namespace AdvRefFunc
         *********************************************/
         public Boolean MasOpera_StopRing(ushort RingNum)
         {
-            // As with starting, the return code is discarded and true is always returned.
-            Advantech.Motion.Motion.mAcm_MasStopRing(m_DeviceHandle, RingNum);
-            return true;
+            // As with starting, a failure shows the error dialog and returns false.
+            return ADM_SUCCESS(Advantech.Motion.Motion.mAcm_MasStopRing(m_DeviceHandle, RingNum));
         }
         /********************************************
         Method CDeviceObject::MasOpera_SetBaudRate

@@ -11,9 +11,8 @@ namespace AdvRefFunc
 	{
 		/// <summary>
 		/// Reads the value of strEntry in section strSection from the file at strIniPath into
-		/// strEntryValue. Returns false when any argument is empty, the file is absent, the section
-		/// or entry is missing, or the entry has no trailing CRLF; strEntryValue is then left
-		/// unchanged.
+		/// strEntryValue. Returns false when any argument is empty, the file is absent, or the
+		/// section or entry is missing; strEntryValue is then left unchanged.
 		/// </summary>
 		public static bool   GetProfileStringEx ( string   strSection,   
 			string   strEntry,   ref   string   strEntryValue,   string   strIniPath)   
@@ -52,6 +51,8 @@ namespace AdvRefFunc
 				SR.Close();   
 				return   false;   
 			}   
+			// The last line counts as ended even without its line break.
+			if   (!strIni.EndsWith("\r\n"))   strIni   +=   "\r\n";   
 
 			int   K   =   strIni.IndexOf("["   +   strSection   +   "]");   
 			if(K   ==   -1   )   
@@ -165,6 +166,9 @@ namespace AdvRefFunc
 				return   false;   
 			}   
 
+			// The last line counts as ended even without its line break, so an entry or header
+			// there is found whole.
+			if   (!strIni.EndsWith("\r\n"))   strIni   +=   "\r\n";   
 			K   =   strIni.IndexOf("["   +   strSection   +   "]");   
 			if(K   ==   -1   )   
 			{   

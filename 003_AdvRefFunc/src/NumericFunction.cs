@@ -6,8 +6,9 @@ namespace AdvRefFunc
 	public class NumericFunction
 	{
 		/// <summary>
-		/// Accepts an optional leading sign, digits, and at most one '.' that is not the first
-		/// character, such as "-3.5" or "5.". Spaces, exponents and group separators are rejected.
+		/// Accepts an optional leading sign, digits, and at most one '.' that is neither the first
+		/// character nor right after the sign, such as "-3.5" or "5.". Spaces, exponents and group
+		/// separators are rejected.
 		/// A null argument throws.
 		/// </summary>
 		public static bool IsNumeric(string inputString)
@@ -38,7 +39,7 @@ namespace AdvRefFunc
 						break;
 					case '.':
 						PointCount++;
-						if(PointCount > 1 || i == 0)
+						if(PointCount > 1 || i == 0 || (SignExist && i == 1))
 							return false;
 						break;
 					case '+':

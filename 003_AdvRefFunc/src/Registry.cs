@@ -49,7 +49,8 @@ namespace AdvRefFunc
         /// </summary>
         public static int SetString(uint rootKey, string keyName, string valueName, string valueData)
         {
-            byte[] buf = System.Text.Encoding.Unicode.GetBytes(valueData);
+            // REG_SZ data ends in its NUL, where the readers cut the string.
+            byte[] buf = System.Text.Encoding.Unicode.GetBytes(valueData + "\0");
             return SetValue(rootKey, keyName, valueName, CoreDll.REG_SZ, buf);
         }
         

@@ -34,7 +34,7 @@ namespace AdvRefFunc
             : base(32)
         {
             // Copies 32 bytes, starting offset bytes past pData, into this buffer.
-            Marshal.Copy(new IntPtr(pData.ToInt32() + offset), data, 0, 32);
+            Marshal.Copy(new IntPtr(pData.ToInt64() + offset), data, 0, 32);
         }
 
         /// <summary>
@@ -106,7 +106,7 @@ namespace AdvRefFunc
             : base(176)
         {
             // Copies all 176 bytes, starting offset bytes past pData.
-            Marshal.Copy(new IntPtr(pData.ToInt32() + offset), data, 0, 176);
+            Marshal.Copy(new IntPtr(pData.ToInt64() + offset), data, 0, 176);
         }
 
         /// <summary>
@@ -545,7 +545,7 @@ namespace AdvRefFunc
             : base(1464)
         {
             // Copies all 1464 bytes, starting offset bytes past pData.
-            Marshal.Copy(new IntPtr(pData.ToInt32() + offset), data, 0, 1464);
+            Marshal.Copy(new IntPtr(pData.ToInt64() + offset), data, 0, 1464);
         }
 
         /// <summary>
@@ -640,9 +640,9 @@ namespace AdvRefFunc
         /// <returns>true=操作成功</returns>
         public bool WriteToBinaryFile(string filename)
         {
+            System.IO.FileStream fileStream = null;
             try
             {
-                System.IO.FileStream fileStream;
                 // FileMode.Create replaces any existing file, which then holds exactly Data.Length
                 // bytes.
                 fileStream = new System.IO.FileStream(filename, System.IO.FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.None);
@@ -656,7 +656,9 @@ namespace AdvRefFunc
             catch (Exception)
             {
                 // Any I/O error, such as a bad path or denied access, yields false instead of an
-                // exception.
+                // exception; a file opened before it is closed.
+                if (null != fileStream)
+                    fileStream.Close();
                 return false;
             }
         }
@@ -669,16 +671,19 @@ namespace AdvRefFunc
         /// <returns>true=操作成功</returns>
         public bool ReadFromBinaryFile(string filename)
         {
+            System.IO.FileStream fileStream = null;
             try
             {
-                System.IO.FileStream fileStream;
                 fileStream = new System.IO.FileStream(filename, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
                 System.IO.BinaryReader reader = new System.IO.BinaryReader(fileStream);
                 // ReadBytes stops at end of file, so the new buffer holds the file's bytes, up to
-                // Data.Length of them.
+                // Data.Length of them; a shorter file is no configuration and leaves this one as it
+                // was.
                 byte[] dt = reader.ReadBytes(this.Data.Length);
                 reader.Close();
                 reader = null;
+                if (dt.Length != this.Data.Length)
+                    return false;
                 this.data = dt;
                 // The new array starts at this configuration's first byte, so the offset into it
                 // is reset to 0.
@@ -687,6 +692,8 @@ namespace AdvRefFunc
             }
             catch (Exception)
             {
+                if (null != fileStream)
+                    fileStream.Close();
                 return false;
             }
         }
