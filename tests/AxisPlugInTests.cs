@@ -328,6 +328,15 @@ namespace Tests
                 Click(f, "btnSetPara");
                 Click(f, "btnResetCounter");
                 Click(f, "btnGoPositive");
+                // An OK that a limit (too high, or zero) or a bad number turns back changes nothing;
+                // Cancel then leaves the axis as it was.
+                object[] before = { axis.MaxVel, axis.MaxAcc, axis.SwMelEnable, axis.SwMelValue };
+                List<string> boxes = Ui.Answer(Fill("txbMaxVel=70000", "txbMaxAcc=20000000"), Ui.Press("OK"), Fill("txbMaxAcc=0"), Ui.Press("OK"), Ui.Press("Cancel"));
+                Click(f, "btnSpeedRange");
+                Ui.Answer(Fill("rdoSwMelEnable", "txbSELMinus=-4000", "txbSELPlus=x"), Ui.Press("OK"), Ui.Press("Cancel"));
+                Click(f, "btnMotionIO");
+                Assert.Equal(Enumerable.Repeat("Max Acceleration should be within [1093.75,8750000] unit/s.", 2), boxes);
+                Assert.Equal(before, new object[] { axis.MaxVel, axis.MaxAcc, axis.SwMelEnable, axis.SwMelValue });
                 Ui.Answer(Fill("txbMaxVel=60000"));
                 Click(f, "btnSpeedRange");
                 Ui.Answer(Fill("rdoSwMelEnable", "txbSELMinus=-4000"));
@@ -345,7 +354,7 @@ namespace Tests
                 Click(f, "cbxXaxis");
                 Click(f, "cbxYaxis");
                 Click(f, "cbxZaxis");
-                List<string> boxes = Ui.Answer();
+                boxes = Ui.Answer();
                 Click(f, "cbxUaxis");
                 Ui.Wait(200);
                 Assert.Equal(new[] { "Only three axes can be selected" }, boxes);

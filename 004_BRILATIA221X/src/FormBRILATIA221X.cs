@@ -1300,8 +1300,9 @@ namespace BRILATIA221X
 				string FormConfigFilePath = str + "F" + String.Format("{0:X}", CmyDeviceObject.m_DeviceNumber) + ".dat";
 				string DevConfigFilePath = str + String.Format("{0:X}", CmyDeviceObject.m_DeviceNumber) + ".dat";
 					
-				MotDevConfig.WriteToBinaryFile(DevConfigFilePath);
-				FormConfig.WriteToBinaryFile(FormConfigFilePath);
+				bool Success = MotDevConfig.WriteToBinaryFile(DevConfigFilePath);
+				if (!FormConfig.WriteToBinaryFile(FormConfigFilePath) || !Success)
+					System.Windows.Forms.MessageBox.Show("Failed to save setting.", "BRILATIA2210", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
 			}
 			catch (Exception ex)
 			{
@@ -1324,10 +1325,15 @@ namespace BRILATIA221X
 					return;
 				}				
 	 			Form_Dev_Info FormConfig = new Form_Dev_Info();
-	 			FormConfig.ReadFromBinaryFile(strFormConfig);
+	 			bool Success = FormConfig.ReadFromBinaryFile(strFormConfig);
 	 			
 	 			MOT_DEV_CONFIG MotDevConfig = new MOT_DEV_CONFIG();
-	 			MotDevConfig.ReadFromBinaryFile(strXmpConfig);	 			 			
+	 			// A file that can't be read applies nothing.
+	 			if (!MotDevConfig.ReadFromBinaryFile(strXmpConfig) || !Success)
+	 			{
+	 				System.Windows.Forms.MessageBox.Show("Failed to load setting.", "BRILATIA2210", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
+	 				return;
+	 			}
 
 				// Whether the saved values are applied depends on the group 0 speed and
 				// acceleration read from the form file.

@@ -2298,7 +2298,17 @@ namespace LibX240
             // before CmyGroup or the axes exist. This guard keeps the shutdown below from touching
             // objects that were never created.
             if ((null == CmyGroup) || (null == CmyAxis[0]))
+            {
+                // After an axis fails, the device and the axes before it are open: they are
+                // closed, and nothing is saved.
+                if (null != CmyAxis[0])
+                {
+                    foreach (CAxisObject MyAxis in CmyAxis)
+                        MyAxis.AxisClose();
+                    CmyDeviceObject.DeviceClose();
+                }
                 return;
+            }
             // Stopping the group is attempted only when it holds more than one axis. Single axes
             // are stopped in the loop below.
             if (CmyGroup.AxisCount > 1)
@@ -2353,8 +2363,10 @@ namespace LibX240
                 FormFileName = FilePath + "F" + String.Format("{0:X}", CmyDeviceObject.m_DeviceNumber) + ".dat";
                 FileName = FilePath + String.Format("{0:X}", CmyDeviceObject.m_DeviceNumber) + ".dat";
                 // Saving to binary file
-                MotConf.WriteToBinaryFile(FileName);
-                FormConf.WriteToBinaryFile(FormFileName);
+                bool bt_save = MotConf.WriteToBinaryFile(FileName);
+                if (!FormConf.WriteToBinaryFile(FormFileName) || !bt_save)
+                    MessageBox.Show("Failed to save setting.", "ADAM5240", MessageBoxButtons.OK,
+                                    MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
             }
             catch (Exception ex)
             {
@@ -2381,10 +2393,14 @@ namespace LibX240
                 if ((File.Exists(FormFileName) == false) || (File.Exists(FileName) == false))
                     return;
 
-                // Both files are read before either is applied. If a read throws, control jumps to
-                // the catch and no axis or group value changes.
-                FormConf.ReadFromBinaryFile(FormFileName);
-                MotConf.ReadFromBinaryFile(FileName);
+                // Both files are read before either is applied. If a read fails, nothing is
+                // applied and no axis or group value changes.
+                if (!FormConf.ReadFromBinaryFile(FormFileName) || !MotConf.ReadFromBinaryFile(FileName))
+                {
+                    MessageBox.Show("Failed to load setting.", "ADAM5240", MessageBoxButtons.OK,
+                                    MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+                    return;
+                }
                 LoadDevInfo(MotConf);
                 LoadFromInfo(FormConf);
             }

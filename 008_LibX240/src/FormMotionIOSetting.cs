@@ -606,6 +606,25 @@ namespace LibX240
 		/// </summary>
 		private void btnOk_Click(object sender, System.EventArgs e)
 		{
+            int SwMelValue, SwPelValue;
+            // A parse failure leaves the form open, and nothing is stored on the axis before both
+            // limits have been read.
+            try
+            {
+                // Empty or non-numeric text throws FormatException, and values outside the Int32
+                // range throw OverflowException.
+                SwMelValue = Convert.ToInt32(this.txbSELMinus.Text);
+                SwPelValue = Convert.ToInt32(this.txbSELPlus.Text);
+            }
+			
+            catch(System.Exception)
+            {
+                // A bad value keeps the form open so the user can correct it. OK can be pressed
+                // again, and it writes everything.
+                MessageBox.Show("The format of input value is incorrect", "ADAM5240", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+                return;
+            }
+
 			//put new value to AxisObject			
             if(this.rdoAlmLowActive.Checked)
                 CSelectedAxis.AlmLogic = 0;
@@ -656,25 +675,8 @@ namespace LibX240
                 CSelectedAxis.SwMelEnable = 1;
             else
                 CSelectedAxis.SwMelEnable = 0;
-            
-            // A parse failure leaves the form open. All the flags above are already stored on the
-            // axis by this point.
-            try
-            {
-                // Minus is written before Plus is parsed. If only the Plus text is bad, the new
-                // Minus value is still kept. Empty or non-numeric text throws FormatException, and
-                // values outside the Int32 range throw OverflowException.
-                CSelectedAxis.SwMelValue = Convert.ToInt32(this.txbSELMinus.Text);
-                CSelectedAxis.SwPelValue = Convert.ToInt32(this.txbSELPlus.Text);
-            }
-			
-            catch(System.Exception)
-            {
-                // A bad value keeps the form open so the user can correct it. OK can be pressed
-                // again, and it rewrites everything.
-                MessageBox.Show("The format of input value is incorrect", "ADAM5240", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
-                return;
-            }
+            CSelectedAxis.SwMelValue = SwMelValue;
+            CSelectedAxis.SwPelValue = SwPelValue;
 
 
 			this.Close();

@@ -195,16 +195,13 @@ namespace LibX240
                 // deceleration and acceleration.
                 if (!IsAxVelValid(InputVel,ref dblMaxRate, ref dblRealMinValue, ref dblRealMaxValue))
                 {
-                    // Each value is stored on the axis as soon as it passes. A later failure
-                    // returns after earlier fields have already been saved, so the axis can hold a
-                    // new velocity with its old acceleration.
+                    // The values are stored on the axis only once all three pass, so a failure
+                    // leaves the axis as it was.
                     MessageBox.Show("Max Velocity should be within [" + dblRealMinValue.ToString() + 
                                     "," + dblRealMaxValue.ToString() + "] unit/s.", "ADAM5240", 
                                     MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                     return;
                 }
-                else
-                    CSelectedAxis.MaxVel = System.Convert.ToDouble(txbMaxVel.Text);
                 
                 // Check Input Dec Value
                 InputDec = System.Convert.ToDouble(txbMaxDec.Text);
@@ -216,8 +213,6 @@ namespace LibX240
                                     MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                     return;
                 }
-                else
-                    CSelectedAxis.MaxDec = System.Convert.ToDouble(txbMaxDec.Text);
 
 
                 // Check Input Acc Value
@@ -230,8 +225,9 @@ namespace LibX240
                                     MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                     return;
                 }
-                else
-                    CSelectedAxis.MaxAcc = System.Convert.ToDouble(txbMaxAcc.Text);
+                CSelectedAxis.MaxVel = InputVel;
+                CSelectedAxis.MaxDec = InputDec;
+                CSelectedAxis.MaxAcc = InputAcc;
 
             }
             catch(Exception)
@@ -284,9 +280,9 @@ namespace LibX240
         }
 
         /// <summary>
-        /// Acceleration in pulses/s² divided by 1000000 must not exceed the velocity's rate. With
-        /// rate 10 and PulsePerUnit 1, anything up to 10000000 passes. There is no lower-bound
-        /// test; the 125 × MaxRate minimum only appears in the message.
+        /// Acceleration in pulses/s² divided by 1000000 must not exceed the velocity's rate, nor
+        /// fall below 125 × MaxRate pulses/s². With rate 10 and PulsePerUnit 1, 1250 up to
+        /// 10000000 passes.
         /// </summary>
         public bool IsAxAccValid(double inputAcc, double MaxRate, ref double RealMinAcc, ref double RealMaxAcc)
         {
@@ -302,7 +298,7 @@ namespace LibX240
             dblAcc *= CSelectedAxis.PulsePerUnit;
             dblTempAcc = dblAcc / 1000000.0;
 
-            if (dblTempAcc > MaxRate)
+            if ((dblTempAcc > MaxRate) || (dblAcc < 125.0 * MaxRate))
             {
                 RealMaxAcc = 1000000.0 * MaxRate;
                 RealMaxAcc = RealMaxAcc / CSelectedAxis.PulsePerUnit;
@@ -316,7 +312,7 @@ namespace LibX240
 
         /// <summary>
         /// Same rule as IsAxAccValid, applied to deceleration: pulses/s² divided by 1000000 must
-        /// not exceed MaxRate.
+        /// not exceed MaxRate, nor the pulses/s² fall below 125 × MaxRate.
         /// </summary>
         public bool IsAxDecValid(double inputDec, double MaxRate, ref double RealMinDec, ref double RealMaxDec)
         {
@@ -333,7 +329,7 @@ namespace LibX240
             dblDec *= CSelectedAxis.PulsePerUnit;
             dblTempDec = dblDec / 1000000.0;
 
-            if (dblTempDec > MaxRate)
+            if ((dblTempDec > MaxRate) || (dblDec < 125.0 * MaxRate))
             {
                 RealMaxDec = 1000000.0 * MaxRate;
                 RealMaxDec = RealMaxDec / CSelectedAxis.PulsePerUnit;
