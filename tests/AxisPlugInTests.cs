@@ -292,6 +292,15 @@ namespace Tests
             {
                 Ui.Field<ComboBox>(f, "CboSelectedAxis").SelectedIndex = 2;
                 CAxisObject axis = Ui.Field<CAxisObject[]>(f, "CmyAxis")[2];
+                // A dialog's rejected OK, then its Cancel, leaves the axis as it was.
+                object[] before = { axis.SwPelEnable, axis.SwMelValue, axis.PulseOutMode, axis.MaxVel };
+                foreach (string[] bad in new[] { new[] { "btnMotionIO", "rdoSwPelEnable", "txbSELMinus=-10", "txbSELPlus=x" }, new[] { "btnPulseIOset", "rdoBAPhase", "txbPulsePerUnit=x" }, new[] { "btnSpeedRange", "txbMaxVel=50000", "txbMaxAcc=x" } })
+                {
+                    List<string> boxes = Ui.Answer(Fill(bad.Skip(1).ToArray()), Ui.Press("OK"), Ui.Press("Cancel"));
+                    Click(f, bad[0]);
+                    Assert.Equal(new[] { "The format of input value is incorrect" }, boxes);
+                }
+                Assert.Equal(before, new object[] { axis.SwPelEnable, axis.SwMelValue, axis.PulseOutMode, axis.MaxVel });
                 Set(f, "txbVelHigh=100000", "txbDistance=300", "rdoPtoPMove");
                 Click(f, "btnSetPara");
                 Click(f, "btnResetCounter");

@@ -2608,8 +2608,11 @@ namespace EVBENIX
 				// device record, both beside the plug-in DLL.
 				string FormConfigFile = strDir + "F" + string.Format("{0:X}",CmyDeviceObject.m_DeviceNumber) + ".dat";
 				string MotDevConfigFile = strDir + string.Format("{0:X}",CmyDeviceObject.m_DeviceNumber) + ".dat";
-				MotDevConfig.WriteToBinaryFile(MotDevConfigFile);
-				FormConfig.WriteToBinaryFile(FormConfigFile);
+				// Both files are written even when the first fails; either failure is told.
+				if (!MotDevConfig.WriteToBinaryFile(MotDevConfigFile) | !FormConfig.WriteToBinaryFile(FormConfigFile))
+				{
+					MessageBox.Show("Failed to save setting.", "EVBENIX", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
+				}
 			}
 			catch (Exception ex)
 			{
@@ -3051,11 +3054,12 @@ namespace EVBENIX
 			/// <returns>True if OK, False if file operation fails</returns>
 			public bool WriteToBinaryFile(string filename)
 			{
+				FileStream objBinFileWriter = null;
 				try
 				{
 					// FileMode.Create truncates an existing file, so every save replaces the whole
-					// record. Any exception is turned into a false return.
-					FileStream objBinFileWriter = new FileStream(filename,FileMode.Create,FileAccess.Write,FileShare.None);
+					// record. Any exception closes the file and is turned into a false return.
+					objBinFileWriter = new FileStream(filename,FileMode.Create,FileAccess.Write,FileShare.None);
 					if (objBinFileWriter == null)
 					{
 						throw (new Exception("Invalid file operation"));
@@ -3071,6 +3075,10 @@ namespace EVBENIX
 				}
 				catch (Exception)
 				{
+					if (objBinFileWriter != null)
+					{
+						objBinFileWriter.Close();
+					}
 					return false;
 				}
 			}

@@ -1067,6 +1067,21 @@ namespace EVBENIX {
         }
         //*******************************Button Handlers************************************
         private void btnOk_Click(object sender, System.EventArgs e) {
+            int SwMelValue, SwPelValue;
+            // Both limits are parsed before anything is written to the axis, so a rejected entry
+            // leaves it as it was, and so does a Cancel after it.
+            try {
+                // Convert.ToInt32 throws FormatException for non-numeric text and
+                // OverflowException outside the Int32 range (for example "3000000000"). The catch
+                // handles both. No check is made that Minus is below Plus.
+                SwMelValue = System.Convert.ToInt32(txbSELMinus.Text);
+                SwPelValue = System.Convert.ToInt32(txbSELPlus.Text);
+            }
+            catch (Exception) {
+                // After this message the user can correct the text and press OK again.
+                MessageBox.Show("The format of input value is incorrect", "EVBENIX", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+                return;
+            }
 
             // Each radio pair writes the inverse of the constructor's mapping. If the codes are
             // changed in one place, both places must change.
@@ -1215,24 +1230,8 @@ namespace EVBENIX {
             else {
                 CSelectedAxis.SdReact = 0;
             }
-            // By this point every radio setting has already been written to the axis. If parsing
-            // fails, the dialog stays open, but those values are kept even if the user then
-            // presses Cancel.
-            try {
-                // Minus is assigned before Plus is parsed. A bad Plus entry therefore still leaves
-                // a new SwMelValue on the axis. Convert.ToInt32 throws FormatException for
-                // non-numeric text and OverflowException outside the Int32 range (for example
-                // "3000000000"). The catch handles both. No check is made that Minus is below
-                // Plus.
-                CSelectedAxis.SwMelValue = System.Convert.ToInt32(txbSELMinus.Text);
-                CSelectedAxis.SwPelValue = System.Convert.ToInt32(txbSELPlus.Text);
-            }
-            catch (Exception) {
-                // After this message the user can correct the text and press OK again. The radio
-                // values are simply rewritten.
-                MessageBox.Show("The format of input value is incorrect", "EVBENIX", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
-                return;
-            }
+            CSelectedAxis.SwMelValue = SwMelValue;
+            CSelectedAxis.SwPelValue = SwPelValue;
 
             // Close is called without setting DialogResult. Settings are written directly into the
             // shared axis object, so the caller sees them whatever the dialog returns.

@@ -422,6 +422,20 @@ namespace EVBENIX
 		/// </summary>
 		private void btnOk_Click(object sender, System.EventArgs e)
 		{
+			uint PulsePerUnit;
+			try 
+			{
+				// The text is parsed before any mode choice is stored, so a rejected entry leaves
+				// the axis as it was and the dialog stays open. ToUInt32 throws on empty text,
+				// signs, decimals, and values above 4294967295.
+				PulsePerUnit = System.Convert.ToUInt32(txbPulsePerUnit.Text);
+			}
+			catch(Exception)
+			{
+				MessageBox.Show("The format of input value is incorrect", "EVBENIX", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+				return;
+			}
+
 			if (rdoAB_1X.Checked == true) 
 			{
 				CSelectedAxis.PulseInMode = 0x01;
@@ -493,18 +507,7 @@ namespace EVBENIX
 				CSelectedAxis.PulseOutMode = 0x80;
 			}
 
-			try 
-			{
-				// Every mode choice above is already stored on the axis before this parse. If the
-				// text is rejected, those choices stay applied and the dialog stays open. ToUInt32
-				// throws on empty text, signs, decimals, and values above 4294967295.
-				CSelectedAxis.PulsePerUnit = System.Convert.ToUInt32(txbPulsePerUnit.Text);
-			}
-			catch(Exception)
-			{
-				MessageBox.Show("The format of input value is incorrect", "EVBENIX", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information, System.Windows.Forms.MessageBoxDefaultButton.Button1);
-				return;
-			}
+			CSelectedAxis.PulsePerUnit = PulsePerUnit;
 
 			this.Close();
 		}

@@ -382,7 +382,10 @@ namespace EVBENIX
 				// The curve is drawn only when the timer has set flag, and it is cleared once
 				// drawn. Any other repaint while running returns without drawing anything.
 				if (flag == false)
+				{
+					attributes.Dispose();
                     return;
+				}
 			
 				e.Graphics.Clear(labTitle.BackColor);
 
@@ -407,7 +410,9 @@ namespace EVBENIX
 				}
 				textBox1.Text = Over0Count.ToString();
 				flag = false;
+				p.Dispose();
 			}				
+			attributes.Dispose();
 		}		// OnPaint
 
 		private void timerDataUpdate_Tick(object sender, System.EventArgs e)
@@ -415,9 +420,10 @@ namespace EVBENIX
 			UpdateCount +=1;
 			if(flag == false)
 			{
-				// Array assignment copies the reference, so UpdateList is the same buffer that the
-				// sampling thread keeps shifting.
-				UpdateList = myList;
+				// A copy taken while the sampling thread is not shifting, so the paint draws one
+				// whole set of samples.
+				lock (myList)
+					UpdateList = (double[])myList.Clone();
 				flag =true; 
 			}
 
@@ -438,12 +444,15 @@ namespace EVBENIX
 				// Shifts every sample one slot left so the newest value always lands at the right
 				// edge. 250 samples at about 40 ms each span roughly the 10 s shown on the time
 				// axis.
-				for(int i=0; i<ChartWidth-1; i++)
-					myList[i] = myList[i+1];
+				lock (myList)
+				{
+					for(int i=0; i<ChartWidth-1; i++)
+						myList[i] = myList[i+1];
 
-				// Scales the velocity so SpeedRange maps to the full ChartHeigh. For example, 5000
-				// with SpeedRange 10000 gives 5000*200/10000 = 100 pixels.
-				myList[ChartWidth-1] = (double)(CSelectedAxis.CmdVelocity*(double)ChartHeigh/SpeedRange);
+					// Scales the velocity so SpeedRange maps to the full ChartHeigh. For example,
+					// 5000 with SpeedRange 10000 gives 5000*200/10000 = 100 pixels.
+					myList[ChartWidth-1] = (double)(CSelectedAxis.CmdVelocity*(double)ChartHeigh/SpeedRange);
+				}
 				Thread.Sleep(40);
 			}
 		}
@@ -458,6 +467,9 @@ namespace EVBENIX
 				timerDataUpdate.Interval = 500;
 				timerDataUpdate.Enabled = true;
 
+				// A thread stopped just before ends its last pass before the new one starts.
+				if (UserThread != null)
+					UserThread.Join();
 				FlagStart = true;
 
 				UserThread = new Thread(new ThreadStart(GetSpeedThread));

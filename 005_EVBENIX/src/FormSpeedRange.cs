@@ -183,17 +183,11 @@ namespace EVBENIX
                     System.Windows.Forms.MessageBox.Show("Max Velocity should be within [" + RealMinVel + "," + RealMaxVel + "] unit/s.", "EVBENIX", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                     return;
                 }
-                // Each value is stored as soon as it passes. A later failure returns with the
-                // earlier fields already changed on the axis.
-                CSelectedAxis.MaxVel = Convert.ToDouble(this.txbMaxVel.Text);
-
                 if (IsAxAccValid(Convert.ToDouble(this.txbMaxAcc.Text), MaxRate, ref RealMin, ref RealMax) == false)
                 {
                     System.Windows.Forms.MessageBox.Show("Max Acceleration should be within [" + RealMin + "," + RealMax + "] unit/s.", "EVBENIX", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                     return;
                 }
-                CSelectedAxis.MaxAcc = Convert.ToDouble(this.txbMaxAcc.Text);
-
                 // RealMin and RealMax are reused from the acceleration check. IsAxAccValid resets
                 // them on every call.
                 if (IsAxAccValid(Convert.ToDouble(this.txbMaxDec.Text), MaxRate, ref RealMin, ref RealMax) == false)
@@ -201,6 +195,10 @@ namespace EVBENIX
                     System.Windows.Forms.MessageBox.Show("Max Deceleration should be within [" + RealMin + "," + RealMax + "] unit/s.", "EVBENIX", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                     return;
                 }
+                // The values are stored only once all three have passed, so a failure leaves the
+                // axis as it was.
+                CSelectedAxis.MaxVel = Convert.ToDouble(this.txbMaxVel.Text);
+                CSelectedAxis.MaxAcc = Convert.ToDouble(this.txbMaxAcc.Text);
                 CSelectedAxis.MaxDec = Convert.ToDouble(this.txbMaxDec.Text);				
 
             }
