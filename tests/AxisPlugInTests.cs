@@ -320,6 +320,12 @@ namespace Tests
                 Assert.Equal(5u, Ui.Field<CAxisObject[]>(f, "CmyAxis")[2].HomeMode);
                 Assert.Equal(new[] { "40", "1234" }, new[] { Text(f, "tbxLineEnd4"), Text(f, "txbGpAcc") });
             }
+
+            // A file cut short is no settings: it says so and applies nothing.
+            System.IO.File.WriteAllBytes(Dat("1005")[0], new byte[100]);
+            List<string> shown = Ui.Answer();
+            using (Form f = Open(Evbenix))
+                Assert.Equal(new object[] { "Failed to load setting.", 0u }, new object[] { shown.Single(), Ui.Field<CAxisObject[]>(f, "CmyAxis")[2].HomeMode });
         }
 
         [Fact]

@@ -2637,9 +2637,14 @@ namespace EVBENIX
 					return;
 				}
 				Form_Dev_Info FormConfig = new Form_Dev_Info();
-				FormConfig.ReadFromBinaryFile(FormConfigFile);
+				bool Success = FormConfig.ReadFromBinaryFile(FormConfigFile);
 				MOT_DEV_CONFIG MotDevConfig = new MOT_DEV_CONFIG();
-				MotDevConfig.ReadFromBinaryFile(MotDevConfigFile);
+				// A file that can't be read applies nothing.
+				if (!MotDevConfig.ReadFromBinaryFile(MotDevConfigFile) || !Success)
+				{
+					MessageBox.Show("Failed to load setting.", "EVBENIX", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
+					return;
+				}
 				// A group record with both GpVelHigh and GpAcc equal to 0 is taken as never having
 				// been filled in. In that case neither file is applied, and the values already in
 				// the axis and group objects stay.
@@ -2825,7 +2830,7 @@ namespace EVBENIX
 
 			public Form_Ax_Info( byte[] data, int offset ) : base( data, offset ) { }
 
-			public Form_Ax_Info( IntPtr pData, int offset ) : base( 72 ) { Marshal.Copy( new IntPtr(pData.ToInt32() + offset), this.data, 0, 72 ); }
+			public Form_Ax_Info( IntPtr pData, int offset ) : base( 72 ) { Marshal.Copy( new IntPtr(pData.ToInt64() + offset), this.data, 0, 72 ); }
 
 			public double cmdPosition
 			{
@@ -2903,7 +2908,7 @@ namespace EVBENIX
 
 			public Gp_Line_EndArray( byte[] data, int offset ) : base( data, offset ) { }
 
-			public Gp_Line_EndArray( IntPtr pData, int offset ) : base( 8 ) { Marshal.Copy( new IntPtr(pData.ToInt32() + offset), this.data, 0, 8 ); }
+			public Gp_Line_EndArray( IntPtr pData, int offset ) : base( 8 ) { Marshal.Copy( new IntPtr(pData.ToInt64() + offset), this.data, 0, 8 ); }
 
 			public double LineEndValue
 			{
@@ -2925,7 +2930,7 @@ namespace EVBENIX
 
 			public Form_GP_Info( byte[] data, int offset ) : base( data, offset ) { }
 
-			public Form_GP_Info( IntPtr pData, int offset ) : base( 108 ) { Marshal.Copy( new IntPtr(pData.ToInt32() + offset), this.data, 0, 108 ); }
+			public Form_GP_Info( IntPtr pData, int offset ) : base( 108 ) { Marshal.Copy( new IntPtr(pData.ToInt64() + offset), this.data, 0, 108 ); }
 
 			public double GpVelLow
 			{
@@ -2995,7 +3000,7 @@ namespace EVBENIX
 
 			public Gp_CenterArray( byte[] data, int offset ) : base( data, offset ) { }
  
-			public Gp_CenterArray( IntPtr pData, int offset ) : base( 8 ) { Marshal.Copy( new IntPtr(pData.ToInt32() + offset), this.data, 0, 8 ); }
+			public Gp_CenterArray( IntPtr pData, int offset ) : base( 8 ) { Marshal.Copy( new IntPtr(pData.ToInt64() + offset), this.data, 0, 8 ); }
 
 			public double CenterValue
 			{
@@ -3010,7 +3015,7 @@ namespace EVBENIX
 
 			public Gp_EndArray( byte[] data, int offset ) : base( data, offset ) { }
 
-			public Gp_EndArray( IntPtr pData, int offset ) : base( 8 ) { Marshal.Copy( new IntPtr(pData.ToInt32() + offset), this.data, 0, 8 ); }
+			public Gp_EndArray( IntPtr pData, int offset ) : base( 8 ) { Marshal.Copy( new IntPtr(pData.ToInt64() + offset), this.data, 0, 8 ); }
 
 			public double EndValue
 			{
@@ -3031,7 +3036,7 @@ namespace EVBENIX
 
 			public Form_Dev_Info( byte[] data, int offset ) : base( data, offset ) { }
 
-			public Form_Dev_Info( IntPtr pData, int offset ) : base( 684 ) { Marshal.Copy( new IntPtr(pData.ToInt32() + offset), this.data, 0, 684 ); }
+			public Form_Dev_Info( IntPtr pData, int offset ) : base( 684 ) { Marshal.Copy( new IntPtr(pData.ToInt64() + offset), this.data, 0, 684 ); }
 
 			public Form_Ax_Info FormAxInfo(int index)
 			{  
@@ -3090,15 +3095,18 @@ namespace EVBENIX
 			/// <returns>True if OK, False if file operation fails</returns>
 			public bool ReadFromBinaryFile(string filename)
 			{	
+				FileStream objBinFileReader = null;
 				try
 				{
-					FileStream objBinFileReader = new FileStream(filename,FileMode.Open,FileAccess.Read,FileShare.Read);      
+					objBinFileReader = new FileStream(filename,FileMode.Open,FileAccess.Read,FileShare.Read);      
 					System.IO.BinaryReader br = new System.IO.BinaryReader(objBinFileReader);
-					// ReadBytes returns fewer bytes than asked when the file is shorter, and that
-					// shorter array then becomes the buffer.
+					// ReadBytes returns fewer bytes than asked when the file is shorter; such a
+					// file is no record and leaves this one as it was.
 					byte[] tmpRead = br.ReadBytes(this.Data.Length);
 					br.Close();
 					br = null;
+					if (tmpRead.Length != this.Data.Length)
+						return false;
 					this.data = tmpRead;
 					// The buffer now belongs to this object alone, so the offset is reset to the
 					// start of the file image.
@@ -3107,6 +3115,8 @@ namespace EVBENIX
 				}
 				catch
 				{
+					if (objBinFileReader != null)
+						objBinFileReader.Close();
 					return false;
 				}
 			}
