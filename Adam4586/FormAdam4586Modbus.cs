@@ -792,7 +792,7 @@ namespace Adam4586
   {
    get
    {
-    return (int)(adam4586.m_Baudrate);
+    return adam4586.m_Baudrate;
    }
    set
    {
