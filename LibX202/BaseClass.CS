@@ -105,14 +105,14 @@ namespace LibX202
 
 						for (ushort i=0;i<2;i++)
 						{								
-							MasDevObject.MasOpera_StopRing(Convert.ToUInt16(i));//Stop pulse signal	
-							if(!MasDevObject.MasOpera_StartRing(Convert.ToUInt16(i)))//Start pulse signal
+							MasDevObject.MasOpera_StopRing(i);//Stop pulse signal	
+							if(!MasDevObject.MasOpera_StartRing(i))//Start pulse signal
 							{									
 								break;
 							}
 							else
 							{									
-								MasDevObject.MasOpera_StopRing(Convert.ToUInt16(i));
+								MasDevObject.MasOpera_StopRing(i);
 							}
 
 							cSlaveList=GetSlaveList(BoardTypeID,strtmp,i.ToString(),ref SlaveCount);							
@@ -207,14 +207,14 @@ namespace LibX202
 
 						for (ushort i=0;i<2;i++)
 						{								
-							MasDevObject.MasOpera_StopRing(Convert.ToUInt16(i));//Stop pulse signal	
-							if(!MasDevObject.MasOpera_StartRing(Convert.ToUInt16(i)))//Start pulse signal
+							MasDevObject.MasOpera_StopRing(i);//Stop pulse signal	
+							if(!MasDevObject.MasOpera_StartRing(i))//Start pulse signal
 							{									
 								break;
 							}
 							else
 							{									
-								MasDevObject.MasOpera_StopRing(Convert.ToUInt16(i));
+								MasDevObject.MasOpera_StopRing(i);
 							}
 
 							cSlaveList=GetSlaveList(BoardTypeID,strtmp,i.ToString(),ref SlaveCount);							
