@@ -59,9 +59,8 @@ namespace LibX202
 			try
 			{			
 				DevicePath=DeviceFullPath.Split(Separator);//Segment tags
-				int SegCount=DevicePath.Length;
 
-				switch(SegCount)
+				switch(DevicePath.Length)
 				{
 					case 2://只包含Board Name
 						BoardTypeID = "0"; 
@@ -161,9 +160,8 @@ namespace LibX202
 			try
 			{			
 				DevicePath=DeviceFullPath.Split(Separator);//Segment tags
-				int SegCount=DevicePath.Length;
 
-				switch(SegCount)
+				switch(DevicePath.Length)
 				{
 					case 2://只包含Board Name
 						BoardTypeID = "0"; 
