@@ -51,8 +51,8 @@ namespace LibX202
 			string BoardTypeID, SlaveList;
 			string[] cSlaveList=new string[64];
 			ushort SlaveCount = 0;
-			uint tmpid=0;
-			string strtmp="";			
+			uint DeviceNumber=0;
+			string strAddrSlot="";			
 			int _Position;
 			string strBoardNumber, strDeviceName;
 
@@ -66,8 +66,8 @@ namespace LibX202
 						BoardTypeID = "0"; 
 						cSlaveList=new string[64];//最多可連接64軸
 						SlaveCount=0; 
-						tmpid=0;
-						strtmp="";						
+						DeviceNumber=0;
+						strAddrSlot="";						
 						DevicePath=null;
 						Param="\\";
 						Separator=Param.ToCharArray();
@@ -83,20 +83,20 @@ namespace LibX202
 								Param="B)";
 								Separator=Param.ToCharArray();
 								DevicePath=strDeviceName.Split(Separator);//Segment tags
-								strtmp=DevicePath[1].PadLeft(3,'0');
-								tmpid=uint.Parse("24"+strtmp+"F00",System.Globalization.NumberStyles.HexNumber);									
+								strAddrSlot=DevicePath[1].PadLeft(3,'0');
+								DeviceNumber=uint.Parse("24"+strAddrSlot+"F00",System.Globalization.NumberStyles.HexNumber);									
 								break;
 							case "5202"://X202-PC:								
 								BoardTypeID="00";
 								Param="S)";
 								Separator=Param.ToCharArray();
 								DevicePath=strDeviceName.Split(Separator);//Segment tags
-								strtmp=DevicePath[1].PadLeft(3,'0');
-								tmpid=uint.Parse("00"+strtmp+"F00",System.Globalization.NumberStyles.HexNumber);									
+								strAddrSlot=DevicePath[1].PadLeft(3,'0');
+								DeviceNumber=uint.Parse("00"+strAddrSlot+"F00",System.Globalization.NumberStyles.HexNumber);									
 								break;
 						}
 
-						MasDevObject= new CDeviceObject(tmpid);
+						MasDevObject= new CDeviceObject(DeviceNumber);
 						if(!MasDevObject.DeviceOpen())//Open the Device
 						{
 							goto default;
@@ -114,18 +114,18 @@ namespace LibX202
 								MasDevObject.MasOpera_StopRing(i);
 							}
 
-							cSlaveList=GetSlaveList(BoardTypeID,strtmp,i.ToString(),ref SlaveCount);							
-							TreeNode tmpNode=new TreeNode("Ring(" +i.ToString() + ")");
-							tmpNode.ImageIndex=11;
-							tmpNode.SelectedImageIndex=12;
+							cSlaveList=GetSlaveList(BoardTypeID,strAddrSlot,i.ToString(),ref SlaveCount);							
+							TreeNode RingNode=new TreeNode("Ring(" +i.ToString() + ")");
+							RingNode.ImageIndex=11;
+							RingNode.SelectedImageIndex=12;
 							for( int j=0; j < SlaveCount; j++ )
 							{
-								TreeNode tmpNode1=new TreeNode(cSlaveList[j].ToString());
-								tmpNode1.ImageIndex=13;
-								tmpNode1.SelectedImageIndex=14;
-								tmpNode.Nodes.Add(tmpNode1);
+								TreeNode SlaveNode=new TreeNode(cSlaveList[j].ToString());
+								SlaveNode.ImageIndex=13;
+								SlaveNode.SelectedImageIndex=14;
+								RingNode.Nodes.Add(SlaveNode);
 							}
-							tmpTrvDevice.Nodes.Add(tmpNode);
+							tmpTrvDevice.Nodes.Add(RingNode);
 
 						}					
 						return(tmpTrvDevice.Nodes);
@@ -152,8 +152,8 @@ namespace LibX202
 			string BoardTypeID, SlaveList;
 			string[] cSlaveList=new string[64];
 			ushort SlaveCount = 0;
-			uint tmpid=0;
-			string strtmp="";			
+			uint DeviceNumber=0;
+			string strAddrSlot="";			
 			int _Position;
 			string strBoardNumber, strDeviceName;
 
@@ -167,8 +167,8 @@ namespace LibX202
 						BoardTypeID = "0"; 
 						cSlaveList=new string[64];//最多可連接64軸
 						SlaveCount=0; 
-						tmpid=0;
-						strtmp="";						
+						DeviceNumber=0;
+						strAddrSlot="";						
 						DevicePath=null;
 						Param="\\";
 						Separator=Param.ToCharArray();
@@ -184,20 +184,20 @@ namespace LibX202
 								Param="B)";
 								Separator=Param.ToCharArray();
 								DevicePath=strDeviceName.Split(Separator);//Segment tags
-								strtmp=DevicePath[1].PadLeft(3,'0');
-								tmpid=uint.Parse("24"+strtmp+"F00",System.Globalization.NumberStyles.HexNumber);									
+								strAddrSlot=DevicePath[1].PadLeft(3,'0');
+								DeviceNumber=uint.Parse("24"+strAddrSlot+"F00",System.Globalization.NumberStyles.HexNumber);									
 								break;
 							case "5202"://X202-PC:								
 								BoardTypeID="00";
 								Param="S)";
 								Separator=Param.ToCharArray();
 								DevicePath=strDeviceName.Split(Separator);//Segment tags
-								strtmp=DevicePath[1].PadLeft(3,'0');
-								tmpid=uint.Parse("00"+strtmp+"F00",System.Globalization.NumberStyles.HexNumber);									
+								strAddrSlot=DevicePath[1].PadLeft(3,'0');
+								DeviceNumber=uint.Parse("00"+strAddrSlot+"F00",System.Globalization.NumberStyles.HexNumber);									
 								break;
 						}
 
-						MasDevObject= new CDeviceObject(tmpid);
+						MasDevObject= new CDeviceObject(DeviceNumber);
 						if(!MasDevObject.DeviceOpen())//Open the Device
 						{
 							goto default;
@@ -215,18 +215,18 @@ namespace LibX202
 								MasDevObject.MasOpera_StopRing(i);
 							}
 
-							cSlaveList=GetSlaveList(BoardTypeID,strtmp,i.ToString(),ref SlaveCount);							
-							TreeNode tmpNode=new TreeNode("Ring(" +i.ToString() + ")");							
-							tmpNode.ImageIndex=ImageIndex[0];//11
-							tmpNode.SelectedImageIndex=ImageIndex[1];//12
+							cSlaveList=GetSlaveList(BoardTypeID,strAddrSlot,i.ToString(),ref SlaveCount);							
+							TreeNode RingNode=new TreeNode("Ring(" +i.ToString() + ")");							
+							RingNode.ImageIndex=ImageIndex[0];//11
+							RingNode.SelectedImageIndex=ImageIndex[1];//12
 							for( int j=0; j < SlaveCount; j++ )
 							{
-								TreeNode tmpNode1=new TreeNode(cSlaveList[j].ToString());							
-								tmpNode1.ImageIndex=ImageIndex[2];//13
-								tmpNode1.SelectedImageIndex=ImageIndex[3];//14
-								tmpNode.Nodes.Add(tmpNode1);
+								TreeNode SlaveNode=new TreeNode(cSlaveList[j].ToString());							
+								SlaveNode.ImageIndex=ImageIndex[2];//13
+								SlaveNode.SelectedImageIndex=ImageIndex[3];//14
+								RingNode.Nodes.Add(SlaveNode);
 							}
-							tmpTrvDevice.Nodes.Add(tmpNode);
+							tmpTrvDevice.Nodes.Add(RingNode);
 
 						}					
 						return(tmpTrvDevice.Nodes);
@@ -258,21 +258,21 @@ namespace LibX202
 			SlaveCount=0;
 			//開始搜尋制定的板卡(Ring0 or Ring1)，支援最多64軸
 			string TrimFactor,CurrentDevName,SlaveNumber,SlaveAddress;
-			foreach(string tmp in MotionDeviceList)
+			foreach(string DevKeyName in MotionDeviceList)
 			{
-				if(tmp==null)//table結尾
+				if(DevKeyName==null)//table結尾
 					break;				
 
 				TrimFactor= "Dev#";
 				CurrentDevName="";
 				SlaveNumber="";
 				SlaveAddress="";				
-				SlaveAddress=tmp.Trim(TrimFactor.ToCharArray());
+				SlaveAddress=DevKeyName.Trim(TrimFactor.ToCharArray());
 				SlaveAddress=SlaveAddress.Substring(0,8);//取出匯流排位址
 				
 				if((SlaveAddress.Substring(0,2)==MasterTypeID)&&(SlaveAddress.Substring(2,3)==AddrSlot)&&(SlaveAddress.Substring(5,1)==RingNum))
 				{
-					CurrentDevName=Registry.GetString(HKEYLocalMachine,MotionRootKey+tmp,"DevName");				
+					CurrentDevName=Registry.GetString(HKEYLocalMachine,MotionRootKey+DevKeyName,"DevName");				
 					SlaveNumber=SlaveAddress.Substring(SlaveAddress.Length-2,2);
 
 					uint iSlave=uint.Parse(SlaveNumber,System.Globalization.NumberStyles.HexNumber);
