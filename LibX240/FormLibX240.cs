@@ -1927,14 +1927,14 @@ namespace LibX240
             GetConfigFile();
 
             // Get Servo Status from the first axis
-            uint TempVar = 0;
+            uint MotionIO = 0;
             // Get Motion IO from first axis
-            Motion.mAcm_AxGetMotionIO(CmyAxis[0].m_AxisHandle, ref TempVar);
+            Motion.mAcm_AxGetMotionIO(CmyAxis[0].m_AxisHandle, ref MotionIO);
             // The servo flag is the MIO_SVON bit of the motion IO word. The mask is 2 raised to
             // that bit index, so bit n gives 1 << n; bit 3 would give 8. The flag is true only
             // when that bit is set. Math.Pow returns a double, which stays exact when cast to uint
             // for bit indexes below 32.
-            CmyAxis[0].m_bSevoStatus = ((TempVar & ((uint)Math.Pow(2, (int)EnumMotionIO.MIO_SVON))) == (uint)Math.Pow(2, (int)EnumMotionIO.MIO_SVON));
+            CmyAxis[0].m_bSevoStatus = ((MotionIO & ((uint)Math.Pow(2, (int)EnumMotionIO.MIO_SVON))) == (uint)Math.Pow(2, (int)EnumMotionIO.MIO_SVON));
 
             // Update UI info
             UpdateFormInfo(CmyAxis[0]);
@@ -2113,7 +2113,7 @@ namespace LibX240
         private void PositionTimer_Tick(object sender, System.EventArgs e)
         {
             BitArray CurrentState;
-            uint AxisState, TempVar, GpState, LastErr;
+            uint AxisState, MotionIO, GpState, LastErr;
             int[] intarray;
 
             // Tab 0 shows only the selected axis, and tab 1 shows all four axes plus the group.
@@ -2159,13 +2159,13 @@ namespace LibX240
                 }
 
                 // Axis motion IO
-                TempVar = CmyAxis[SelectedAxis].MotionIOStatus();
+                MotionIO = CmyAxis[SelectedAxis].MotionIOStatus();
 
                 // The 32-bit motion IO word is wrapped in a BitArray, so CurrentState[i] is bit i
                 // of the word. A word of 6, for example, sets CurrentState[1] and CurrentState[2]
                 // only.
                 intarray = new Int32[1];
-                intarray[0] = (int)TempVar;
+                intarray[0] = (int)MotionIO;
                 CurrentState = new BitArray(intarray);
                 // Only indexes 0 to 17 can hold an LED. Indexes with no picture box are null and
                 // are skipped.
@@ -2550,11 +2550,11 @@ namespace LibX240
             SelectedAxis = CboSelectedAxis.SelectedIndex;
             UpdateFormInfo(CmyAxis[SelectedAxis]);
 
-            uint TempVar = 0;
-            Motion.mAcm_AxGetMotionIO(CmyAxis[SelectedAxis].m_AxisHandle, ref TempVar);
+            uint MotionIO = 0;
+            Motion.mAcm_AxGetMotionIO(CmyAxis[SelectedAxis].m_AxisHandle, ref MotionIO);
             // Re-reads the servo bit from the hardware for the newly selected axis, so the
             // SVON/SVOFF toggle starts from the drive's real state and not a stale flag.
-            CmyAxis[SelectedAxis].m_bSevoStatus = ((TempVar & ((uint)Math.Pow(2, (int)EnumMotionIO.MIO_SVON))) == (uint)Math.Pow(2, (int)EnumMotionIO.MIO_SVON));
+            CmyAxis[SelectedAxis].m_bSevoStatus = ((MotionIO & ((uint)Math.Pow(2, (int)EnumMotionIO.MIO_SVON))) == (uint)Math.Pow(2, (int)EnumMotionIO.MIO_SVON));
         }
         #endregion
 
