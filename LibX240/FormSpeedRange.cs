@@ -251,7 +251,7 @@ namespace LibX240
         {
             // Virtual Pulse Timer 8000 Hz Per Sec
             double Timer = 8000.0;
-            double dblVel = 0.0,dblTempVel=0.0;
+            double dblVel = 0.0,dblVelRate=0.0;
 
             // Initialize
             MaxRate = 0.0;
@@ -261,9 +261,9 @@ namespace LibX240
             // Valid Scope
             dblVel = inputVel;
             dblVel *= CSelectedAxis.PulsePerUnit;
-            dblTempVel = dblVel / Timer;
+            dblVelRate = dblVel / Timer;
             // MaxRate: [1 ~ 500]
-            if (( dblTempVel > 500.0) || (dblTempVel < 1.0))
+            if (( dblVelRate > 500.0) || (dblVelRate < 1.0))
             {
                 RealMaxVel = 4000000.0 / CSelectedAxis.PulsePerUnit;
                 RealMinVel = Timer / CSelectedAxis.PulsePerUnit;
@@ -273,7 +273,7 @@ namespace LibX240
             {
                 // MaxRate is set only on success; the acceleration and deceleration checks read it
                 // as their limit.
-                MaxRate = dblTempVel;
+                MaxRate = dblVelRate;
             }
             
             return(true);                    
@@ -287,7 +287,7 @@ namespace LibX240
         public bool IsAxAccValid(double inputAcc, double MaxRate, ref double RealMinAcc, ref double RealMaxAcc)
         {
             double dblAcc = 0.0;
-            double dblTempAcc = 0.0;
+            double dblAccRate = 0.0;
 
             // Initialize
             RealMinAcc = 0.0;
@@ -296,9 +296,9 @@ namespace LibX240
             // Valid Scope
             dblAcc = inputAcc;
             dblAcc *= CSelectedAxis.PulsePerUnit;
-            dblTempAcc = dblAcc / 1000000.0;
+            dblAccRate = dblAcc / 1000000.0;
 
-            if ((dblTempAcc > MaxRate) || (dblAcc < 125.0 * MaxRate))
+            if ((dblAccRate > MaxRate) || (dblAcc < 125.0 * MaxRate))
             {
                 RealMaxAcc = 1000000.0 * MaxRate;
                 RealMaxAcc = RealMaxAcc / CSelectedAxis.PulsePerUnit;
@@ -317,7 +317,7 @@ namespace LibX240
         public bool IsAxDecValid(double inputDec, double MaxRate, ref double RealMinDec, ref double RealMaxDec)
         {
             double dblDec = 0.0;
-            double dblTempDec = 0.0;
+            double dblDecRate = 0.0;
 
             // Initialize
             RealMinDec = 0.0;
@@ -327,9 +327,9 @@ namespace LibX240
             dblDec = 0.0;
             dblDec = inputDec;
             dblDec *= CSelectedAxis.PulsePerUnit;
-            dblTempDec = dblDec / 1000000.0;
+            dblDecRate = dblDec / 1000000.0;
 
-            if ((dblTempDec > MaxRate) || (dblDec < 125.0 * MaxRate))
+            if ((dblDecRate > MaxRate) || (dblDec < 125.0 * MaxRate))
             {
                 RealMaxDec = 1000000.0 * MaxRate;
                 RealMaxDec = RealMaxDec / CSelectedAxis.PulsePerUnit;
