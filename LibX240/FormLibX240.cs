@@ -2888,10 +2888,8 @@ namespace LibX240
                 }
                 MOT_DEV_CONFIG MotConfig = new MOT_DEV_CONFIG();
 
-                bool bt_save;
                 SaveDevInfo(MotConfig);
-                bt_save = MotConfig.WriteToBinaryFile(SaveSettingDialog.FileName);
-                if (!bt_save)
+                if (!MotConfig.WriteToBinaryFile(SaveSettingDialog.FileName))
                 {
                     MessageBox.Show("Failed to save setting.", "ADAM5240", MessageBoxButtons.OK,
                                     MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
@@ -2918,11 +2916,9 @@ namespace LibX240
                 }
                 MOT_DEV_CONFIG MotConfig = new MOT_DEV_CONFIG();
 
-                bool bt_read;
                 // On a false return nothing is applied, so the axes keep their current
                 // configuration.
-                bt_read = MotConfig.ReadFromBinaryFile(LoadSettingDialog.FileName);
-                if (!bt_read)
+                if (!MotConfig.ReadFromBinaryFile(LoadSettingDialog.FileName))
                 {
                     MessageBox.Show("Failed to load setting.", "ADAM5240", MessageBoxButtons.OK,
                                     MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
