@@ -884,7 +884,7 @@ namespace BRILATIA221X
 	
 			DeviceNumber = BaseClass.m_DeviceNumber;
 			// The device number is shown in hex; for example, 18 is shown as "0X12".
-			labDeviceNum.Text = "Device Number: 0X" + Convert.ToString((long) DeviceNumber, 16);
+			labDeviceNum.Text = "Device Number: 0X" + Convert.ToString(DeviceNumber, 16);
 
             CmyDeviceObject = new CDeviceObject(DeviceNumber);
             if (!CmyDeviceObject.DeviceOpen())
@@ -938,7 +938,7 @@ namespace BRILATIA221X
 			txbVelHigh.Text = Convert.ToString(MyAxis.VelHigh);
 			txbAcc.Text = Convert.ToString(MyAxis.Acc);
 			txbDec.Text = Convert.ToString(MyAxis.Dec);			
-			if(System.Convert.ToDouble(MyAxis.Jerk) == 0)
+			if(MyAxis.Jerk == 0)
 			{
 				rdoTCurve.Checked = true;
 			}			
@@ -1205,7 +1205,7 @@ namespace BRILATIA221X
 				// The code is shown in hex without a prefix; for example, 4096 shows as "1000".
 				// The next line casts the same value to Advantech.Motion.ErrorCode so the enum
 				// name appears. Codes without a member show as the plain number.
-				txbAxLastErrCde.Text = Convert.ToString((long) CmyAxis[SelectedAxis].GetAxLastErrorCode(), 16);			
+				txbAxLastErrCde.Text = Convert.ToString(CmyAxis[SelectedAxis].GetAxLastErrorCode(), 16);			
 				txbAxLastErrMsg.Text = (((Advantech.Motion.ErrorCode) CmyAxis[SelectedAxis].GetAxLastErrorCode())).ToString();
 			}
 		}
