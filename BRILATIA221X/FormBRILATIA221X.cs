@@ -900,9 +900,9 @@ namespace BRILATIA221X
            
 			// If any axis fails to open, the form closes before the timer is enabled. Closing then
 			// finds CmyAxis[0] not null, because the object was created above.
-			foreach(CAxisObject TempAxis in CmyAxis)
+			foreach(CAxisObject axis in CmyAxis)
 			{
-                if (!TempAxis.AxisOpen())
+                if (!axis.AxisOpen())
                 {							
                     System.Windows.Forms.MessageBox.Show("Axis can't be initialed", "BRILATIA2210", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                     BeginInvoke(new MethodInvoker(Close));
@@ -1173,11 +1173,11 @@ namespace BRILATIA221X
 				const int IoStatusCount = 18;
 				uint IOStatus = CmyAxis[SelectedAxis].MotionIOStatus();
 
-				// BitArray(int[]) puts bit 0 of x[0] at index 0. The cast to int keeps the bit
-				// pattern, so bit 31 still maps to index 31.
-				int [] x = new int[1];
-				x[0] = ((int) IOStatus);
-				System.Collections.BitArray MotionIOArray =new System.Collections.BitArray(x);
+				// BitArray(int[]) puts bit 0 of IOStatusWords[0] at index 0. The cast to int keeps
+				// the bit pattern, so bit 31 still maps to index 31.
+				int [] IOStatusWords = new int[1];
+				IOStatusWords[0] = ((int) IOStatus);
+				System.Collections.BitArray MotionIOArray =new System.Collections.BitArray(IOStatusWords);
 				
 				// Only bits that changed since the last tick get a new image, so lamps are not
 				// redrawn every tick. LastMotionIOArray starts all false, so on the first tick
@@ -1252,29 +1252,29 @@ namespace BRILATIA221X
 				}
 				return;
 			}
-			foreach(CAxisObject TempAxis in CmyAxis)
+			foreach(CAxisObject axis in CmyAxis)
 			{
 				// An axis in ERROR_STOP is reset first so that its state can be read and handled
 				// as a normal state afterwards.
-				if(TempAxis.GetAxisState() == (int) CAxisObject.AxisState.ERROR_STOP)
+				if(axis.GetAxisState() == (int) CAxisObject.AxisState.ERROR_STOP)
 				{
-					TempAxis.ResetError();
+					axis.ResetError();
 				}
 				// This range test relies on the AxisState values from HOMING through
 				// STA_AX_CONTI_V being exactly the moving states. Reordering that enum would
 				// change which axes get stopped here.
-				if(TempAxis.GetAxisState() >= (int) CAxisObject.AxisState.HOMING && TempAxis.GetAxisState() <= (int) CAxisObject.AxisState.STA_AX_CONTI_V)
+				if(axis.GetAxisState() >= (int) CAxisObject.AxisState.HOMING && axis.GetAxisState() <= (int) CAxisObject.AxisState.STA_AX_CONTI_V)
 				{
-					TempAxis.Stop();
+					axis.Stop();
 				}
             }
             PositionTimer.Enabled = false;
             // An axis that failed to open reads all zeros, so it is not saved over the files.
             if (CmyAxis[0].m_bAxisInit)
                 SaveConfigFile();
-            foreach (CAxisObject TempAxis in CmyAxis)
+            foreach (CAxisObject axis in CmyAxis)
             {
-                TempAxis.AxisClose();
+                axis.AxisClose();
             }
             CmyDeviceObject.DeviceClose();
             CMasDeviceObject.MasOpera_StopRing(RingNumber);
@@ -1292,13 +1292,13 @@ namespace BRILATIA221X
 				SaveFromInfo(FormConfig);
 				SaveDevInfo(MotDevConfig);
 				
-				string str = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName) + Path.DirectorySeparatorChar;
+				string strDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName) + Path.DirectorySeparatorChar;
 				// Both files sit next to this plug-in DLL and are named after the device number in
 				// hex. For device 0x12 they are "F12.dat" for the form values and "12.dat" for the
 				// device configuration. GetConfigFile builds the same names, so the two methods
 				// must change together.
-				string FormConfigFilePath = str + "F" + String.Format("{0:X}", CmyDeviceObject.m_DeviceNumber) + ".dat";
-				string DevConfigFilePath = str + String.Format("{0:X}", CmyDeviceObject.m_DeviceNumber) + ".dat";
+				string FormConfigFilePath = strDir + "F" + String.Format("{0:X}", CmyDeviceObject.m_DeviceNumber) + ".dat";
+				string DevConfigFilePath = strDir + String.Format("{0:X}", CmyDeviceObject.m_DeviceNumber) + ".dat";
 					
 				bool Success = MotDevConfig.WriteToBinaryFile(DevConfigFilePath);
 				if (!FormConfig.WriteToBinaryFile(FormConfigFilePath) || !Success)
@@ -1314,13 +1314,13 @@ namespace BRILATIA221X
 		{
 			try
 			{
-				string str = Path.GetDirectoryName( Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName) + Path.DirectorySeparatorChar;
-				string strFormConfig = str + "F" + String.Format("{0:X}", CmyDeviceObject.m_DeviceNumber) + ".dat";
-				string strXmpConfig = str + String.Format("{0:X}", CmyDeviceObject.m_DeviceNumber) + ".dat";
+				string strDir = Path.GetDirectoryName( Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName) + Path.DirectorySeparatorChar;
+				string strFormConfig = strDir + "F" + String.Format("{0:X}", CmyDeviceObject.m_DeviceNumber) + ".dat";
+				string strDevConfig = strDir + String.Format("{0:X}", CmyDeviceObject.m_DeviceNumber) + ".dat";
 																
 	 			// Saved settings are applied only when both files exist. When either file is
 	 			// missing, the axis keeps its current values.
-	 			if (!File.Exists(strFormConfig) || !File.Exists(strXmpConfig))
+	 			if (!File.Exists(strFormConfig) || !File.Exists(strDevConfig))
 				{
 					return;
 				}				
@@ -1329,7 +1329,7 @@ namespace BRILATIA221X
 	 			
 	 			MOT_DEV_CONFIG MotDevConfig = new MOT_DEV_CONFIG();
 	 			// A file that can't be read applies nothing.
-	 			if (!MotDevConfig.ReadFromBinaryFile(strXmpConfig) || !Success)
+	 			if (!MotDevConfig.ReadFromBinaryFile(strDevConfig) || !Success)
 	 			{
 	 				System.Windows.Forms.MessageBox.Show("Failed to load setting.", "BRILATIA2210", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
 	 				return;
