@@ -27,13 +27,13 @@ namespace BRILATIA275X
         {
             string[] DevicePath = null;	
 
-            string backslash = "\\";
-            char[] seps = backslash.ToCharArray();  
+            string sepStr = "\\";
+            char[] seps = sepStr.ToCharArray();  
             DevicePath = DeviceFullPath.Split( seps ); 
 
 
             string MasterPath = DevicePath[1];
-            string SlavePath = DevicePath[2];
+            string RingPath = DevicePath[2];
             string PortPatth = DevicePath[3];
 
             string[] Masterdevice = null;
@@ -57,8 +57,8 @@ namespace BRILATIA275X
                     break;
                 case "3202":
                     MasterBoardNumber = "24";
-                    backslash = "B)";
-                    seps = backslash.ToCharArray(); 
+                    sepStr = "B)";
+                    seps = sepStr.ToCharArray(); 
         
                     // Split treats each character of "B)" as a separator, so element 1 is the text
                     // after the first 'B' or ')'.
@@ -67,8 +67,8 @@ namespace BRILATIA275X
                     break;
                 case "5202":
                     MasterBoardNumber = "00";
-                    backslash = "S)";
-                    seps = backslash.ToCharArray(); 
+                    sepStr = "S)";
+                    seps = sepStr.ToCharArray(); 
                     Masterdevice = MasterPath.Split( seps ); 
                     HubNumber =  Masterdevice[1].PadLeft(3 ,'0' );
                     break;
@@ -77,13 +77,13 @@ namespace BRILATIA275X
             
 
             #region ParseSlvDeviceNumber
-            backslash = "()";
-            seps = backslash.ToCharArray();
-            Mydevice = SlavePath.Split( seps ); 
-            string SlavenNumber = Mydevice[1];
+            sepStr = "()";
+            seps = sepStr.ToCharArray();
+            Mydevice = RingPath.Split( seps ); 
+            string RingNumber = Mydevice[1];
             
-            backslash = "()";
-            seps = backslash.ToCharArray();  
+            sepStr = "()";
+            seps = sepStr.ToCharArray();  
             Mydevice = PortPatth.Split( seps ); 
             string str_PortNumber = Mydevice[1];
             UInt32 i_PortNumber = Convert.ToUInt32(str_PortNumber);
@@ -95,14 +95,13 @@ namespace BRILATIA275X
             #endregion
 
 
-            m_RingNumber            = Convert.ToUInt16(SlavenNumber);
+            m_RingNumber            = Convert.ToUInt16(RingNumber);
             // Digits are read as hex: "23" + "000" + "f00" gives 0x23000F00.
             m_MasDeviceNumber       = UInt32.Parse( MasterBoardNumber + HubNumber + "f00",System.Globalization.NumberStyles.HexNumber);
-            m_SlvDeviceNumber       = UInt32.Parse(MasterBoardNumber + HubNumber + SlavenNumber + str_PortNumber,System.Globalization.NumberStyles.HexNumber);
+            m_SlvDeviceNumber       = UInt32.Parse(MasterBoardNumber + HubNumber + RingNumber + str_PortNumber,System.Globalization.NumberStyles.HexNumber);
             
             // The identifiers are the real output; the node collection returned is always empty.
-            TreeView TreeNodeList = new TreeView();
-            return TreeNodeList.Nodes;
+            return new TreeView().Nodes;
             
         }
     }
