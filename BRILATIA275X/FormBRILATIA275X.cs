@@ -660,9 +660,9 @@ namespace BRILATIA275X
 			ushort port = 0;
 			ushort bit = 0;
             ushort comstatus = CMasDeviceObject.MasOpera_GetComStatus(RingNumber);
-            // Only status 1 counts as connected. Once polling is disabled here, nothing in this
-            // form re-enables it.
-            if(comstatus != 1)
+            // Only status 1, SYNC_STA, counts as connected. Once polling is disabled here,
+            // nothing in this form re-enables it.
+            if(comstatus != (ushort)CDeviceObject.ComStatus.SYNC_STA)
 			{
 				CommStatusBar.Text = "Slave error or Disconnected";
 				DiTimer.Enabled = false;
@@ -706,7 +706,7 @@ namespace BRILATIA275X
 		{
 			byte val = 0;
             ushort comstatus = CMasDeviceObject.MasOpera_GetComStatus(RingNumber);
-            if(comstatus != 1)
+            if(comstatus != (ushort)CDeviceObject.ComStatus.SYNC_STA)
 			{
 				CommStatusBar.Text = "Slave error or Disconnected";
 				DiTimer.Enabled = false;
