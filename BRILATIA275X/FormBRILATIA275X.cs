@@ -673,7 +673,7 @@ namespace BRILATIA275X
 				{
 					if (((PictureBox)LedArray[i, j]).Equals(sender))
 					{
-						port = (ushort)(i); 
+						port = i; 
 						bit = j;
 						break;
 					}
