@@ -171,7 +171,7 @@ namespace AdvRefFunc
         {
             int i;
             uint hKey = 0;
-            int retVal = 0;
+            int index = 0;
             int iNameSize = 100;
             System.Text.StringBuilder szName = new System.Text.StringBuilder(iNameSize);
             int iClassNameSize = 100;
@@ -188,20 +188,20 @@ namespace AdvRefFunc
             {
                 if (CoreDll.RegOpenKeyEx(rootKey, keyName, 0, 0, ref hKey) == 0)
                 {
-                    retVal = 0;
+                    index = 0;
                     for (i = 0; i < 255; i++)
                     {
                         // The call overwrites iNameSize with the name length, so it is reset to
                         // the buffer size before each call.
                         iNameSize = 100;
-                        int retValue = CoreDll.RegEnumKeyEx(hKey, retVal, szName, ref iNameSize, 0, szClassName, ref iClassNameSize, ref time);
+                        int retValue = CoreDll.RegEnumKeyEx(hKey, index, szName, ref iNameSize, 0, szClassName, ref iClassNameSize, ref time);
                         // ERROR_MORE_DATA is accepted along with success. Any other code,
                         // including the end of the list, stops the loop.
                         if( (retValue == CoreDll.ERROR_SUCCESS || retValue == CoreDll.ERROR_MORE_DATA) == false)
                             break;
                         // read in next name
                         vals[i] = szName.ToString(0, iNameSize);
-                        retVal = retVal + 1;
+                        index = index + 1;
                     }
                 }
 
