@@ -224,9 +224,7 @@ namespace AdvRefFunc
         {
 
             // Returns the native error code, 0 on success.
-            int result = CoreDll.RegDeleteKey(rootKey, lpSubKey);
-
-            return result;
+            return CoreDll.RegDeleteKey(rootKey, lpSubKey);
         }
 
         /// <summary>
