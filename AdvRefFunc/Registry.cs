@@ -18,7 +18,7 @@ namespace AdvRefFunc
         }
 
         /// <summary>
-        ///   GetKeyValue - 获得指定项名的值，返回字符串
+        ///   GetString - 获得指定项名的值，返回字符串
         ///   rootKey - 注册表根键名
         ///   keyName - 待访问的子键名(完整的路径)
         ///   valueName - 值名
@@ -41,7 +41,7 @@ namespace AdvRefFunc
         }
 
         /// <summary>
-        ///   SetKeyValue - 设置指定项名的值，参数都是字符串
+        ///   SetString - 设置指定项名的值，参数都是字符串
         ///   rootKey - 注册表根键名
         ///   keyName - 待访问的子键名(完整的路径)
         ///   valueName - 值名
@@ -55,7 +55,7 @@ namespace AdvRefFunc
         }
         
         /// <summary>
-        ///   GetValueInt - 获得指定项名的值，返回int
+        ///   GetInt - 获得指定项名的值，返回int
         ///   rootKey - 注册表根键名
         ///   keyName - 待访问的子键名(完整的路径)
         ///   valueName - 值名
@@ -77,7 +77,7 @@ namespace AdvRefFunc
         }
         
         /// <summary>
-        ///    SetValueInt - 设置指定项名的值，其中待设置数据为整数
+        ///    SetInt - 设置指定项名的值，其中待设置数据为整数
         ///    rootKey - 注册表根键名
         ///    keyName - 待访问的子键名(完整的路径)
         ///    valueName - 值名
