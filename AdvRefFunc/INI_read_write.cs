@@ -54,44 +54,44 @@ namespace AdvRefFunc
 			// The last line counts as ended even without its line break.
 			if   (!strIni.EndsWith("\r\n"))   strIni   +=   "\r\n";   
 
-			int   K   =   strIni.IndexOf("["   +   strSection   +   "]");   
-			if(K   ==   -1   )   
+			int   sectionStart   =   strIni.IndexOf("["   +   strSection   +   "]");   
+			if(sectionStart   ==   -1   )   
 			{   
 				SR.Close();   
 				return   false;   
 			}   
 
-			int   M,   Z,   T;   
-			// Skips the header and its line break. For section "AB" found at K=0, "[AB]\r\n" is 6
-			// chars, so pos = 0+4+2 = 6.
-			int   pos=K+   4   +   strSection.Length;   
-			M   =   strIni.IndexOf(strEntry   +   "=",   pos);   
+			int   entryStart,   nextSection,   lineEnd;   
+			// Skips the header and its line break. For section "AB" found at sectionStart=0,
+			// "[AB]\r\n" is 6 chars, so pos = 0+4+2 = 6.
+			int   pos=sectionStart+   4   +   strSection.Length;   
+			entryStart   =   strIni.IndexOf(strEntry   +   "=",   pos);   
 			// Only a match at the start of a line is the entry; "DllName=" is no match for "Name".
-			while   (M   >   0   &&   strIni[M   -   1]   !=   '\n')   M   =   strIni.IndexOf(strEntry   +   "=",   M   +   1);   
-			Z   =   strIni.IndexOf("[",   pos);   
+			while   (entryStart   >   0   &&   strIni[entryStart   -   1]   !=   '\n')   entryStart   =   strIni.IndexOf(strEntry   +   "=",   entryStart   +   1);   
+			nextSection   =   strIni.IndexOf("[",   pos);   
 			// A match beyond the next '[' belongs to a later section, so the entry counts as
 			// absent here.
-			if(Z   !=   -1   &&   M   >   Z   )   
+			if(nextSection   !=   -1   &&   entryStart   >   nextSection   )   
 			{   
 				SR.Close();   
 				return   false;   
 			}   
-			if   (M   ==   -1   )   
+			if   (entryStart   ==   -1   )   
 			{   
 				SR.Close();   
 				return   false;   
 			}   
-			T   =   strIni.IndexOf("\r\n",   M   +   1);   
-			if   (T   ==   -1   )   
+			lineEnd   =   strIni.IndexOf("\r\n",   entryStart   +   1);   
+			if   (lineEnd   ==   -1   )   
 			{   
 				SR.Close();   
 				return   false;   
 			}   
-			// The value starts just past '=' and runs up to the CRLF at T. For entry "Speed" at
-			// M=10, pos = 10+1+5 = 16.
-			pos=M+   1   +   strEntry.Length;   
+			// The value starts just past '=' and runs up to the CRLF at lineEnd. For entry "Speed" at
+			// entryStart=10, pos = 10+1+5 = 16.
+			pos=entryStart+   1   +   strEntry.Length;   
 			SR.Close();   
-			strEntryValue   =   strIni.Substring(pos,   T   -   pos);   
+			strEntryValue   =   strIni.Substring(pos,   lineEnd   -   pos);   
 			return   true;   
 
 		}   
@@ -113,7 +113,7 @@ namespace AdvRefFunc
 			if(		(strIniPath==   ""   )		|| (strSection       ==   ""   )		|| (strEntry         ==   ""	 ))   
 				return   false;   
 
-			int   K   ,M,   Z,   T;   
+			int   sectionStart   ,entryStart,   nextSection,   lineEnd;   
 
 			try     
 			{   
@@ -169,8 +169,8 @@ namespace AdvRefFunc
 			// The last line counts as ended even without its line break, so an entry or header
 			// there is found whole.
 			if   (!strIni.EndsWith("\r\n"))   strIni   +=   "\r\n";   
-			K   =   strIni.IndexOf("["   +   strSection   +   "]");   
-			if(K   ==   -1   )   
+			sectionStart   =   strIni.IndexOf("["   +   strSection   +   "]");   
+			if(sectionStart   ==   -1   )   
 			{   
 				// A missing section is added at the very start of the file.
 				strIni   =   strIni.Insert(0,   "["   +   strSection   +   "]\r\n"+strEntry+"="+strValue+"\r\n");   
@@ -179,11 +179,11 @@ namespace AdvRefFunc
 				return   true;;   
 			}   
 
-			int   pos=K+   4   +   strSection.Length;   
-			M   =   strIni.IndexOf   (strEntry   +   "=",   pos);   
-			while   (M   >   0   &&   strIni[M   -   1]   !=   '\n')   M   =   strIni.IndexOf(strEntry   +   "=",   M   +   1);   
-			Z   =   strIni.IndexOf("[",   pos);   
-			if   (   (   M   ==   -1   )   ||( (Z   !=   -1   )&&(M   >   Z)))   
+			int   pos=sectionStart+   4   +   strSection.Length;   
+			entryStart   =   strIni.IndexOf   (strEntry   +   "=",   pos);   
+			while   (entryStart   >   0   &&   strIni[entryStart   -   1]   !=   '\n')   entryStart   =   strIni.IndexOf(strEntry   +   "=",   entryStart   +   1);   
+			nextSection   =   strIni.IndexOf("[",   pos);   
+			if   (   (   entryStart   ==   -1   )   ||( (nextSection   !=   -1   )&&(entryStart   >   nextSection)))   
 			{   
 				// An entry absent from the section is inserted directly after the header line,
 				// using the same header length the reader assumes.
@@ -192,8 +192,8 @@ namespace AdvRefFunc
 				SW.Close();   
 				return   true;   
 			}   
-			T           =   strIni.IndexOf("\r\n",   M   +   1)   ;   
-			if(T   ==   -1   )   
+			lineEnd           =   strIni.IndexOf("\r\n",   entryStart   +   1)   ;   
+			if(lineEnd   ==   -1   )   
 			{   
 				SW.Close();   
 				return   false;   
@@ -201,8 +201,8 @@ namespace AdvRefFunc
 
 			// Only the old text between '=' and the CRLF is replaced; the rest of the file keeps
 			// its content.
-			pos=M+   1   +   strEntry.Length;   
-			strIni   =   strIni.Remove(   pos,   (T   -   pos));   
+			pos=entryStart+   1   +   strEntry.Length;   
+			strIni   =   strIni.Remove(   pos,   (lineEnd   -   pos));   
 			strIni   =   strIni.Insert   (   pos,   strValue);   
 			SW.Write(strIni);   
 			SW.Close();   
