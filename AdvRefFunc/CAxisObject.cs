@@ -497,16 +497,15 @@ namespace AdvRefFunc
         /// <summary>
         /// 绝对点位运动
         /// </summary>
-        /// <param name="distance">绝对运动量</param>
-        public void AbsolutionMove(double distance)
+        /// <param name="position">绝对运动量</param>
+        public void AbsolutionMove(double position)
         {
             if (!m_bAxisInit)
             {
                 MessageBox.Show("Axis doesn't be initialed", "Advantech Motion", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                 return;
             }
-            // Despite the parameter name, this is a target position, not a distance.
-            uint dRet = Motion.mAcm_AxMoveAbs(m_AxisHandle, ref distance);
+            uint dRet = Motion.mAcm_AxMoveAbs(m_AxisHandle, ref position);
             if (!ADM_SUCCESS(dRet))
             {
                 return;
