@@ -216,9 +216,6 @@ namespace AdvRefFunc
         /// </summary>
         public bool AxisOpen()
         {
-            // These sizes are never used below; each property accessor computes its own length.
-            int UintLength = Marshal.SizeOf(typeof(uint));
-            int DblLength = Marshal.SizeOf(typeof(double));
             //父设备必须已初始化
             if (!m_bParentsDeviceInit)
             {
