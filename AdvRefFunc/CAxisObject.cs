@@ -984,8 +984,7 @@ namespace AdvRefFunc
         {
             get
             {
-                uint retHomeMode = m_homeMode;
-                return retHomeMode;
+                return m_homeMode;
             }
             set
             {
