@@ -679,12 +679,12 @@ namespace AdvRefFunc
                 // ReadBytes stops at end of file, so the new buffer holds the file's bytes, up to
                 // Data.Length of them; a shorter file is no configuration and leaves this one as it
                 // was.
-                byte[] dt = reader.ReadBytes(this.Data.Length);
+                byte[] fileBytes = reader.ReadBytes(this.Data.Length);
                 reader.Close();
                 reader = null;
-                if (dt.Length != this.Data.Length)
+                if (fileBytes.Length != this.Data.Length)
                     return false;
-                this.data = dt;
+                this.data = fileBytes;
                 // The new array starts at this configuration's first byte, so the offset into it
                 // is reset to 0.
                 this.baseOffset = 0;
