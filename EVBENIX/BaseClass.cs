@@ -77,14 +77,14 @@ namespace EVBENIX
                // Split treats each character as a separator, so this splits on either 'B' or ')',
                // not on the pair.
                STokens = DeviceName.Split(CBreak);
-               SlaveDevNum = ((string)STokens[1]).PadLeft(3,'0');
+               SlaveDevNum = STokens[1].PadLeft(3,'0');
                break;
             case "5202":		//R3_5202S 
                MasterDevNum = "00";
                SBreak = "S)";
                CBreak = SBreak.ToCharArray();
                STokens = DeviceName.Split(CBreak);
-               SlaveDevNum = ((string)STokens[1]).PadLeft(3,'0');
+               SlaveDevNum = STokens[1].PadLeft(3,'0');
                break;
                
          }
