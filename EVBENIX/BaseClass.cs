@@ -58,13 +58,13 @@ namespace EVBENIX
          RingNumber = STokens[2];
          DeviceNumber = STokens[3];
 
-         int DeviceType = DeviceName.IndexOf("(");
+         int ParenIndex = DeviceName.IndexOf("(");
          // The model number is the four characters just before the first "(". A name with fewer
          // than four characters before it makes Substring throw.
-         string str = DeviceName.Substring(DeviceType-4,4);
+         string ModelNumber = DeviceName.Substring(ParenIndex-4,4);
          STokens = null;
 
-         switch(str)
+         switch(ModelNumber)
          {
             case "2050":		//PCI2050
                MasterDevNum = "23";
