@@ -237,7 +237,7 @@ namespace EVBENIX
             }
             else
             {
-                MaxRate = (double)r_P;
+                MaxRate = r_P;
                 return true;
             }
 
