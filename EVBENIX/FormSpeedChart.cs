@@ -57,7 +57,7 @@ namespace EVBENIX
 		private const int ChartHeigh = 200;
 
 		private bool FlagStart = false;
-		private bool flag = false;
+		private bool CurveReady = false;
 
 		private uint Over0Count;
 		private double [] UpdateList;
@@ -379,9 +379,9 @@ namespace EVBENIX
 			}
 			else
 			{
-				// The curve is drawn only when the timer has set flag, and it is cleared once
+				// The curve is drawn only when the timer has set CurveReady, and it is cleared once
 				// drawn. Any other repaint while running returns without drawing anything.
-				if (flag == false)
+				if (CurveReady == false)
 				{
 					attributes.Dispose();
                     return;
@@ -409,7 +409,7 @@ namespace EVBENIX
 					e.Graphics.DrawLine(p, offSetX+i, (int)(220-UpdateList[i]), offSetX+i+1, (int)(220-UpdateList[i+1]));
 				}
 				textBox1.Text = Over0Count.ToString();
-				flag = false;
+				CurveReady = false;
 				p.Dispose();
 			}				
 			attributes.Dispose();
@@ -418,13 +418,13 @@ namespace EVBENIX
 		private void timerDataUpdate_Tick(object sender, System.EventArgs e)
 		{
 			UpdateCount +=1;
-			if(flag == false)
+			if(CurveReady == false)
 			{
 				// A copy taken while the sampling thread is not shifting, so the paint draws one
 				// whole set of samples.
 				lock (myList)
 					UpdateList = (double[])myList.Clone();
-				flag =true; 
+				CurveReady =true; 
 			}
 
 			// UpdateCount is reset on every pass, so Refresh runs on each tick, every 500 ms.
