@@ -43,7 +43,7 @@ namespace EVBENIX
 		private System.Windows.Forms.ImageList imageList;
 		private System.Windows.Forms.TextBox textBox1;
 
-		private double [] myList = new double[ChartWidth];
+		private double [] SampleList = new double[ChartWidth];
 		private int UpdateCount = 0;
 		private double SpeedRange = (double)10000;
 
@@ -70,7 +70,7 @@ namespace EVBENIX
 			InitializeComponent();
 			//---------------------------------------------------------
 			for(int i=0; i< ChartWidth; i++){
-				myList[i] = 0;
+				SampleList[i] = 0;
 			}
 			//---------------------------------------------------------
 			CSelectedAxis = SelectedAxis;
@@ -422,8 +422,8 @@ namespace EVBENIX
 			{
 				// A copy taken while the sampling thread is not shifting, so the paint draws one
 				// whole set of samples.
-				lock (myList)
-					UpdateList = (double[])myList.Clone();
+				lock (SampleList)
+					UpdateList = (double[])SampleList.Clone();
 				CurveReady =true; 
 			}
 
@@ -444,14 +444,14 @@ namespace EVBENIX
 				// Shifts every sample one slot left so the newest value always lands at the right
 				// edge. 250 samples at about 40 ms each span roughly the 10 s shown on the time
 				// axis.
-				lock (myList)
+				lock (SampleList)
 				{
 					for(int i=0; i<ChartWidth-1; i++)
-						myList[i] = myList[i+1];
+						SampleList[i] = SampleList[i+1];
 
 					// Scales the velocity so SpeedRange maps to the full ChartHeigh. For example,
 					// 5000 with SpeedRange 10000 gives 5000*200/10000 = 100 pixels.
-					myList[ChartWidth-1] = (double)(CSelectedAxis.CmdVelocity*(double)ChartHeigh/SpeedRange);
+					SampleList[ChartWidth-1] = (double)(CSelectedAxis.CmdVelocity*(double)ChartHeigh/SpeedRange);
 				}
 				Thread.Sleep(40);
 			}
