@@ -451,7 +451,7 @@ namespace EVBENIX
 
 					// Scales the velocity so SpeedRange maps to the full ChartHeigh. For example,
 					// 5000 with SpeedRange 10000 gives 5000*200/10000 = 100 pixels.
-					SampleList[ChartWidth-1] = (double)(CSelectedAxis.CmdVelocity*(double)ChartHeigh/SpeedRange);
+					SampleList[ChartWidth-1] = CSelectedAxis.CmdVelocity*(double)ChartHeigh/SpeedRange;
 				}
 				Thread.Sleep(40);
 			}
