@@ -2353,8 +2353,7 @@ namespace EVBENIX
 					txbCmdVelocity.Text = Convert.ToString(CmyAxis[SelectedAxis].CmdVelocity);
 				
 					//Motion status
-					uint MotionState = new uint();
-					MotionState = CmyAxis[SelectedAxis].GetAxisState();
+					uint MotionState = CmyAxis[SelectedAxis].GetAxisState();
 					switch (MotionState)
 					{
 						case (uint)AxisState.STA_AX_DISABLE:
@@ -2384,8 +2383,7 @@ namespace EVBENIX
 					}
 
 					//LED Indicator from MotionIO
-					uint MotionIOValue = new uint();
-					MotionIOValue = CmyAxis[SelectedAxis].MotionIOStatus();
+					uint MotionIOValue = CmyAxis[SelectedAxis].MotionIOStatus();
 					int[] MotionStatus=new int[1];
 					MotionStatus[0]=(int)MotionIOValue;
 					// BitArray built from an int puts the least significant bit at index 0. A
@@ -2436,8 +2434,7 @@ namespace EVBENIX
 					txbFeedBackAxis3.Text = Convert.ToString(CmyAxis[3].FeedbackCounter);
 				
 					//Motion status
-					uint MotionState = new uint();
-					MotionState = CmyGroup.GroupState();
+					uint MotionState = CmyGroup.GroupState();
 					switch (MotionState)
 					{
 						case (uint)AxisState.STA_AX_DISABLE:
