@@ -2409,7 +2409,7 @@ namespace EVBENIX
 					StaAxisState.Text = CmyAxis[SelectedAxis].MotionStatus();
 					//Error information
 					txbAxLastErrCde.Text = Convert.ToString((long)CmyAxis[SelectedAxis].GetAxLastErrorCode(), 16);
-					txbAxLastErrMsg.Text = ((ErrorCode)((int)CmyAxis[SelectedAxis].GetAxLastErrorCode())).ToString();
+					txbAxLastErrMsg.Text = ((ErrorCode)CmyAxis[SelectedAxis].GetAxLastErrorCode()).ToString();
 				}
 			}
 			//Multi-Axes Operation
@@ -2470,7 +2470,7 @@ namespace EVBENIX
 						{
 							txbErrAxis.Text = ((AxID)i).ToString();
 							txbGpLastErrCde.Text = Convert.ToString((long)AxisErrCde, 16);
-							txbGpLastErrMsg.Text = ((ErrorCode)((int)AxisErrCde)).ToString();
+							txbGpLastErrMsg.Text = ((ErrorCode)AxisErrCde).ToString();
 							break;
 						}
 					}
