@@ -2969,19 +2969,19 @@ namespace EVBENIX
 			{ 
 				// Four line-end doubles: index 0 at byte 42 and index 3 at byte 66 (42 + 3 × 8),
 				// ending at byte 73. An index of 4 would overlap the arc centers.
-				return new Gp_Line_EndArray(base.Data, (int)(baseOffset+42+(index*8)));
+				return new Gp_Line_EndArray(base.Data, baseOffset+42+(index*8));
 			}
  
 			public Gp_CenterArray GpCenterArray(int index)
 			{ 
 				// Two center doubles at bytes 74 and 82.
-				return new Gp_CenterArray(base.Data, (int)(baseOffset+74+(index*8)));
+				return new Gp_CenterArray(base.Data, baseOffset+74+(index*8));
 			}
 
 			public Gp_EndArray GpEndArray(int index)
 			{ 
 				// Two end doubles at bytes 90 and 98. They end where MovementMode begins at 106.
-				return new Gp_EndArray(base.Data, (int)(baseOffset+90+(index*8)));
+				return new Gp_EndArray(base.Data, baseOffset+90+(index*8));
 			}
  
 			public Int16 MovementMode
