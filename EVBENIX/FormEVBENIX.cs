@@ -3504,9 +3504,8 @@ namespace EVBENIX
 					return;											//User canceled
 				}
 				uint errCode = 0;
-				string strTempFileName=LoadPathDataDialog.FileName;
 				//The motion command can be call the command like following
-				CmyGroup.PathMove(strTempFileName, ref errCode);	
+				CmyGroup.PathMove(LoadPathDataDialog.FileName, ref errCode);	
 			}
 		}
 		#endregion
