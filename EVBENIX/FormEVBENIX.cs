@@ -2085,9 +2085,9 @@ namespace EVBENIX
 			CmyAxis[1] = new CAxisObject(CmyDeviceObject, (ushort)1);
 			CmyAxis[2] = new CAxisObject(CmyDeviceObject, (ushort)2);
 			CmyAxis[3] = new CAxisObject(CmyDeviceObject, (ushort)3);
-			foreach (CAxisObject obj in CmyAxis)
+			foreach (CAxisObject axis in CmyAxis)
 			{
-				if (obj.AxisOpen() != true)
+				if (axis.AxisOpen() != true)
 				{
 					MessageBox.Show("Axis can't be initialed","EVBENIX",MessageBoxButtons.OK,MessageBoxIcon.Asterisk,MessageBoxDefaultButton.Button1);
 					this.BeginInvoke(new MethodInvoker(this.Close));		//Exit this program
@@ -2521,10 +2521,10 @@ namespace EVBENIX
 			// saved, and only what Load opened is closed.
 			if ((CmyGroup == null) || (CmyAxis[0] == null))
 			{
-				foreach (CAxisObject obj in CmyAxis)
+				foreach (CAxisObject axis in CmyAxis)
 				{
-					if ((obj != null) && obj.m_bAxisInit)
-						obj.AxisClose();
+					if ((axis != null) && axis.m_bAxisInit)
+						axis.AxisClose();
 				}
 				if ((CmyDeviceObject != null) && CmyDeviceObject.m_bDeviceInit)
 					CmyDeviceObject.DeviceClose();
@@ -2549,19 +2549,19 @@ namespace EVBENIX
 					CmyGroup.GroupStop();
 				}
 			}
-			foreach (CAxisObject obj in CmyAxis)
+			foreach (CAxisObject axis in CmyAxis)
 			{
 				// An error stop is cleared before the stop check, because the state is read again
 				// after the reset.
-				if (obj.GetAxisState() == (uint)AxisState.STA_AX_ERROR_STOP)
+				if (axis.GetAxisState() == (uint)AxisState.STA_AX_ERROR_STOP)
 				{
-					obj.ResetError();
+					axis.ResetError();
 				}
 				// This stops every axis whose state value lies numerically between STA_AX_HOMING
 				// and STA_AX_CSTA inclusive.
-				if ((obj.GetAxisState() >= (uint)AxisState.STA_AX_HOMING )&&(obj.GetAxisState() <= (uint)AxisState.STA_AX_CSTA))
+				if ((axis.GetAxisState() >= (uint)AxisState.STA_AX_HOMING )&&(axis.GetAxisState() <= (uint)AxisState.STA_AX_CSTA))
 				{
-					obj.Stop();
+					axis.Stop();
 				}
 			}
 			// The timer is turned off before the handles are closed below, so no later tick reads
@@ -2575,9 +2575,9 @@ namespace EVBENIX
 			CmyGroup.GroupClose();
 			// Closing goes from the inside out: group, then axes, then the slave device, then the
 			// ring, then the master device.
-			foreach (CAxisObject obj in CmyAxis)
+			foreach (CAxisObject axis in CmyAxis)
 			{
-				obj.AxisClose();
+				axis.AxisClose();
 			}
 			CmyDeviceObject.DeviceClose();
 			// The ring is stopped only after the slave device handle is closed.
