@@ -3099,12 +3099,12 @@ namespace EVBENIX
 					System.IO.BinaryReader br = new System.IO.BinaryReader(objBinFileReader);
 					// ReadBytes returns fewer bytes than asked when the file is shorter; such a
 					// file is no record and leaves this one as it was.
-					byte[] tmpRead = br.ReadBytes(this.Data.Length);
+					byte[] fileData = br.ReadBytes(this.Data.Length);
 					br.Close();
 					br = null;
-					if (tmpRead.Length != this.Data.Length)
+					if (fileData.Length != this.Data.Length)
 						return false;
-					this.data = tmpRead;
+					this.data = fileData;
 					// The buffer now belongs to this object alone, so the offset is reset to the
 					// start of the file image.
 					this.baseOffset = 0;
