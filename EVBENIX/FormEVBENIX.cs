@@ -2340,8 +2340,8 @@ namespace EVBENIX
 			{ 
 				// Any value other than 1 stops the timer. Nothing in this form enables it again,
 				// so the positions freeze until restart.
-				UInt16 iRet=CMasDeviceObject.MasOpera_GetComStatus(RingNumber);
-				if ( iRet != 1 )
+				UInt16 ComStatus=CMasDeviceObject.MasOpera_GetComStatus(RingNumber);
+				if ( ComStatus != 1 )
 				{
 					StaAxisState.Text = "Slave error or Disconnected";					
 					this.PositionTimer.Enabled = false;	
@@ -2415,8 +2415,8 @@ namespace EVBENIX
 			//Multi-Axes Operation
 			else if ( tabMainControl.SelectedIndex == 1)											
 			{ 
-				UInt16 iRet=CMasDeviceObject.MasOpera_GetComStatus(RingNumber);
-				if ( iRet != 1 )
+				UInt16 ComStatus=CMasDeviceObject.MasOpera_GetComStatus(RingNumber);
+				if ( ComStatus != 1 )
 				{
 					StaGpState.Text = "Slave error or Disconnected";
 					this.PositionTimer.Enabled = false;	
