@@ -2141,13 +2141,13 @@ namespace EVBENIX
 			//Move mode: 0 = P to P, 1 = Continue, 2 = Homing
 			switch (MyAxis.m_moveMode)
 			{
-				case 0:
+				case (short)CAxisObject.MovingMode.PTP:
 					rdoPtoPMove.Checked = true;
 					break;
-				case 1:
+				case (short)CAxisObject.MovingMode.CONTINUE:
 					rdoContinueMove.Checked = true;
 					break;
-				case 2:
+				case (short)CAxisObject.MovingMode.HOMING:
 					rdoHoming.Checked = true;
 					break;
 				default:
@@ -2223,15 +2223,15 @@ namespace EVBENIX
 				// checked, the mode is left unchanged.
 				if (rdoPtoPMove.Checked)
 				{
-					CmyAxis[SelectedAxis].m_moveMode = 0;
+					CmyAxis[SelectedAxis].m_moveMode = (short)CAxisObject.MovingMode.PTP;
 				}
 				else if (rdoContinueMove.Checked)
 				{
-					CmyAxis[SelectedAxis].m_moveMode = 1;
+					CmyAxis[SelectedAxis].m_moveMode = (short)CAxisObject.MovingMode.CONTINUE;
 				}
 				else if (rdoHoming.Checked)
 				{
-					CmyAxis[SelectedAxis].m_moveMode = 2;
+					CmyAxis[SelectedAxis].m_moveMode = (short)CAxisObject.MovingMode.HOMING;
 				}
 			}
 			catch (Exception)
