@@ -2295,11 +2295,11 @@ namespace EVBENIX
 				{
 					// Direction code 1 is negative and 0 is positive, for both continuous moves
 					// and homing.
-					CmyAxis[SelectedAxis].ContinueMove(1);
+					CmyAxis[SelectedAxis].ContinueMove((ushort)CAxisObject.MovingDirection.NEG);
 				}
 				else if (rdoHoming.Checked == true)
 				{
-					CmyAxis[SelectedAxis].HomeStart(1);
+					CmyAxis[SelectedAxis].HomeStart((ushort)CAxisObject.MovingDirection.NEG);
 				}	
 			}
 		}
@@ -2323,11 +2323,11 @@ namespace EVBENIX
 				}
 				else if (rdoContinueMove.Checked == true)
 				{
-					CmyAxis[SelectedAxis].ContinueMove(0);
+					CmyAxis[SelectedAxis].ContinueMove((ushort)CAxisObject.MovingDirection.POS);
 				}
 				else if (rdoHoming.Checked == true)
 				{
-					CmyAxis[SelectedAxis].HomeStart(0);
+					CmyAxis[SelectedAxis].HomeStart((ushort)CAxisObject.MovingDirection.POS);
 				}
 			}	
 		}
