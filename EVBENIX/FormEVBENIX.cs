@@ -2341,7 +2341,7 @@ namespace EVBENIX
 				// Any value other than 1 stops the timer. Nothing in this form enables it again,
 				// so the positions freeze until restart.
 				UInt16 ComStatus=CMasDeviceObject.MasOpera_GetComStatus(RingNumber);
-				if ( ComStatus != 1 )
+				if ( ComStatus != (ushort)CDeviceObject.ComStatus.SYNC_STA )
 				{
 					StaAxisState.Text = "Slave error or Disconnected";					
 					this.PositionTimer.Enabled = false;	
@@ -2416,7 +2416,7 @@ namespace EVBENIX
 			else if ( tabMainControl.SelectedIndex == 1)											
 			{ 
 				UInt16 ComStatus=CMasDeviceObject.MasOpera_GetComStatus(RingNumber);
-				if ( ComStatus != 1 )
+				if ( ComStatus != (ushort)CDeviceObject.ComStatus.SYNC_STA )
 				{
 					StaGpState.Text = "Slave error or Disconnected";
 					this.PositionTimer.Enabled = false;	
