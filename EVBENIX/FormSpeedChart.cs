@@ -45,7 +45,7 @@ namespace EVBENIX
 
 		private double [] SampleList = new double[ChartWidth];
 		private int UpdateCount = 0;
-		private double SpeedRange = (double)10000;
+		private double SpeedRange = 10000;
 
 		private System.Threading.Thread UserThread;
 
