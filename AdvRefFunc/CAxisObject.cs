@@ -181,7 +181,7 @@ namespace AdvRefFunc
             //相对移动量
             m_Ptpdistance = 1000;
             //移动模式
-            m_moveMode = 1;
+            m_moveMode = (short)MovingMode.CONTINUE;
             m_ErcEnableMode = 0;
             m_ErcLogic = 0;
             m_ErcOnTime = 0;
