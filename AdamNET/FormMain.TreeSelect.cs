@@ -17,7 +17,7 @@ namespace AdamNET
         private void LoadFormDll4k(TreeNode e, int port, int iAddr, bool bIsModbus)
         {
             string sModuleName;
-            string sTempDir;
+            string sAppDir;
             string sAssemblyName;
             string sAssemblyPath;
             string sFormName;
@@ -26,11 +26,11 @@ namespace AdamNET
             // Text before the first "(" is the model name, e.g. "ABC(1)" gives "ABC". Without a
             // "(", IndexOf returns -1 and Substring throws before the try block is reached.
             sModuleName = e.Text.Substring(0, e.Text.IndexOf("("));
-            if (!GetAdamNETAppDir(out sTempDir))
-                sTempDir = @"\HardDisk\Adam.NET Utility";
+            if (!GetAdamNETAppDir(out sAppDir))
+                sAppDir = @"\HardDisk\Adam.NET Utility";
 
             sAssemblyName = "Adam" + sModuleName;
-            sAssemblyPath = (sTempDir + @"\program\plug\" + sAssemblyName + ".dll").Replace('\\', Path.DirectorySeparatorChar);
+            sAssemblyPath = (sAppDir + @"\program\plug\" + sAssemblyName + ".dll").Replace('\\', Path.DirectorySeparatorChar);
 
             // For "ABC" this builds type "AdamABC.FormAdamABC", or "AdamABC.FormAdamABCModbus" for
             // Modbus.
@@ -49,15 +49,15 @@ namespace AdamNET
                 }
 
                 // load assembly file
-                Assembly abc = Assembly.LoadFrom(sAssemblyPath);
+                Assembly plugInAssembly = Assembly.LoadFrom(sAssemblyPath);
 
                 // create instance
                 string sModuleFormName = sAssemblyName + "." + sFormName;
 
                 // GetType returns null when the plug-in has no type with this exact name.
                 // CreateInstance then throws, and the catch below reports the failure.
-                Type type = abc.GetType(sModuleFormName);
-                Object obj = Activator.CreateInstance(type);
+                Type type = plugInAssembly.GetType(sModuleFormName);
+                Object plugInForm = Activator.CreateInstance(type);
 
                 // close existing ComPort before create new ComPort object to avoid "access deny" exception
                 if (adamCom != null)
@@ -106,26 +106,26 @@ namespace AdamNET
                 // Every plug-in form must expose all these public properties with matching types.
                 // A missing one leaves prop null and throws into the catch, after adamCom has
                 // already been closed.
-                prop.SetValue(obj, port, null);
+                prop.SetValue(plugInForm, port, null);
                 prop = type.GetProperty("ADDRESS");
-                prop.SetValue(obj, iAddr, null);
+                prop.SetValue(plugInForm, iAddr, null);
                 prop = type.GetProperty("BAUDRATE");
-                prop.SetValue(obj, nBaudrate, null);
+                prop.SetValue(plugInForm, nBaudrate, null);
                 prop = type.GetProperty("PARITY");
-                prop.SetValue(obj, nParity, null);
+                prop.SetValue(plugInForm, nParity, null);
                 prop = type.GetProperty("DATABITS");
-                prop.SetValue(obj, (int)8, null);
+                prop.SetValue(plugInForm, 8, null);
                 prop = type.GetProperty("STOPBITS");
-                prop.SetValue(obj, nStopbits, null);
+                prop.SetValue(plugInForm, nStopbits, null);
                 prop = type.GetProperty("TIMEOUT");
-                prop.SetValue(obj, comSet[port].Timeout, null);
+                prop.SetValue(plugInForm, comSet[port].Timeout, null);
                 prop = type.GetProperty("SCANINTERVAL");
-                prop.SetValue(obj, comSet[port].ScanInterval, null);
+                prop.SetValue(plugInForm, comSet[port].ScanInterval, null);
                 prop = type.GetProperty("SELTREENODE");
-                prop.SetValue(obj, e, null);
+                prop.SetValue(plugInForm, e, null);
 
                 // The cast throws unless the plug-in type derives from Form.
-                ProgForm = (Form)obj;
+                ProgForm = (Form)plugInForm;
 
                 // set panelMain
                 ProgForm.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
