@@ -71,7 +71,7 @@ namespace AdamNET
 						if(adamCom.Configuration(iSelectAddress).GetSlotInfo(out sItemName))
 						{
 							treeView1.BeginUpdate();
-							for(i=0; i<(int)sItemName.Length; i++)
+							for(i=0; i<sItemName.Length; i++)
 							{
 								if(sItemName[i].Length > 0)
 								{
@@ -99,14 +99,14 @@ namespace AdamNET
 
 							// A device reporting exactly 4 slots is treated as Adam5000. Any other
 							// count is treated as Adam5000E.
-							if((int)sItemName.Length == 4)
+							if(sItemName.Length == 4)
 								AdamType = Adam5000Type.Adam5000;
 							else
 								AdamType = Adam5000Type.Adam5000E;
 
 							frmAdam5000 = new FormAdam5000(ref statusBarMain, ref adamCom, 
 								iSelectAddress, AdamType, false, this.Width, this.Height);
-							Form frmTemp = (Form)frmAdam5000;
+							Form frmTemp = frmAdam5000;
 							this.panelMain.ScrollBarEnable(ref frmTemp);
 
 							frmAdam5000.Show();
@@ -170,7 +170,7 @@ namespace AdamNET
 									if(adamCom.Configuration(iSelectAddress).GetSlotInfo(out sItemName))
 									{
 										treeView1.BeginUpdate();
-										for(i=0; i<(int)sItemName.Length; i++)
+										for(i=0; i<sItemName.Length; i++)
 										{
 											if(sItemName[i].Length > 0)
 											{
@@ -190,14 +190,14 @@ namespace AdamNET
 										}
 										treeView1.EndUpdate();
 
-										if((int)sItemName.Length == 4)
+										if(sItemName.Length == 4)
 											AdamType = Adam5000Type.Adam5000;
 										else
 											AdamType = Adam5000Type.Adam5000E;
 
 										frmAdam5000 = new FormAdam5000(ref statusBarMain, ref adamCom, 
 											iSelectAddress, AdamType, false, this.Width, this.Height);
-										Form frmTemp = (Form)frmAdam5000;
+										Form frmTemp = frmAdam5000;
 										this.panelMain.ScrollBarEnable(ref frmTemp);
 
 										frmAdam5000.Show();
@@ -253,7 +253,7 @@ namespace AdamNET
 									if(adamUDP.Configuration().GetSlotInfo(out sItemName))
 									{
 										treeView1.BeginUpdate();
-										for(i=0; i<(int)sItemName.Length; i++)
+										for(i=0; i<sItemName.Length; i++)
 										{
 											if(sItemName[i].Length > 0)
 											{
@@ -294,7 +294,7 @@ namespace AdamNET
 												frmAdamTCPLocal.ReInitialize(ref statusBarMain, ref treeView1, iSelect, 
 													ref adamList_Group, ref adamUDP, m_iTimeout, this.Width, this.Height);
 												frmAdamTCPLocal.Visible = true;
-												Form frmTemp = (Form)frmAdamTCPLocal;
+												Form frmTemp = frmAdamTCPLocal;
 												this.panelMain.ScrollBarEnable(ref frmTemp);
 
 												frmAdamTCPLocal.Show();
@@ -346,7 +346,7 @@ namespace AdamNET
 						if(adamUDP.Configuration().GetSlotInfo(out sItemName))
 						{
 							treeView1.BeginUpdate();
-							for(i=0; i<(int)sItemName.Length; i++)
+							for(i=0; i<sItemName.Length; i++)
 							{
 								if(sItemName[i].Length > 0)
 								{
@@ -371,7 +371,7 @@ namespace AdamNET
 							frmAdamTCPLocal.ReInitialize(ref statusBarMain, ref treeView1, iSelect, 
 								ref adamList, ref adamUDP, m_iTimeout, this.Width, this.Height);
 							frmAdamTCPLocal.Visible = true;
-							Form frmTemp = (Form)frmAdamTCPLocal;
+							Form frmTemp = frmAdamTCPLocal;
 							this.panelMain.ScrollBarEnable(ref frmTemp);
 
 							frmAdamTCPLocal.Show();
@@ -396,7 +396,7 @@ namespace AdamNET
 							frmAdamTCPOther.ReInitialize(ref statusBarMain, ref treeView1, iSelect, 
 								ref adamList, ref adamUDP, m_iTimeout, this.Width, this.Height);
 							frmAdamTCPOther.Visible = true;
-							Form frmTemp = (Form)frmAdamTCPOther;
+							Form frmTemp = frmAdamTCPOther;
 							this.panelMain.ScrollBarEnable(ref frmTemp);
 
 							frmAdamTCPOther.Show();
@@ -417,7 +417,7 @@ namespace AdamNET
 						frmAdamTCPOther.ReInitialize(ref statusBarMain, ref treeView1, iSelect, 
 							ref adamList, ref adamUDP, m_iTimeout, this.Width, this.Height);
 						frmAdamTCPOther.Visible = true;
-						Form frmTemp = (Form)frmAdamTCPOther;
+						Form frmTemp = frmAdamTCPOther;
 						this.panelMain.ScrollBarEnable(ref frmTemp);
 
 						frmAdamTCPOther.Show();
@@ -510,7 +510,7 @@ namespace AdamNET
 
 							// Tree View
 							treeView1.BeginUpdate();
-							for(i=0; i<(int)sItemName.Length; i++)
+							for(i=0; i<sItemName.Length; i++)
 							{
 								if(sItemName[i].Length > 0)
 								{
@@ -543,7 +543,7 @@ namespace AdamNET
 
 							frmAdam5000 = new FormAdam5000(ref statusBarMain, ref adamCom, iSelectAddress, AdamType, true, 
 								this.Width, this.Height);
-							Form frmTemp = (Form)frmAdam5000;
+							Form frmTemp = frmAdam5000;
 							this.panelMain.ScrollBarEnable(ref frmTemp);
 
 							frmAdam5000.Show();
@@ -640,7 +640,7 @@ namespace AdamNET
 
 								// Tree View
 								treeView1.BeginUpdate();
-								for(i=0; i<(int)sItemName.Length; i++)
+								for(i=0; i<sItemName.Length; i++)
 								{
 									if(sItemName[i].Length > 0)
 									{
@@ -670,7 +670,7 @@ namespace AdamNET
 
 								frmAdam5000 = new FormAdam5000(ref statusBarMain, ref adamCom, iSelectAddress, AdamType, true, 
 									this.Width, this.Height);
-								Form frmTemp = (Form)frmAdam5000;
+								Form frmTemp = frmAdam5000;
 								this.panelMain.ScrollBarEnable(ref frmTemp);
 
 								frmAdam5000.Show();
@@ -707,17 +707,17 @@ namespace AdamNET
 
 			try
 			{
-				Assembly testAssembly;
-				object	obj;
+				Assembly plugInAssembly;
+				object	instance;
 				Type	classType;
 
 				string[] sArray = null;
-				const string strSpace = "\\";
-				char[] charSpace = strSpace.ToCharArray();
+				const string strSeparator = "\\";
+				char[] charSeparator = strSeparator.ToCharArray();
 				// This splits on a backslash, which is the TreeView's default PathSeparator.
 				// sArray[1] needs the selected node to be at least two levels deep.
 				string strFullPath = treeView1.SelectedNode.FullPath;
-				sArray = strFullPath.Split(charSpace);
+				sArray = strFullPath.Split(charSeparator);
 				// The four characters just before the first "(" of the second path segment are the
 				// INI section name. A segment "xx5050(S3)" gives "5050". With no "(" or fewer than
 				// four characters before it, Substring throws and the catch block reports it.
@@ -745,15 +745,15 @@ namespace AdamNET
 				strClassName = "BaseClass";
 				string sName = strDLLName + "." + strClassName;
 
-				testAssembly = System.Reflection.Assembly.LoadFrom(strDLLPath);
-				classType  = testAssembly.GetType(sName);
-				obj = System.Activator.CreateInstance(classType);
+				plugInAssembly = System.Reflection.Assembly.LoadFrom(strDLLPath);
+				classType  = plugInAssembly.GetType(sName);
+				instance = System.Activator.CreateInstance(classType);
 
 				// Every plug-in must expose "<DllName>.BaseClass" with a public
 				// GetTargetAssemble(string). It returns the driver to use for the selected path.
 				// An empty result ends here and leaves the tree as it was.
 				MethodInfo method = classType.GetMethod("GetTargetAssemble");
-				strChoiceDriver = (string)method.Invoke(obj, new object[] {
+				strChoiceDriver = (string)method.Invoke(instance, new object[] {
 																			treeView1.SelectedNode.FullPath
 																		  });
 				if(strChoiceDriver == "")
@@ -761,7 +761,7 @@ namespace AdamNET
 					return;
 				}
 				// When the driver names a different plug-in, that DLL's BaseClass replaces the
-				// first one. testAssembly then points at it, so the tree nodes and the form below
+				// first one. plugInAssembly then points at it, so the tree nodes and the form below
 				// both come from the chosen driver.
 				if(strChoiceDriver != strDLLName)
 				{
@@ -769,9 +769,9 @@ namespace AdamNET
 					strClassName = "BaseClass";
 					sName = strChoiceDriver + "." + strClassName;
 
-					testAssembly = System.Reflection.Assembly.LoadFrom(strDLLPath);
-					classType  = testAssembly.GetType(sName);
-					obj = System.Activator.CreateInstance(classType);
+					plugInAssembly = System.Reflection.Assembly.LoadFrom(strDLLPath);
+					classType  = plugInAssembly.GetType(sName);
+					instance = System.Activator.CreateInstance(classType);
 				}
 				
 				TreeNodeCollection tnc;
@@ -780,14 +780,14 @@ namespace AdamNET
 				if(imgIdx == null)
 				{
 					method = classType.GetMethod("GetTreeNodes");
-					tnc = (TreeNodeCollection)method.Invoke(obj, new object[] {
+					tnc = (TreeNodeCollection)method.Invoke(instance, new object[] {
 																					treeView1.SelectedNode.FullPath
 																			  });
 				}
 				else
 				{
 					method = classType.GetMethod("GetTreeNodes_ImgIdx");
-					tnc = (TreeNodeCollection)method.Invoke(obj, new object [] {
+					tnc = (TreeNodeCollection)method.Invoke(instance, new object [] {
 																				treeView1.SelectedNode.FullPath,
 																				imgIdx
 																				});
@@ -811,11 +811,11 @@ namespace AdamNET
 				strClassName = "Form" + strChoiceDriver;
 				sName = strChoiceDriver + "." + strClassName;
 
-				classType  = testAssembly.GetType(sName);
-				obj = System.Activator.CreateInstance(classType);
-				ProgForm = (Form)obj;
+				classType  = plugInAssembly.GetType(sName);
+				instance = System.Activator.CreateInstance(classType);
+				ProgForm = (Form)instance;
 
-				Form frmTemp = (Form)ProgForm;
+				Form frmTemp = ProgForm;
 				this.panelMain.ScrollBarEnable(ref frmTemp);
 
 				ProgForm.Show();
@@ -823,8 +823,7 @@ namespace AdamNET
 			catch(Exception ex)
 			{
 				statusBarMain.Text = "Failed to find the dll file of local system!";
-				string strMessage = ex.Message; 
-				MessageBox.Show(strMessage);
+				MessageBox.Show(ex.Message);
 				return;
 			}
 		}
