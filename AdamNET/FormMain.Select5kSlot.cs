@@ -529,18 +529,17 @@ namespace AdamNET
 					
 					else if( 36 == e.Parent.ImageIndex )
 					{							
-						// In this branch the tag roles are swapped compared with the 10/20 branch.
-						// The grandparent tag opens the COM port and indexes comSet, while the
-						// parent tag is what the panels get as the module address.
-						iBoard = Convert.ToInt32( e.Parent.Parent.Tag ) ;	
+						// As in the 10/20 branch, the grandparent tag is the COM port number, which
+						// opens the port and indexes comSet, and the parent tag is the module
+						// address the panels get.
+						iPortNum = Convert.ToInt32( e.Parent.Parent.Tag ) ;	
 						
-						iPortNum = Convert.ToInt32( e.Parent.Tag ) ;	
+						iBoard = Convert.ToInt32( e.Parent.Tag ) ;	
 
 						iSlot = Convert.ToInt32( e.Tag ) ;		
 						
-						// The port is opened with the grandparent tag, not with iPortNum. Checksum
-						// is always on for this device kind, as in the other 36 paths.
-						adamCom = new AdamCom( iBoard ) ; 	
+						// Checksum is always on for this device kind, as in the other 36 paths.
+						adamCom = new AdamCom( iPortNum ) ; 	
 
 						// In the 36 branch only the panel opens; no channel nodes are added under
 						// the module.
@@ -550,8 +549,8 @@ namespace AdamNET
 							adamCom.SetComPortState( comSet[ adamCom.GetPortNum() ].Baudrate,  comSet[ adamCom.GetPortNum() ].Databits, 
 								comSet[ adamCom.GetPortNum() ].Parity, comSet[ adamCom.GetPortNum() ].Stopbits ) ;
 			
-							adamCom.SetComPortTimeout( comSet[ iBoard ].Timeout, comSet[ iBoard ].Timeout, 
-								0, comSet[ iBoard ].Timeout, 0 ) ;
+							adamCom.SetComPortTimeout( comSet[ iPortNum ].Timeout, comSet[ iPortNum ].Timeout, 
+								0, comSet[ iPortNum ].Timeout, 0 ) ;
 			
 							e.Nodes.Clear() ;
 			
@@ -566,10 +565,10 @@ namespace AdamNET
 									frmAdam5013_17_18 = 
 										new FormAdam5013_17_18( ref statusBarMain,  
 										                        ref adamCom, 
-										                        iPortNum, 
+										                        iBoard, 
 										                        iSlot, 
 										                        iAdam5000ModuleType, 
-										                        comSet[ iBoard ].ScanInterval,
+										                        comSet[ iPortNum ].ScanInterval,
                                                                 true,
 										                        this.Width,this.Height) ;
 
@@ -583,10 +582,10 @@ namespace AdamNET
 									frmAdam5017H_17UH_18P = 
 										new FormAdam5017H_17UH_18P(ref statusBarMain,  
 										                           ref adamCom, 
-										                           iPortNum, 
+										                           iBoard, 
 										                           iSlot, 
 										                           iAdam5000ModuleType, 
-										                           comSet[ iBoard ].ScanInterval,
+										                           comSet[ iPortNum ].ScanInterval,
                                                                    true,
 										                           this.Width,this.Height) ;
 									
@@ -600,10 +599,10 @@ namespace AdamNET
 									frmAdam5024 = 
 										new FormAdam5024( ref statusBarMain, 
 										                  ref adamCom, 
-										                  iPortNum, 
+										                  iBoard, 
 										                  iSlot, 
 										                  iAdam5000ModuleType, 
-										                  comSet[ iBoard ].ScanInterval,
+										                  comSet[ iPortNum ].ScanInterval,
                                                           true,
 										                  this.Width,this.Height) ;
 									
@@ -624,10 +623,10 @@ namespace AdamNET
 									frmAdam50XXDIO = 
 										new FormAdam50XXDIO( ref statusBarMain, 
 										                     ref adamCom, 
-										                     iPortNum, 
+										                     iBoard, 
 										                     iSlot, 
 										                     iAdam5000ModuleType, 
-										                     comSet[ iBoard ].ScanInterval,
+										                     comSet[ iPortNum ].ScanInterval,
                                                              true,
 										                     this.Width,this.Height) ;
 									
@@ -641,10 +640,10 @@ namespace AdamNET
 									frmAdam5080 = 
 										new FormAdam5080( ref statusBarMain, 
 										                  ref adamCom, 
-										                  iPortNum, 
+										                  iBoard, 
 										                  iSlot, 
 										                  iAdam5000ModuleType, 
-										                  comSet[ iBoard ].ScanInterval,
+										                  comSet[ iPortNum ].ScanInterval,
                                                           true,
 										                  this.Width,this.Height) ;
 									
@@ -658,10 +657,10 @@ namespace AdamNET
 									frmAdam5081 = 
 										new FormAdam5081( ref statusBarMain, 
 										                  ref adamCom, 
-										                  iPortNum, 
+										                  iBoard, 
 										                  iSlot, 
 										                  iAdam5000ModuleType, 
-										                  comSet[ iBoard ].ScanInterval,
+										                  comSet[ iPortNum ].ScanInterval,
                                                           true,
 										                  this.Width,this.Height) ;
 									
@@ -676,10 +675,10 @@ namespace AdamNET
 									frmAdam5000AI = 
 										new FormAdam5000AI( ref statusBarMain, 
 										                    ref adamCom, 
-										                    iPortNum, 
+										                    iBoard, 
 										                    iSlot, 
 										                    iAdam5000ModuleType, 
-										                    comSet[ iBoard ].ScanInterval,
+										                    comSet[ iPortNum ].ScanInterval,
                                                             true,
 										                    this.Width,this.Height) ;
 									
