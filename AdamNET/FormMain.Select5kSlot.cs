@@ -34,7 +34,7 @@ namespace AdamNET
 			// bar.
 			if( 12 == e.ImageIndex )	//Is a device ?
 			{
-				int iBoard, iPortNum, iSlot, iIOType, i ;
+				int iBoard, iPortNum, iSlot, iChannelCount, i ;
 				string szIP ;
 				byte[] ip ;
 				AdamInformation adamInfo ;
@@ -162,9 +162,9 @@ namespace AdamNET
 
 								// In ADAM-5550 mode a 5081 gets only its 4 DO nodes and no counter
 								// nodes.
-								iIOType = 4 ;
+								iChannelCount = 4 ;
 
-								for( i = 0 ; i < iIOType ; i++ )
+								for( i = 0 ; i < iChannelCount ; i++ )
 								{
 									nodeTemp = new TreeNode( "DO-"+ i.ToString() ) ;
 									nodeTemp.ImageIndex = 14 ;
@@ -301,13 +301,13 @@ namespace AdamNET
 								
 									// The channel count comes from the module type, and the
 									// channel nodes are tagged 0 to count minus 1.
-									iIOType = AnalogInput.GetChannelTotal( iAdam5000ModuleType ) ;
+									iChannelCount = AnalogInput.GetChannelTotal( iAdam5000ModuleType ) ;
 
 									// BeginUpdate and EndUpdate around the loop keep the tree from
 									// repainting after each added node.
 									treeView1.BeginUpdate() ;
 
-									for( i = 0 ; i < iIOType ; i++ )
+									for( i = 0 ; i < iChannelCount ; i++ )
 									{
 										nodeTemp = new TreeNode( "Ch-"+ i.ToString() ) ;
 										nodeTemp.ImageIndex = 14 ;
@@ -336,11 +336,11 @@ namespace AdamNET
 								case Adam5000Type.Adam5017H : //15017
 								case Adam5000Type.Adam5017UH : //25017
 
-									iIOType = AnalogInput.GetChannelTotal( iAdam5000ModuleType ) ;
+									iChannelCount = AnalogInput.GetChannelTotal( iAdam5000ModuleType ) ;
 
 									treeView1.BeginUpdate() ;
 
-									for( i = 0 ; i < iIOType ; i++ )
+									for( i = 0 ; i < iChannelCount ; i++ )
 									{
 										nodeTemp = new TreeNode( "Ch-"+ i.ToString() ) ;
 										nodeTemp.ImageIndex = 14 ;
@@ -409,11 +409,11 @@ namespace AdamNET
 
 								case Adam5000Type.Adam5080 : //5080
 
-									iIOType = 4 ; //5080 has 4 counter inputs.
+									iChannelCount = 4 ; //5080 has 4 counter inputs.
 
 									treeView1.BeginUpdate() ;
 
-									for( i = 0 ; i < iIOType ; i++ )
+									for( i = 0 ; i < iChannelCount ; i++ )
 									{
 										nodeTemp = new TreeNode( "Ch-"+ i.ToString() ) ;
 										nodeTemp.ImageIndex = 14 ;
@@ -444,11 +444,11 @@ namespace AdamNET
 										
 									// On a serial port the 5081 always shows 8 counter nodes,
 									// whatever its address mode.
-									iIOType = 8 ; //5081 has 8 counter inputs.
+									iChannelCount = 8 ; //5081 has 8 counter inputs.
 
 									treeView1.BeginUpdate() ;
 
-									for( i = 0 ; i < iIOType ; i++ )
+									for( i = 0 ; i < iChannelCount ; i++ )
 									{
 										nodeTemp = new TreeNode( "Ch-"+ i.ToString() ) ;
 										nodeTemp.ImageIndex = 14 ;
@@ -457,9 +457,9 @@ namespace AdamNET
 										e.Nodes.Add( nodeTemp ) ;
 									}
 
-									iIOType = 4 ; //5081 has 4 DO.
+									iChannelCount = 4 ; //5081 has 4 DO.
 
-									for( i = 0 ; i < iIOType ; i++ )
+									for( i = 0 ; i < iChannelCount ; i++ )
 									{
 										nodeTemp = new TreeNode( "DO-"+ i.ToString() ) ;
 										nodeTemp.ImageIndex = 14 ;
@@ -488,11 +488,11 @@ namespace AdamNET
 								case Adam5000Type.Adam5018P : //15018
 								case Adam5000Type.Adam5017P : //35017
 
-									iIOType = AnalogInput.GetChannelTotal( iAdam5000ModuleType ) ;
+									iChannelCount = AnalogInput.GetChannelTotal( iAdam5000ModuleType ) ;
 
 									treeView1.BeginUpdate() ;
 
-									for( i = 0 ; i < iIOType ; i++ )
+									for( i = 0 ; i < iChannelCount ; i++ )
 									{
 										nodeTemp = new TreeNode( "Ch-"+ i.ToString() ) ;
 										nodeTemp.ImageIndex = 14 ;
@@ -777,11 +777,11 @@ namespace AdamNET
 								case Adam5000Type.Adam5017 : //5017
 								case Adam5000Type.Adam5018 : //5018						
 								
-									iIOType = AnalogInput.GetChannelTotal( iAdam5000ModuleType ) ;
+									iChannelCount = AnalogInput.GetChannelTotal( iAdam5000ModuleType ) ;
 
 									treeView1.BeginUpdate() ;
 
-									for( i = 0 ; i < iIOType ; i++ )
+									for( i = 0 ; i < iChannelCount ; i++ )
 									{
 										nodeTemp = new TreeNode( "Ch-"+ i.ToString() ) ;
 										nodeTemp.ImageIndex = 14 ;
@@ -812,11 +812,11 @@ namespace AdamNET
 
 									// Over TCP, 5017H and 5017UH always get 8 channel nodes. The
 									// serial and user-defined paths ask GetChannelTotal instead.
-									iIOType = 8 ;
+									iChannelCount = 8 ;
 
 									treeView1.BeginUpdate() ;
 
-									for( i = 0 ; i < iIOType ; i++ )
+									for( i = 0 ; i < iChannelCount ; i++ )
 									{
 										nodeTemp = new TreeNode( "Ch-"+ i.ToString() ) ;
 										nodeTemp.ImageIndex = 14 ;
@@ -883,11 +883,11 @@ namespace AdamNET
 
 								case Adam5000Type.Adam5080 : //5080
 
-									iIOType = 4 ; //5080 has 4 counter inputs.
+									iChannelCount = 4 ; //5080 has 4 counter inputs.
 
 									treeView1.BeginUpdate() ;
 
-									for( i = 0 ; i < iIOType ; i++ )
+									for( i = 0 ; i < iChannelCount ; i++ )
 									{
 										nodeTemp = new TreeNode( "Ch-"+ i.ToString() ) ;
 										nodeTemp.ImageIndex = 14 ;
@@ -922,13 +922,13 @@ namespace AdamNET
 									if( adamUDP.Configuration().GetModbusAddressMode( out bIsModbusAddr ) ) //bIsModbusAddr==true is start by 1, else start by 0.
 									{
 										if( bIsModbusAddr )
-											iIOType = 4 ; //5081 has 4 counter.
+											iChannelCount = 4 ; //5081 has 4 counter.
 										else
-											iIOType = 8 ; //5081 has 8 counter.
+											iChannelCount = 8 ; //5081 has 8 counter.
 
 										treeView1.BeginUpdate() ;
 	
-										for( i = 0 ; i < iIOType ; i++ )
+										for( i = 0 ; i < iChannelCount ; i++ )
 										{
 											nodeTemp = new TreeNode( "Ch-"+ i.ToString() ) ;
 											nodeTemp.ImageIndex = 14 ;
@@ -939,9 +939,9 @@ namespace AdamNET
 
 										// The 4 DO nodes are added whatever the address mode,
 										// after the counter nodes.
-										iIOType = 4 ; //5081 has 4 DO.
+										iChannelCount = 4 ; //5081 has 4 DO.
 
-										for( i = 0 ; i < iIOType ; i++ )
+										for( i = 0 ; i < iChannelCount ; i++ )
 										{
 											nodeTemp = new TreeNode( "DO-"+ i.ToString() ) ;
 											nodeTemp.ImageIndex = 14 ;
@@ -979,11 +979,11 @@ namespace AdamNET
 								case Adam5000Type.Adam5018P : //15018
 								case Adam5000Type.Adam5017P : //35017
 
-									iIOType = AnalogInput.GetChannelTotal( iAdam5000ModuleType ) ;
+									iChannelCount = AnalogInput.GetChannelTotal( iAdam5000ModuleType ) ;
 
 									treeView1.BeginUpdate() ;
 
-									for( i = 0 ; i < iIOType ; i++ )
+									for( i = 0 ; i < iChannelCount ; i++ )
 									{
 										nodeTemp = new TreeNode( "Ch-"+ i.ToString() ) ;
 										nodeTemp.ImageIndex = 14 ;
@@ -1087,11 +1087,11 @@ namespace AdamNET
 									case Adam5000Type.Adam5017 : //5017
 									case Adam5000Type.Adam5018 : //5018						
 								
-										iIOType = AnalogInput.GetChannelTotal( iAdam5000ModuleType ) ;
+										iChannelCount = AnalogInput.GetChannelTotal( iAdam5000ModuleType ) ;
 
 										treeView1.BeginUpdate() ;
 
-										for( i = 0 ; i < iIOType ; i++ )
+										for( i = 0 ; i < iChannelCount ; i++ )
 										{
 											nodeTemp = new TreeNode( "Ch-"+ i.ToString() ) ;
 											nodeTemp.ImageIndex = 14 ;
@@ -1121,11 +1121,11 @@ namespace AdamNET
 									case Adam5000Type.Adam5017H : //15017
 									case Adam5000Type.Adam5017UH : //25017
 
-										iIOType = AnalogInput.GetChannelTotal( iAdam5000ModuleType ) ;
+										iChannelCount = AnalogInput.GetChannelTotal( iAdam5000ModuleType ) ;
 
 										treeView1.BeginUpdate() ;
 
-										for( i = 0 ; i < iIOType ; i++ )
+										for( i = 0 ; i < iChannelCount ; i++ )
 										{
 											nodeTemp = new TreeNode( "Ch-"+ i.ToString() ) ;
 											nodeTemp.ImageIndex = 14 ;
@@ -1197,11 +1197,11 @@ namespace AdamNET
 
 									case Adam5000Type.Adam5080 : //5080
 
-										iIOType = 4 ; //5080 has 4 counter inputs.
+										iChannelCount = 4 ; //5080 has 4 counter inputs.
 
 										treeView1.BeginUpdate() ;
 
-										for( i = 0 ; i < iIOType ; i++ )
+										for( i = 0 ; i < iChannelCount ; i++ )
 										{
 											nodeTemp = new TreeNode( "Ch-"+ i.ToString() ) ;
 											nodeTemp.ImageIndex = 14 ;
@@ -1230,11 +1230,11 @@ namespace AdamNET
 
 									case Adam5000Type.Adam5081 : //5081
 									
-										iIOType = 8 ; //5081 has 8 counter inputs.
+										iChannelCount = 8 ; //5081 has 8 counter inputs.
 
 										treeView1.BeginUpdate() ;
 	
-										for( i = 0 ; i < iIOType ; i++ )
+										for( i = 0 ; i < iChannelCount ; i++ )
 										{
 											nodeTemp = new TreeNode( "Ch-"+ i.ToString() ) ;
 											nodeTemp.ImageIndex = 14 ;
@@ -1243,9 +1243,9 @@ namespace AdamNET
 											e.Nodes.Add( nodeTemp ) ;
 										}
 
-										iIOType = 4 ; //5081 has 4 DO.
+										iChannelCount = 4 ; //5081 has 4 DO.
 
-										for( i = 0 ; i < iIOType ; i++ )
+										for( i = 0 ; i < iChannelCount ; i++ )
 										{
 											nodeTemp = new TreeNode( "DO-"+ i.ToString() ) ;
 											nodeTemp.ImageIndex = 14 ;
@@ -1275,11 +1275,11 @@ namespace AdamNET
 									case Adam5000Type.Adam5018P : //15018
 									case Adam5000Type.Adam5017P : //35017
 
-										iIOType = AnalogInput.GetChannelTotal( iAdam5000ModuleType ) ;
+										iChannelCount = AnalogInput.GetChannelTotal( iAdam5000ModuleType ) ;
 
 										treeView1.BeginUpdate() ;
 
-										for( i = 0 ; i < iIOType ; i++ )
+										for( i = 0 ; i < iChannelCount ; i++ )
 										{
 											nodeTemp = new TreeNode( "Ch-"+ i.ToString() ) ;
 											nodeTemp.ImageIndex = 14 ;
@@ -1385,11 +1385,11 @@ namespace AdamNET
 										case Adam5000Type.Adam5017 : //5017
 										case Adam5000Type.Adam5018 : //5018						
 								
-											iIOType = AnalogInput.GetChannelTotal( iAdam5000ModuleType ) ;
+											iChannelCount = AnalogInput.GetChannelTotal( iAdam5000ModuleType ) ;
 
 											treeView1.BeginUpdate() ;
 
-											for( i = 0 ; i < iIOType ; i++ )
+											for( i = 0 ; i < iChannelCount ; i++ )
 											{
 												nodeTemp = new TreeNode( "Ch-"+ i.ToString() ) ;
 												nodeTemp.ImageIndex = 14 ;
@@ -1418,11 +1418,11 @@ namespace AdamNET
 										case Adam5000Type.Adam5017H : //15017
 										case Adam5000Type.Adam5017UH : //25017
 
-											iIOType = AnalogInput.GetChannelTotal( iAdam5000ModuleType ) ;
+											iChannelCount = AnalogInput.GetChannelTotal( iAdam5000ModuleType ) ;
 
 											treeView1.BeginUpdate() ;
 
-											for( i = 0 ; i < iIOType ; i++ )
+											for( i = 0 ; i < iChannelCount ; i++ )
 											{
 												nodeTemp = new TreeNode( "Ch-"+ i.ToString() ) ;
 												nodeTemp.ImageIndex = 14 ;
@@ -1487,11 +1487,11 @@ namespace AdamNET
 
 										case Adam5000Type.Adam5080 : //5080
 
-											iIOType = 4 ; //5080 has 4 counter inputs.
+											iChannelCount = 4 ; //5080 has 4 counter inputs.
 
 											treeView1.BeginUpdate() ;
 
-											for( i = 0 ; i < iIOType ; i++ )
+											for( i = 0 ; i < iChannelCount ; i++ )
 											{
 												nodeTemp = new TreeNode( "Ch-"+ i.ToString() ) ;
 												nodeTemp.ImageIndex = 14 ;
@@ -1523,13 +1523,13 @@ namespace AdamNET
 											if( adamUDP.Configuration().GetModbusAddressMode( out bIsModbusAddr ) ) //bIsModbusAddr==true is start by 1, else start by 0.
 											{
 												if( bIsModbusAddr )
-													iIOType = 4 ; //5081 has 4 counter.
+													iChannelCount = 4 ; //5081 has 4 counter.
 												else
-													iIOType = 8 ; //5081 has 8 counter.
+													iChannelCount = 8 ; //5081 has 8 counter.
 
 												treeView1.BeginUpdate() ;
 	
-												for( i = 0 ; i < iIOType ; i++ )
+												for( i = 0 ; i < iChannelCount ; i++ )
 												{
 													nodeTemp = new TreeNode( "Ch-"+ i.ToString() ) ;
 													nodeTemp.ImageIndex = 14 ;
@@ -1538,9 +1538,9 @@ namespace AdamNET
 													e.Nodes.Add( nodeTemp ) ;
 												}
 
-												iIOType = 4 ; //5081 has 4 DO.
+												iChannelCount = 4 ; //5081 has 4 DO.
 
-												for( i = 0 ; i < iIOType ; i++ )
+												for( i = 0 ; i < iChannelCount ; i++ )
 												{
 													nodeTemp = new TreeNode( "DO-"+ i.ToString() ) ;
 													nodeTemp.ImageIndex = 14 ;
@@ -1575,11 +1575,11 @@ namespace AdamNET
 										case Adam5000Type.Adam5018P : //15018
 										case Adam5000Type.Adam5017P : //35017
 
-											iIOType = AnalogInput.GetChannelTotal( iAdam5000ModuleType ) ;
+											iChannelCount = AnalogInput.GetChannelTotal( iAdam5000ModuleType ) ;
 
 											treeView1.BeginUpdate() ;
 
-											for( i = 0 ; i < iIOType ; i++ )
+											for( i = 0 ; i < iChannelCount ; i++ )
 											{
 												nodeTemp = new TreeNode( "Ch-"+ i.ToString() ) ;
 												nodeTemp.ImageIndex = 14 ;
