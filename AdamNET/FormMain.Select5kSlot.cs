@@ -1042,10 +1042,10 @@ namespace AdamNET
 							// them from the row. Anything it leaves unchanged is used as is.
 							int iTimeout = 500 ;
 							int iInterval = 500 ;
-							Baudrate baudrate = ( Baudrate )9600 ;
-							Databits databits = ( Databits )8 ;
-							Parity parity = ( Parity )0 ;
-							Stopbits stopbits = ( Stopbits )0;
+							Baudrate baudrate = Baudrate.Baud9600 ;
+							Databits databits = Databits.Eight ;
+							Parity parity = Parity.None ;
+							Stopbits stopbits = Stopbits.One;
 
 							GetCOMsetting( ref iTimeout, ref iInterval, ref baudrate, ref databits,
 											ref parity, ref stopbits, 
@@ -1629,10 +1629,10 @@ namespace AdamNET
 
 						int iTimeout = 500 ;
 						int iInterval = 500 ;
-						Baudrate baudrate = ( Baudrate )9600 ;
-						Databits databits = ( Databits )8 ;
-						Parity parity = ( Parity )0 ;
-						Stopbits stopbits = ( Stopbits )0;
+						Baudrate baudrate = Baudrate.Baud9600 ;
+						Databits databits = Databits.Eight ;
+						Parity parity = Parity.None ;
+						Stopbits stopbits = Stopbits.One;
 
 						GetCOMsetting( ref iTimeout, ref iInterval, ref baudrate, ref databits,
 							ref parity, ref stopbits, 
