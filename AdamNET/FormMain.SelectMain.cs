@@ -333,20 +333,20 @@ namespace AdamNET
                         /// set check sum 
                         int iComPort = Convert.ToInt32(dsUserDfd.Tables[e.Parent.Parent.Text].Rows[e.Parent.Index]["ComPort"].ToString());
                         int iAddress = Convert.ToInt32(dsUserDfd.Tables[e.Parent.Parent.Text].Rows[e.Parent.Index]["Address"].ToString());
-                        int iTimeOut01, iTicket;
+                        int iTimeout, iScanInterval;
                         Baudrate iBaudrate;
                         Databits iDataBits;
                         Parity iParity;
                         Stopbits iStopBits;
                         // Every ref argument must be assigned before the call. These values are
                         // also what the port gets for any field GetCOMsetting does not overwrite.
-                        iTimeOut01 = 500;
-                        iTicket = 500;
+                        iTimeout = 500;
+                        iScanInterval = 500;
                         iBaudrate = Baudrate.Baud_9600;
                         iDataBits = Databits.Eight;
                         iParity = Parity.None;
                         iStopBits = Stopbits.One;
-                        this.GetCOMsetting(ref iTimeOut01, ref iTicket, ref iBaudrate, ref iDataBits, ref iParity, ref iStopBits, dsUserDfd.Tables[e.Parent.Parent.Text].Rows[e.Parent.Index]);
+                        this.GetCOMsetting(ref iTimeout, ref iScanInterval, ref iBaudrate, ref iDataBits, ref iParity, ref iStopBits, dsUserDfd.Tables[e.Parent.Parent.Text].Rows[e.Parent.Index]);
                         adamCom = new AdamCom(iComPort);
                         if (adamCom.OpenComPort())
                         {
@@ -364,9 +364,9 @@ namespace AdamNET
                                 iParity,
                                 iStopBits);
                             adamCom.SetComPortTimeout(
-                                iTimeOut01,
-                                iTimeOut01, 0,
-                                iTimeOut01, 0);
+                                iTimeout,
+                                iTimeout, 0,
+                                iTimeout, 0);
                             // The type here comes from the row's ModuleType column, not from the
                             // node text as in the non-group branches.
                             Adam4000Type Type = Get4000ModuleType_Group(dsUserDfd.Tables[e.Parent.Parent.Text].Rows[e.Parent.Index]["ModuleType"].ToString());
@@ -374,11 +374,11 @@ namespace AdamNET
                             {
                                 if (Convert.ToInt32(e.Tag) < 200 && Convert.ToInt32(e.Tag) >= 100)
                                 {
-                                    // In group branches the row's iTicket value is passed where
+                                    // In group branches the row's iScanInterval value is passed where
                                     // other branches pass the port's ScanInterval, while
-                                    // iTimeOut01 sets the port timeouts.
+                                    // iTimeout sets the port timeouts.
                                     frmDOSetting = new FormDOSetting(ref this.statusBarMain, ref adamCom, iAddress,
-                                        Convert.ToInt32(e.Tag), Type, iTicket, false, this.Width, this.Height);
+                                        Convert.ToInt32(e.Tag), Type, iScanInterval, false, this.Width, this.Height);
                                     Form form = frmDOSetting;
                                     panelMain.ScrollBarEnable(ref form);
                                     frmDOSetting.Show();
@@ -386,7 +386,7 @@ namespace AdamNET
                                 else		//DIO REAL
                                 {
                                     frmDICounterSetting = new FormDICounterSetting(ref this.statusBarMain, ref adamCom, iAddress,
-                                        Convert.ToInt32(e.Tag), Type, iTicket, false, this.Width, this.Height);
+                                        Convert.ToInt32(e.Tag), Type, iScanInterval, false, this.Width, this.Height);
                                     Form form = frmDICounterSetting;
                                     panelMain.ScrollBarEnable(ref form);
                                     frmDICounterSetting.Show();
@@ -404,18 +404,18 @@ namespace AdamNET
                     {
                         int iComPort = Convert.ToInt32(dsUserDfd.Tables[e.Parent.Parent.Text].Rows[e.Parent.Index]["ComPort"].ToString());
                         int iAddress = Convert.ToInt32(dsUserDfd.Tables[e.Parent.Parent.Text].Rows[e.Parent.Index]["Address"].ToString());
-                        int iTimeOut01, iTicket;
+                        int iTimeout, iScanInterval;
                         Baudrate iBaudrate;
                         Databits iDataBits;
                         Parity iParity;
                         Stopbits iStopBits;
-                        iTimeOut01 = 500;
-                        iTicket = 500;
+                        iTimeout = 500;
+                        iScanInterval = 500;
                         iBaudrate = Baudrate.Baud_9600;
                         iDataBits = Databits.Eight;
                         iParity = Parity.None;
                         iStopBits = Stopbits.One;
-                        this.GetCOMsetting(ref iTimeOut01, ref iTicket, ref iBaudrate, ref iDataBits, ref iParity, ref iStopBits, dsUserDfd.Tables[e.Parent.Parent.Text].Rows[e.Parent.Index]);
+                        this.GetCOMsetting(ref iTimeout, ref iScanInterval, ref iBaudrate, ref iDataBits, ref iParity, ref iStopBits, dsUserDfd.Tables[e.Parent.Parent.Text].Rows[e.Parent.Index]);
                         adamCom = new AdamCom(iComPort);
                         if (adamCom.OpenComPort())
                         {
@@ -426,16 +426,16 @@ namespace AdamNET
                                 iParity,
                                 iStopBits);
                             adamCom.SetComPortTimeout(
-                                iTimeOut01,
-                                iTimeOut01, 0,
-                                iTimeOut01, 0);
+                                iTimeout,
+                                iTimeout, 0,
+                                iTimeout, 0);
                             Adam4000Type Type = Get4000ModuleType_Group(dsUserDfd.Tables[e.Parent.Parent.Text].Rows[e.Parent.Index]["ModuleType"].ToString());
                             if (Type == Adam4000Type.Adam4150 || Type == Adam4000Type.Adam4168)
                             {
                                 if (Convert.ToInt32(e.Tag) < 200 && Convert.ToInt32(e.Tag) >= 100)
                                 {
                                     frmDOSetting = new FormDOSetting(ref this.statusBarMain, ref adamCom, iAddress,
-                                        Convert.ToInt32(e.Tag), Type, iTicket, true, this.Width, this.Height);
+                                        Convert.ToInt32(e.Tag), Type, iScanInterval, true, this.Width, this.Height);
                                     Form form = frmDOSetting;
                                     panelMain.ScrollBarEnable(ref form);
                                     frmDOSetting.Show();
@@ -443,7 +443,7 @@ namespace AdamNET
                                 else
                                 {
                                     frmDICounterSetting = new FormDICounterSetting(ref this.statusBarMain, ref adamCom, iAddress,
-                                        Convert.ToInt32(e.Tag), Type, iTicket, true, this.Width, this.Height);
+                                        Convert.ToInt32(e.Tag), Type, iScanInterval, true, this.Width, this.Height);
                                     Form form = frmDICounterSetting;
                                     panelMain.ScrollBarEnable(ref form);
                                     frmDICounterSetting.Show();
@@ -465,9 +465,9 @@ namespace AdamNET
                         int iSlot = Convert.ToInt32(e.Parent.Tag);
                         int iChannel = Convert.ToInt32(e.Tag);
                         AdamInformation ai = (AdamInformation)adamList[iNumOfadam];
-                        byte[] szIP = ai.IP;
+                        byte[] addr = ai.IP;
                         
-                        string IP = string.Format("{0}.{1}.{2}.{3}",szIP[0],szIP[1],szIP[2],szIP[3]);
+                        string IP = string.Format("{0}.{1}.{2}.{3}",addr[0],addr[1],addr[2],addr[3]);
                         
                         adamModbus = new AdamSocket();
                         // Only the TCP connect decides whether a page opens. The UDP socket's
@@ -528,8 +528,8 @@ namespace AdamNET
                         int iNumOfadam = Convert.ToInt32(e.Parent.Parent.Tag);
                         int iChannel = Convert.ToInt32(e.Tag);
                         AdamInformation ai = (AdamInformation)adamList[iNumOfadam];
-                        byte[] szIP = ai.IP;
-                         string IP = string.Format("{0}.{1}.{2}.{3}", szIP[0], szIP[1], szIP[2], szIP[3]);
+                        byte[] addr = ai.IP;
+                         string IP = string.Format("{0}.{1}.{2}.{3}", addr[0], addr[1], addr[2], addr[3]);
                         adamModbus = new AdamSocket();
                         if (adamModbus.Connect(AdamType.Adam6000, IP, ProtocolType.Tcp))
                         {
@@ -602,18 +602,18 @@ namespace AdamNET
                             // slot nodes sit one level deeper.
                             int iComPort = Convert.ToInt32(dsUserDfd.Tables[e.Parent.Parent.Parent.Text].Rows[e.Parent.Parent.Index]["ComPort"].ToString());
                             int iAddress = Convert.ToInt32(dsUserDfd.Tables[e.Parent.Parent.Parent.Text].Rows[e.Parent.Parent.Index]["Address"].ToString());
-                            int iTimeOut01, iTicket;
+                            int iTimeout, iScanInterval;
                             Baudrate iBaudrate;
                             Databits iDataBits;
                             Parity iParity;
                             Stopbits iStopBits;
-                            iTimeOut01 = 500;
-                            iTicket = 500;
+                            iTimeout = 500;
+                            iScanInterval = 500;
                             iBaudrate = Baudrate.Baud_9600;
                             iDataBits = Databits.Eight;
                             iParity = Parity.None;
                             iStopBits = Stopbits.One;
-                            this.GetCOMsetting(ref iTimeOut01, ref iTicket, ref iBaudrate, ref iDataBits, ref iParity, ref iStopBits, dsUserDfd.Tables[e.Parent.Parent.Parent.Text].Rows[e.Parent.Parent.Index]);
+                            this.GetCOMsetting(ref iTimeout, ref iScanInterval, ref iBaudrate, ref iDataBits, ref iParity, ref iStopBits, dsUserDfd.Tables[e.Parent.Parent.Parent.Text].Rows[e.Parent.Parent.Index]);
                             
                             int Slot = Convert.ToInt32(e.Parent.Tag);
                             int Channel = Convert.ToInt32(e.Tag);
@@ -634,9 +634,9 @@ namespace AdamNET
                                     iParity,
                                     iStopBits);
                                 adamCom.SetComPortTimeout(
-                                    iTimeOut01,
-                                    iTimeOut01, 0,
-                                    iTimeOut01, 0);
+                                    iTimeout,
+                                    iTimeout, 0,
+                                    iTimeout, 0);
                                 Adam5000Type Type = GetAdam5000Type(e.Parent.Text);
 
                                 switch (Type)
@@ -650,7 +650,7 @@ namespace AdamNET
                                     case Adam5000Type.Adam5017P:
                                     case Adam5000Type.Adam5080:
                                         {
-                                            frmAlarmSetting = new FormAlarmSetting(ref this.statusBarMain, ref adamCom, iAddress, Slot, Channel, Type, iTicket, this.Width, this.Height);
+                                            frmAlarmSetting = new FormAlarmSetting(ref this.statusBarMain, ref adamCom, iAddress, Slot, Channel, Type, iScanInterval, this.Width, this.Height);
                                             Form form = frmAlarmSetting;
                                             panelMain.ScrollBarEnable(ref form);
                                             frmAlarmSetting.Show();
@@ -660,14 +660,14 @@ namespace AdamNET
                                         {
                                             if (Convert.ToInt32(e.Tag) < 100 || Convert.ToInt32(e.Tag) >= 200)
                                             {
-                                                frmAlarmSetting = new FormAlarmSetting(ref this.statusBarMain, ref adamCom, iAddress, Slot, Channel, Type, iTicket, this.Width, this.Height);
+                                                frmAlarmSetting = new FormAlarmSetting(ref this.statusBarMain, ref adamCom, iAddress, Slot, Channel, Type, iScanInterval, this.Width, this.Height);
                                                 Form form = frmAlarmSetting;
                                                 panelMain.ScrollBarEnable(ref form);
                                                 frmAlarmSetting.Show();
                                             }
                                             else
                                             {
-                                                frmDOAlarmSetting = new FormDOAlarmSetting(ref this.statusBarMain, ref adamCom, iAddress, Slot, Channel - 100, Type, iTicket);
+                                                frmDOAlarmSetting = new FormDOAlarmSetting(ref this.statusBarMain, ref adamCom, iAddress, Slot, Channel - 100, Type, iScanInterval);
                                                 Form form = frmDOAlarmSetting;
                                                 panelMain.ScrollBarEnable(ref form);
                                                 frmDOAlarmSetting.Show();
@@ -849,22 +849,22 @@ namespace AdamNET
                         adamCtl = new AdamControl();
                         if (adamCtl.OpenDevice())
                         {
-                            string[] strTemp;
-                            if (adamCtl.Configuration().GetSlotInfo(out strTemp))
+                            string[] sModuleNames;
+                            if (adamCtl.Configuration().GetSlotInfo(out sModuleNames))
                             {
                                 // BeginUpdate suppresses redrawing while nodes are added. The
                                 // matching EndUpdate is reached only when GetSlotInfo succeeds.
                                 treeView1.BeginUpdate();
-                                for (int i = 0; i < strTemp.Length; i++)
+                                for (int i = 0; i < sModuleNames.Length; i++)
                                 {
                                     // Empty slot strings are skipped, but each node keeps its
                                     // array position i as Tag and in its "(S<i>)" label. Entries
                                     // {"A", "", "B"} give nodes "A(S0)" with Tag 0 and "B(S2)"
                                     // with Tag 2, so slot numbers match hardware positions rather
                                     // than node order.
-                                    if (strTemp[i].Length > 0)
+                                    if (sModuleNames[i].Length > 0)
                                     {
-                                        TreeNode DevNode = new TreeNode(strTemp[i] + "(S" + i + ")");
+                                        TreeNode DevNode = new TreeNode(sModuleNames[i] + "(S" + i + ")");
                                         // Slot nodes get image 12 under the image-34 node. This is
                                         // the combination the slot branch checks
                                         // (e.Parent.ImageIndex == 12 under grandparent 34), so
@@ -905,8 +905,8 @@ namespace AdamNET
                         // hyphen makes Substring throw an ArgumentOutOfRangeException here.
                         string GetPath_folder = m_LocalSystemID;
                         //remove the - from the system ID, e.g. APAX-5520 to APAX5520
-                        string temp = GetPath_folder.Substring(0, GetPath_folder.IndexOf("-"));
-                        temp += GetPath_folder.Substring(GetPath_folder.IndexOf("-") + 1, GetPath_folder.Length - GetPath_folder.IndexOf("-") - 1);
+                        string plugName = GetPath_folder.Substring(0, GetPath_folder.IndexOf("-"));
+                        plugName += GetPath_folder.Substring(GetPath_folder.IndexOf("-") + 1, GetPath_folder.Length - GetPath_folder.IndexOf("-") - 1);
                         // If the application directory cannot be found, nothing is loaded and no
                         // message is shown.
                         if (GetAdamNETAppDir(out GetPath_folder))
@@ -915,9 +915,9 @@ namespace AdamNET
                             // "APAX5520" loads <app dir>\program\plug\APAX5520.dll and looks for
                             // type "APAX5520.FormAPAX5520", so a plug-in must follow that naming
                             // to be found.
-                            LocalDllName = GetPath_folder + "\\program\\plug\\" + temp + ".dll";
-                            LocalDllShortName = temp;
-                            LocalFormName = "Form" + temp;
+                            LocalDllName = GetPath_folder + "\\program\\plug\\" + plugName + ".dll";
+                            LocalDllShortName = plugName;
+                            LocalFormName = "Form" + plugName;
                             try
                             {
                                 //Dynamically load the local DLL file of the local system
