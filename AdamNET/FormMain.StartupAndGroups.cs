@@ -16,8 +16,8 @@ namespace AdamNET
     {
         /// <summary>
         /// Image index 42 marks the controller node and 44 a slot module node. Every selection
-        /// creates and opens a new AdamControl and stores it in the shared static field, replacing
-        /// the previous one.
+        /// creates and opens a new AdamControl and stores it in adamCtl, replacing the previous
+        /// one.
         /// </summary>
         private void treeViewAfterSelect_Apax5000(TreeNode e)
         {
@@ -58,7 +58,7 @@ namespace AdamNET
                         e.ExpandAll();
                         treeView1.EndUpdate();
                         frmApax5000 = new FormApax5000(ref statusBarMain, ref m_ScanTime_LocalSys, ref adamCtl, ref m_dsInfoLocalSys, this.Width, this.Height);
-                        Form f = (Form)frmApax5000;
+                        Form f = frmApax5000;
                         panelMain.ScrollBarEnable(ref f);
                         frmApax5000.Show();
                     }
@@ -79,7 +79,7 @@ namespace AdamNET
                     // carry a boxed byte, as set when the slots are listed; any other boxed type
                     // throws InvalidCastException.
                     frmApaxIOModule = new FormApaxIOModule(ref statusBarMain, m_ScanTime_LocalSys[0], ref adamCtl, (byte)e.Tag, ref m_dsInfoLocalSys, this.Width, this.Height);
-                    Form f = (Form)frmApaxIOModule;
+                    Form f = frmApaxIOModule;
                     panelMain.ScrollBarEnable(ref f);
                     frmApaxIOModule.Show();
                 }
@@ -349,8 +349,7 @@ namespace AdamNET
         }
         private string GetLocalSystemID()
         {
-            string szLocalSystemID = "";
-            szLocalSystemID = Registry.GetString(0x80000002, @"Advantech\Versions\Operating System\Image", "Name");
+            string szLocalSystemID = Registry.GetString(0x80000002, @"Advantech\Versions\Operating System\Image", "Name");
             // The registry string is cut at its first NUL character.
             szLocalSystemID = szLocalSystemID.Substring(0, szLocalSystemID.IndexOf("\0"));
             return szLocalSystemID;
@@ -375,8 +374,8 @@ namespace AdamNET
             {
                 //初始化視窗
                 string strModuleName = "";
-                string strModuleTitle = "";
-                string strPrgTitle = "";
+                string strDllPath = "";
+                string strFormName = "";
 
                 string strSysID = m_LocalSystemID;
                 // Only the first dash is removed (GetLocalSystemID already cut the ID at its NUL).
@@ -385,20 +384,20 @@ namespace AdamNET
                 string strID = strSysID.Substring(0, strSysID.IndexOf("-"));
                 strID += strSysID.Substring(strSysID.IndexOf("-") + 1, strSysID.Length - strSysID.IndexOf("-") - 1);
 
-                strModuleTitle = "\\HardDisk\\Adam.NET Utility\\program\\plug\\" + strID + ".dll";
+                strDllPath = "\\HardDisk\\Adam.NET Utility\\program\\plug\\" + strID + ".dll";
                 strModuleName = strID;
-                strPrgTitle = "Form" + strID;
+                strFormName = "Form" + strID;
                 // Any failure to load the assembly or create the form leaves ProgForm unchanged
                 // and shows no message.
                 try
                 {
                     //载入程序集
-                    System.Reflection.Assembly bll = System.Reflection.Assembly.LoadFrom(strModuleTitle);
+                    System.Reflection.Assembly plugInAssembly = System.Reflection.Assembly.LoadFrom(strDllPath);
                     //此处为一个重要的语法，即怎样输出类型
-                    string strJob = strModuleName + "." + strPrgTitle;
-                    Type t = bll.GetType(strJob);
-                    object obj = Activator.CreateInstance(t);
-                    ProgForm = (Form)obj;
+                    string strTypeName = strModuleName + "." + strFormName;
+                    Type t = plugInAssembly.GetType(strTypeName);
+                    object plugInForm = Activator.CreateInstance(t);
+                    ProgForm = (Form)plugInForm;
                 }
                 catch
                 {
