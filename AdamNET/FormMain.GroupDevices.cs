@@ -37,7 +37,7 @@ namespace AdamNET
 
 			if(frmNewDevice.bAddDevice)
 			{
-				TreeNode selectedNode=null;
+				TreeNode deviceNode=null;
 				DataRow newRow;
 
 				AdamType t_AdamType=frmNewDevice.m_AdamType;
@@ -57,7 +57,7 @@ namespace AdamNET
 				Advantech.Common.Stopbits t_Stopbits=frmNewDevice.m_Stopbits;
 				string t_Protocol=frmNewDevice.m_Protocol;
 
-				selectedNode=this.m_SelectNode_RMouse;
+				deviceNode=this.m_SelectNode_RMouse;
 
 
 				treeView1.BeginUpdate();
@@ -67,44 +67,44 @@ namespace AdamNET
 					case AdamType.Adam4000:
 						// For an IP type the text is the address followed by the bracketed title
 						// instead.
-						selectedNode= new TreeNode("COM"+t_ComPort+"-["+t_Title+"]");///////////// "COM1-[Adam-4050]"
+						deviceNode= new TreeNode("COM"+t_ComPort+"-["+t_Title+"]");///////////// "COM1-[Adam-4050]"
 						if(t_Protocol=="MODBUS")
 						{
-							selectedNode.ImageIndex=16;
-							selectedNode.SelectedImageIndex=17;
+							deviceNode.ImageIndex=16;
+							deviceNode.SelectedImageIndex=17;
 						}
 						else
 						{
-							selectedNode.ImageIndex=8;
-							selectedNode.SelectedImageIndex=9;
+							deviceNode.ImageIndex=8;
+							deviceNode.SelectedImageIndex=9;
 						}
 						break;
 					case AdamType.Adam5000:
-						selectedNode= new TreeNode("COM"+t_ComPort+"-["+t_Title+"]");///////////// "COM1-[Adam-5080]"
+						deviceNode= new TreeNode("COM"+t_ComPort+"-["+t_Title+"]");///////////// "COM1-[Adam-5080]"
 						if(t_Protocol=="MODBUS")
 						{
-							selectedNode.ImageIndex=36;
-							selectedNode.SelectedImageIndex=37;
+							deviceNode.ImageIndex=36;
+							deviceNode.SelectedImageIndex=37;
 						}
 						else
 						{
-							selectedNode.ImageIndex=10;
-							selectedNode.SelectedImageIndex=11;
+							deviceNode.ImageIndex=10;
+							deviceNode.SelectedImageIndex=11;
 						}
 						break;
 					case AdamType.Adam6000:
-						selectedNode= new TreeNode(t_IP+"-["+t_Title+"]");
-						selectedNode.ImageIndex=8;
-						selectedNode.SelectedImageIndex=9;
+						deviceNode= new TreeNode(t_IP+"-["+t_Title+"]");
+						deviceNode.ImageIndex=8;
+						deviceNode.SelectedImageIndex=9;
 						break;
 					case AdamType.Adam6KWin:
-						selectedNode= new TreeNode(t_IP+"-["+t_Title+"]");
-						selectedNode.ImageIndex=20;
-						selectedNode.SelectedImageIndex=21;
+						deviceNode= new TreeNode(t_IP+"-["+t_Title+"]");
+						deviceNode.ImageIndex=20;
+						deviceNode.SelectedImageIndex=21;
 						break;
 				}
 				
-				this.m_SelectNode_RMouse.Nodes.Add(selectedNode);
+				this.m_SelectNode_RMouse.Nodes.Add(deviceNode);
 				this.m_SelectNode_RMouse.Expand();
 				treeView1.EndUpdate();
 
@@ -339,7 +339,7 @@ namespace AdamNET
 			string AdamType,Title,ModuleType,IP,Timeout0,Timeout1,Timeout2,Timeout3,Password,ComPort,Address,Baudrate,Parity,Databits,Stopbits,Protocol;
 			string TUPFDOWN_Buffer;
 
-			TreeNode selectedNode= new TreeNode();
+			TreeNode swapNode= new TreeNode();
 			TreeNode nextNode;
 
 			if(bTupFdown)//bTup=1
@@ -383,10 +383,10 @@ namespace AdamNET
 				//switch Node
 				treeView1.BeginUpdate();
 
-				selectedNode.Text=i_Node.Text;
+				swapNode.Text=i_Node.Text;
 
 				i_Node.Text=nextNode.Text;
-				nextNode.Text=selectedNode.Text;
+				nextNode.Text=swapNode.Text;
 
 				treeView1.EndUpdate();
 			}
@@ -438,17 +438,17 @@ namespace AdamNET
 				//switch Node
 				treeView1.BeginUpdate();
 
-				selectedNode.Text=i_Node.Text;
-				selectedNode.ImageIndex=i_Node.ImageIndex;
-				selectedNode.SelectedImageIndex=i_Node.SelectedImageIndex;
+				swapNode.Text=i_Node.Text;
+				swapNode.ImageIndex=i_Node.ImageIndex;
+				swapNode.SelectedImageIndex=i_Node.SelectedImageIndex;
 
 				i_Node.Text=nextNode.Text;
 				i_Node.ImageIndex=nextNode.ImageIndex;
 				i_Node.SelectedImageIndex=nextNode.SelectedImageIndex;
 
-				nextNode.Text=selectedNode.Text;
-				nextNode.ImageIndex=selectedNode.ImageIndex;
-				nextNode.SelectedImageIndex=selectedNode.SelectedImageIndex;
+				nextNode.Text=swapNode.Text;
+				nextNode.ImageIndex=swapNode.ImageIndex;
+				nextNode.SelectedImageIndex=swapNode.SelectedImageIndex;
 
 				treeView1.EndUpdate();
 	            // The group information window, if open, lists the same rows, so it is rebuilt
@@ -473,7 +473,7 @@ namespace AdamNET
 			treeView1.SelectedNode = this.m_SelectNode_RMouse;
 
 			Int32 t_ComPort,t_Address;
-			string newTableName,t_Protocol;
+			string szAdamType,t_Protocol;
 			string result="", m_Name="";
 			// These are the defaults used unless GetCOMsetting overrides them from the row.
 			Int32 wTimeout=500, rTimeout=500;
@@ -502,24 +502,24 @@ namespace AdamNET
             
             // The row is located by the parent node's text as the table name and the node's index
             // as the row index. This depends on child order matching row order.
-            DataRow rowN_TU = dsUserDfd.Tables[treeView1.SelectedNode.Parent.Text].Rows[treeView1.SelectedNode.Index];
-			newTableName = rowN_TU["AdamType"].ToString();
-			t_Protocol=rowN_TU["Protocol"].ToString();
+            DataRow deviceRow = dsUserDfd.Tables[treeView1.SelectedNode.Parent.Text].Rows[treeView1.SelectedNode.Index];
+			szAdamType = deviceRow["AdamType"].ToString();
+			t_Protocol=deviceRow["Protocol"].ToString();
 
 			// Only Adam4000 and Adam5000 go over a COM port. Any other AdamType value takes the
 			// network path.
-			if(((newTableName=="Adam4000")||(newTableName=="Adam5000")))
+			if(((szAdamType=="Adam4000")||(szAdamType=="Adam5000")))
 			{
 				// Convert.ToInt32 throws if the stored text is not a number, so the row must hold
 				// numeric strings here.
-				t_ComPort=System.Convert.ToInt32(rowN_TU["ComPort"].ToString());
-				t_Address=System.Convert.ToInt32(rowN_TU["Address"].ToString());
+				t_ComPort=System.Convert.ToInt32(deviceRow["ComPort"].ToString());
+				t_Address=System.Convert.ToInt32(deviceRow["Address"].ToString());
 
 				adamCom = new AdamCom(t_ComPort);
 
 				if(adamCom.OpenComPort())
 				{
-                    GetCOMsetting(ref wTimeout, ref rTimeout, ref Parameter_Baudrate, ref Parameter_Databits, ref Parameter_Parity, ref Parameter_Stopbits, rowN_TU);
+                    GetCOMsetting(ref wTimeout, ref rTimeout, ref Parameter_Baudrate, ref Parameter_Databits, ref Parameter_Parity, ref Parameter_Stopbits, deviceRow);
 
 					adamCom.SetComPortState(Parameter_Baudrate,Parameter_Databits,Parameter_Parity,Parameter_Stopbits);
 					adamCom.SetComPortTimeout(wTimeout,wTimeout,0,wTimeout,0);
@@ -532,7 +532,7 @@ namespace AdamNET
 						// Each call reads two registers, which yields the four bytes examined
 						// below. The register address and the read function differ between the two
 						// families.
-						if(newTableName=="Adam5000")
+						if(szAdamType=="Adam5000")
 							m_ReadComm=adamCom.Modbus(t_Address).ReadHoldingRegs(10001,2,out resultBytes);
 						else
 							m_ReadComm=adamCom.Modbus(t_Address).ReadInputRegs(211,2,out resultBytes);
@@ -542,7 +542,7 @@ namespace AdamNET
 							// The first two response bytes become four hex digits. For example,
 							// 0x40 and 0x50 give "4050".
 							result=resultBytes[0].ToString("X02")+resultBytes[1].ToString("X02");
-							if(newTableName=="Adam4000")
+							if(szAdamType=="Adam4000")
 							{
 								// Bytes 2 and 3 are an optional ASCII suffix. A zero byte 2 means
 								// no suffix, and a zero byte 3 means one character. For example,
@@ -556,7 +556,7 @@ namespace AdamNET
 										result+=Encoding.ASCII.GetString(resultBytes,2,2);
 								}
 
-								m_4000Type=Get4000ModuleType_Group(rowN_TU["ModuleType"].ToString());
+								m_4000Type=Get4000ModuleType_Group(deviceRow["ModuleType"].ToString());
 								result="Adam"+result;
 								// The string is compared with the enum member name, so this only
 								// matches if the Adam4000Type names follow the same "Adam" plus
@@ -600,7 +600,7 @@ namespace AdamNET
 						}
 						else
 						{
-							MessageBox.Show("Fail to connect "+newTableName+" according to the address.","Information",MessageBoxButtons.OK, MessageBoxIcon.Information);
+							MessageBox.Show("Fail to connect "+szAdamType+" according to the address.","Information",MessageBoxButtons.OK, MessageBoxIcon.Information);
 							treeView1.SelectedNode.ImageIndex =30;
 							treeView1.SelectedNode.SelectedImageIndex=31;
 							treeView1.SelectedNode.Nodes.Clear();
@@ -630,9 +630,9 @@ namespace AdamNET
 
 						if(t_checksumDecide)
 						{
-							if(newTableName=="Adam4000")
+							if(szAdamType=="Adam4000")
 							{
-								m_4000Type=Get4000ModuleType_Group(rowN_TU["ModuleType"].ToString());
+								m_4000Type=Get4000ModuleType_Group(deviceRow["ModuleType"].ToString());
 
 								m_Name="Adam"+m_Name;
 								if(m_Name==m_4000Type.ToString())
@@ -687,7 +687,7 @@ namespace AdamNET
 						}
 						else
 						{
-							MessageBox.Show("Fail to connect "+newTableName+" according to the address.","Information",MessageBoxButtons.OK, MessageBoxIcon.Information);
+							MessageBox.Show("Fail to connect "+szAdamType+" according to the address.","Information",MessageBoxButtons.OK, MessageBoxIcon.Information);
 							treeView1.SelectedNode.ImageIndex =30;
 							treeView1.SelectedNode.SelectedImageIndex=31;
 							treeView1.SelectedNode.Nodes.Clear();
@@ -708,20 +708,20 @@ namespace AdamNET
 			else//for TCP/UDP
 			{
 				//ip setting
-				ip=rowN_TU["IP"].ToString();
+				ip=deviceRow["IP"].ToString();
 
 				adamUDP = new AdamSocket();
 
-				if(newTableName=="Adam6000")
+				if(szAdamType=="Adam6000")
 					m_ModuleType=AdamType.Adam6000;
 				else
 					m_ModuleType=AdamType.Adam6KWin;
 
 				// Timeout0, Timeout1 and Timeout2 are passed to SetTimeout in that order. Timeout3
 				// is not used here.
-				cT=System.Convert.ToInt32(rowN_TU["Timeout0"].ToString());
-				rT=System.Convert.ToInt32(rowN_TU["Timeout1"].ToString());
-				wT=System.Convert.ToInt32(rowN_TU["Timeout2"].ToString());
+				cT=System.Convert.ToInt32(deviceRow["Timeout0"].ToString());
+				rT=System.Convert.ToInt32(deviceRow["Timeout1"].ToString());
+				wT=System.Convert.ToInt32(deviceRow["Timeout2"].ToString());
 
 				adamUDP.SetTimeout(cT,rT,wT);
 
@@ -732,10 +732,10 @@ namespace AdamNET
 					{
 						// The stored ModuleType carries an "ADAM-" prefix, and the name read from
 						// the module does not.
-						if(rowN_TU["ModuleType"].ToString()=="ADAM-"+m_Name)
+						if(deviceRow["ModuleType"].ToString()=="ADAM-"+m_Name)
 						{
 							MessageBox.Show("The connection of "+m_Name+" is GOOD!","Information",MessageBoxButtons.OK, MessageBoxIcon.Information);
-							if(newTableName=="Adam6000")
+							if(szAdamType=="Adam6000")
 							{
 								treeView1.SelectedNode.ImageIndex =8;
 								treeView1.SelectedNode.SelectedImageIndex=9;
