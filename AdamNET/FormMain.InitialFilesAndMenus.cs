@@ -246,10 +246,10 @@ namespace AdamNET {
                         }
                         if (bchack)
                         {	
-                            m = new TreeNode("COM" + (int)(i));
+                            m = new TreeNode("COM" + i);
                             // Tag holds the port number as an int; RefreshCOMnode and
                             // SaveFileInitial_COM cast Tag to int and depend on this.
-                            m.Tag = (int)(i);
+                            m.Tag = i;
                             m.ImageIndex = 2;
                             m.SelectedImageIndex = 3;
                             treeView1.Nodes[0].Nodes.Add(m);
@@ -275,37 +275,37 @@ namespace AdamNET {
         void RefreshCOMnode(int m_IdxTree) 
         {
             int i, j;
-            int buf = 999, buf_i = 0, n_node;
+            int minTag = 999, minIndex = 0, n_node;
             n_node = treeView1.Nodes[m_IdxTree].Nodes.Count;
 
-            int[] buffer = new int[n_node];
+            int[] sortedTags = new int[n_node];
             for (j = 0; j < n_node; j++) 
             {
-                buf = 999;
-                buf_i = 0;
+                minTag = 999;
+                minIndex = 0;
 
                 for (i = 0; i < n_node; i++) 
                 {
                     // Selection sort on Tag: each pass picks the smallest remaining port number,
                     // and 999 works as a start value only while every Tag is an int below 999.
-                    if ((int)(treeView1.Nodes[m_IdxTree].Nodes[i].Tag) < buf) 
+                    if ((int)(treeView1.Nodes[m_IdxTree].Nodes[i].Tag) < minTag) 
                     {
-                        buf = (int)(treeView1.Nodes[m_IdxTree].Nodes[i].Tag);
-                        buf_i = i;
+                        minTag = (int)(treeView1.Nodes[m_IdxTree].Nodes[i].Tag);
+                        minIndex = i;
                     }
                 }
 
-                buffer[j] = (int)(treeView1.Nodes[m_IdxTree].Nodes[buf_i].Tag);
+                sortedTags[j] = (int)(treeView1.Nodes[m_IdxTree].Nodes[minIndex].Tag);
                 // Marks the taken node with 9999 so later passes never pick it again; the real
-                // numbers are kept in buffer and written back below.
-                treeView1.Nodes[m_IdxTree].Nodes[buf_i].Tag = 9999;
+                // numbers are kept in sortedTags and written back below.
+                treeView1.Nodes[m_IdxTree].Nodes[minIndex].Tag = 9999;
             }
             // Nodes are not moved, only relabelled by position: Tags 5, 1, 3 become 1, 3, 5 with
             // texts COM1, COM3, COM5. Any other state on a node stays at its old position.
             for (j = 0; j < n_node; j++) 
             {
-                treeView1.Nodes[m_IdxTree].Nodes[j].Tag = buffer[j];
-                treeView1.Nodes[m_IdxTree].Nodes[j].Text = "COM" + buffer[j];
+                treeView1.Nodes[m_IdxTree].Nodes[j].Tag = sortedTags[j];
+                treeView1.Nodes[m_IdxTree].Nodes[j].Text = "COM" + sortedTags[j];
             }
         }
         #endregion
@@ -848,10 +848,8 @@ namespace AdamNET {
          #region GetAutoOpenFileState(ref bAuto)
         private bool GetAutoOpenFileState(ref bool bAuto)
         {
-            string szBuff = "";
-
             // The text before the first NUL is the stored value.
-            szBuff = Registry.GetString(0x80000002, "SOFTWARE\\Advantech\\Advantech Adam.NET Utility", "AutoOpenFileInitialization");
+            string szBuff = Registry.GetString(0x80000002, "SOFTWARE\\Advantech\\Advantech Adam.NET Utility", "AutoOpenFileInitialization");
             if (szBuff != null)
                 szBuff = szBuff.Substring(0, szBuff.IndexOf("\0"));
 
@@ -878,8 +876,8 @@ namespace AdamNET {
          #region SetAutoOpenFileState(string szState)
         private bool SetAutoOpenFileState(string szState)
         {
-            string szOldPath = Registry.GetString(0x80000002, "SOFTWARE\\Advantech\\Advantech Adam.NET Utility", "AutoOpenFileInitialization");
-            if (szOldPath != null)
+            string szOldState = Registry.GetString(0x80000002, "SOFTWARE\\Advantech\\Advantech Adam.NET Utility", "AutoOpenFileInitialization");
+            if (szOldState != null)
             {
                 Registry.SetString(0x80000002, "SOFTWARE\\Advantech\\Advantech Adam.NET Utility", "AutoOpenFileInitialization", szState);
                 return true;
@@ -889,8 +887,8 @@ namespace AdamNET {
                 // Both branches write the value; when it was absent, it is read back to confirm it
                 // now exists.
                 Registry.SetString(0x80000002, "SOFTWARE\\Advantech\\Advantech Adam.NET Utility", "AutoOpenFileInitialization", szState);
-                szOldPath = Registry.GetString(0x80000002, "SOFTWARE\\Advantech\\Advantech Adam.NET Utility", "AutoOpenFileInitialization");
-                if (szOldPath != null)
+                szOldState = Registry.GetString(0x80000002, "SOFTWARE\\Advantech\\Advantech Adam.NET Utility", "AutoOpenFileInitialization");
+                if (szOldState != null)
                     return true;
                 return false;
             }
