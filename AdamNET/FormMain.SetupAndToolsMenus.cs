@@ -402,32 +402,32 @@ namespace AdamNET
             // of its descendants is selected. The root, its direct children and anything deeper
             // than five levels fall back to index 0. A null Tag also gives 0, because
             // Convert.ToInt32 maps null to 0.
-            int node = 0;
+            int iAdamIndex = 0;
             if( treeView1.SelectedNode.Parent == null )
             {
-               node = 0;
+               iAdamIndex = 0;
             }
             else if( treeView1.SelectedNode.Parent.Parent == null )
             {
-               node = 0;
+               iAdamIndex = 0;
             }
             else if( treeView1.SelectedNode.Parent.Parent.Parent == null )
             {
-               node = Convert.ToInt32(treeView1.SelectedNode.Tag);
+               iAdamIndex = Convert.ToInt32(treeView1.SelectedNode.Tag);
             }
             else if( treeView1.SelectedNode.Parent.Parent.Parent.Parent == null )
             {
-               node = Convert.ToInt32(treeView1.SelectedNode.Parent.Tag);
+               iAdamIndex = Convert.ToInt32(treeView1.SelectedNode.Parent.Tag);
             }
             else if( treeView1.SelectedNode.Parent.Parent.Parent.Parent.Parent == null )
             {
-               node = Convert.ToInt32(treeView1.SelectedNode.Parent.Parent.Tag);
+               iAdamIndex = Convert.ToInt32(treeView1.SelectedNode.Parent.Parent.Tag);
             }
             else
             {
-               node = 0;
+               iAdamIndex = 0;
             }
-            frmTCPCommander = new FormTCPCommander(ref adamList,node,m_iTimeout,this.Width, this.Height);
+            frmTCPCommander = new FormTCPCommander(ref adamList,iAdamIndex,m_iTimeout,this.Width, this.Height);
             frmTCPCommander.ShowDialog();
             frmTCPCommander.Dispose();
             frmTCPCommander = null;
@@ -517,8 +517,8 @@ namespace AdamNET
 
                      // A ref argument must be a variable of the exact parameter type, hence the
                      // Form-typed local.
-                     Form me = frmDataStream;
-                     panelMain.ScrollBarEnable(ref me);
+                     Form form = frmDataStream;
+                     panelMain.ScrollBarEnable(ref form);
                      frmDataStream.Show();
                   }
                   else
@@ -573,8 +573,8 @@ namespace AdamNET
                   // Personalize modules hand the form the dataset instead of adamList.
                   frmDataStream = new FormDataStream(ref treeView1, ref dsUserDfd, bGCL);
 
-                  Form me = frmDataStream;
-                  panelMain.ScrollBarEnable(ref me);
+                  Form form = frmDataStream;
+                  panelMain.ScrollBarEnable(ref form);
                   frmDataStream.Show();
                }
             }
