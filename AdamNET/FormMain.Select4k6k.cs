@@ -60,8 +60,6 @@ namespace AdamNET
 						// not duplicate its channel nodes.
 						e.Nodes.Clear();
 
-						TreeNode treenode = e;
-
 						// Get adam type
 						Adam4000Type Adam4000 = GetAdam4000Type(e.Text);
 
@@ -319,7 +317,6 @@ namespace AdamNET
 								adamCom.SetComPortTimeout( iTimeout, iTimeout, 0, iTimeout, 0 );	// Set comport timeout
 
 								e.Nodes.Clear();
-								TreeNode treenode = e;
 
 								string szName;
 								if ( adamCom.Configuration(address).GetModuleName( out szName ) )
@@ -996,8 +993,6 @@ namespace AdamNET
 
 						e.Nodes.Clear();
 
-						TreeNode treenode = e;
-
 						// Get adam type
 						Adam4000Type Adam4000 = GetAdam4000Type(e.Text);
 
@@ -1141,7 +1136,6 @@ namespace AdamNET
 							adamCom.SetComPortTimeout( iTimeout, iTimeout, 0, iTimeout, 0 );	// Set comport timeout
 
 							e.Nodes.Clear();
-							TreeNode treenode = e;
 
 							// device fixed on Modbus protocol
 							adamCom.Checksum = true;
