@@ -754,15 +754,15 @@ namespace AdamNET
 							if ( dsUserDfd.Tables[e.Parent.Parent.Text].Rows[e.Parent.Index]["Password"].ToString() != "" )
 							{
 								// Get user-defined password & check
-								String sTmp = dsUserDfd.Tables[e.Parent.Parent.Text].Rows[e.Parent.Index]["Password"].ToString();
-								if ( adamModbus.Configuration().IsValidPassword(sTmp) )
+								String sPassword = dsUserDfd.Tables[e.Parent.Parent.Text].Rows[e.Parent.Index]["Password"].ToString();
+								if ( adamModbus.Configuration().IsValidPassword(sPassword) )
 									bPwdConfirm = true;
 							}
 							else if ( dsUserDfd.Tables[e.Parent.Parent.Text].Rows[e.Parent.Index]["Buffer"].ToString() != "BUFFnull" )	// Use buffer instead
 							{
 								// Get user-defined password & check
-								String sTmp = dsUserDfd.Tables[e.Parent.Parent.Text].Rows[e.Parent.Index]["Buffer"].ToString();
-								if ( adamModbus.Configuration().IsValidPassword(sTmp) )
+								String sPassword = dsUserDfd.Tables[e.Parent.Parent.Text].Rows[e.Parent.Index]["Buffer"].ToString();
+								if ( adamModbus.Configuration().IsValidPassword(sPassword) )
 									bPwdConfirm = true;
 							}
 							else
@@ -777,10 +777,10 @@ namespace AdamNET
 									bPwdConfirm = true;
 
 									// Get user-defined password & check
-									String sTmp = frmPassword.szPassword;
+									String sPassword = frmPassword.szPassword;
 									// The accepted password is written back into the row, so the
 									// next selection of this device skips the prompt.
-									dsUserDfd.Tables[e.Parent.Parent.Text].Rows[e.Parent.Index]["Buffer"] = sTmp;		// write to buffer
+									dsUserDfd.Tables[e.Parent.Parent.Text].Rows[e.Parent.Index]["Buffer"] = sPassword;		// write to buffer
 								}
 
 								// The dialog is disposed on both outcomes. Only its password
