@@ -518,8 +518,7 @@ namespace AdamNET
             // name throws.
             if(strName.IndexOf("ADAM-") != -1)
             {
-                string szName = strName.Substring(strName.IndexOf("ADAM-")+5);
-                return szName;
+                return strName.Substring(strName.IndexOf("ADAM-")+5);
             }
 
             return strName;
@@ -551,26 +550,26 @@ namespace AdamNET
 			byte[] bReceive;
             byte[] bIP = new byte[4];
 
-			int n,m,k,iTmp;
+			int n,m,k,iLen;
 			// Get IP address
 			k = i_IP.IndexOf(".",0);
-			iTmp = k;
+			iLen = k;
 			string szTxt;
-			szTxt = i_IP.Substring(0,iTmp);
+			szTxt = i_IP.Substring(0,iLen);
             bIP[0] = byte.Parse(szTxt,NumberStyles.Integer);
 
 			n = i_IP.IndexOf(".",k+1);
-			iTmp = n-k-1;
-			szTxt = i_IP.Substring(k+1,iTmp);
+			iLen = n-k-1;
+			szTxt = i_IP.Substring(k+1,iLen);
             bIP[1] = byte.Parse(szTxt,NumberStyles.Integer);
 
 			m = i_IP.IndexOf(".",n+1);
-			iTmp = m-n-1;
-			szTxt = i_IP.Substring(n+1,iTmp);
+			iLen = m-n-1;
+			szTxt = i_IP.Substring(n+1,iLen);
             bIP[2] = byte.Parse(szTxt,NumberStyles.Integer);
 
-			iTmp = i_IP.Length-m-1;
-			szTxt = i_IP.Substring(m+1,iTmp);
+			iLen = i_IP.Length-m-1;
+			szTxt = i_IP.Substring(m+1,iLen);
             bIP[3] = byte.Parse(szTxt,NumberStyles.Integer);
             i_Object.SetIP(bIP, 0); 
             bIP = null;
